@@ -1,0 +1,19 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class LevelCompleteFade : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+		gameObject.GetComponent<CanvasGroup>().alpha = 0.078f;
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(gameObject.GetComponent<CanvasGroup>().alpha < 1){
+			gameObject.GetComponent<CanvasGroup>().alpha += gameObject.GetComponent<CanvasGroup>().alpha * Time.deltaTime * 2.5f;
+		}else{
+			Destroy(GameObject.FindWithTag("LevelComplete"));
+		}
+	}
+}

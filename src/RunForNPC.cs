@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class RunForNPC : StateMachineBehaviour {
+
+	
+    // OnStateEnter is called before OnStateEnter is called on any state inside this state machine
+    override public void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
+    {
+        animator.SetBool("isIdle",false);
+        animator.SetBool("isAttack",false);
+    }
+
+}
