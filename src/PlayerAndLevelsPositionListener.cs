@@ -7,6 +7,7 @@ public class PlayerAndLevelsPositionListener : MonoBehaviour
    
     public Transform player_position_parent;
     Transform player;
+    void Awake() { SetStart(); }
 
     public void SetStart()
     {

@@ -93,7 +93,7 @@ public class References : SingletonForScripts<References>
 
     }
 
-    public void ApplyCollisionEffectProps(Collider collide, string propName, int soundID, int force, Transform Objecttransform, string effectPath, Vector3 direction, bool addScore)
+    public void ApplyCollisionEffectProps(Collider collide, string propName, int soundID, int force, Transform Objecttransform, string effectPath, Vector3 direction, bool addScore = false)
     {
         Destroy(Instantiate(Resources.Load(effectPath), Objecttransform.position, Quaternion.identity), 2);
         SingeltonBase<SoundManager>.Instance.playOtherSound(soundID);
@@ -108,7 +108,7 @@ public class References : SingletonForScripts<References>
     #endregion
     #region Enemy
 
-    public void ApplyCollisionEffectEnemy(Collider collide, Vector3 direction, bool addScore)
+    public void ApplyCollisionEffectEnemy(Collider collide, Vector3 direction, bool addScore = false)
     {
         player.gameObject.GetComponent<PlayerController>().isBusy = true;
 
@@ -179,7 +179,7 @@ public class References : SingletonForScripts<References>
     #endregion
     #region Vehicle
 
-    public void ApplyCollisionEffectVehicle(Collider collide, Vector3 direction, bool addScore)
+    public void ApplyCollisionEffectVehicle(Collider collide, Vector3 direction, bool addScore = false)
     {
         SingeltonBase<SoundManager>.Instance.playOtherSound(5);
         if (!collide.gameObject.GetComponent<Rigidbody>())

@@ -1,0 +1,328 @@
+// Part of the stand-in for the Unity player: the gameplay prefabs of Resources/ as code — the uGUIMenus popups
+// of a level (pause, complete, fail, skip, rate us, mission text) with their listeners and named buttons, the
+// effects whose components a script reads, and the enemies LevelConfigurationManager spawns.
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class GameplayPrefabs
+{
+	public static void Register ()
+	{
+		EngineHost.RegisterPrefab ("uGUIMenus/PauseMenu", PauseMenu);
+		EngineHost.RegisterPrefab ("uGUIMenus/LevelComplete", LevelComplete);
+		EngineHost.RegisterPrefab ("uGUIMenus/LevelFail", LevelFail);
+		EngineHost.RegisterPrefab ("uGUIMenus/LevelSkip", LevelSkip);
+		EngineHost.RegisterPrefab ("uGUIMenus/RateUsConfirmation", RateUsConfirmation);
+		EngineHost.RegisterPrefab ("uGUIMenus/LevelRateUs", LevelRateUs);
+		EngineHost.RegisterPrefab ("uGUIMenus/MissionTypeWriter", MissionTypeWriter);
+
+		EngineHost.RegisterPrefab ("Effects/HitEffect", () => Effect ("HitEffect", true));
+		EngineHost.RegisterPrefab ("Effects/LionClone", LionClone);
+		EngineHost.RegisterPrefab ("Effects/Spell2Attack", Spell2Attack);
+		EngineHost.RegisterPrefab ("Effects/BulletFire", () => PlayerShot ("BulletFire", 4));
+		EngineHost.RegisterPrefab ("Effects/MissleFire", () => PlayerShot ("MissleFire", 5));
+		EngineHost.RegisterPrefab ("Effects/MouthBlast", () => PlayerShot ("MouthBlast", 4));
+		EngineHost.RegisterPrefab ("Effects/Fireball1", () => PlayerShot ("Fireball1", 4));
+		EngineHost.RegisterPrefab ("Effects/TankShell", () => EnemyShot ("TankShell"));
+		EngineHost.RegisterPrefab ("Effects/SoldierBullet", SoldierBullet);
+		EngineHost.RegisterPrefab ("Single Joystick", SingleJoystick);
+
+		EngineHost.RegisterPrefab ("Enemies/RockMan-SuperVillian", () => SuperVillian ("RockMan-SuperVillian"));
+		EngineHost.RegisterPrefab ("Enemies/ThunderMan-SuperVillian", () => SuperVillian ("ThunderMan-SuperVillian"));
+		EngineHost.RegisterPrefab ("Enemies/FiringRobot", FiringRobot);
+		EngineHost.RegisterPrefab ("Enemies/Soldier", Soldier);
+		EngineHost.RegisterPrefab ("Enemies/PoliceCar", PoliceCar);
+		EngineHost.RegisterPrefab ("Enemies/Rocket", Rocket);
+	}
+
+	// ---------- uGUIMenus ----------
+
+	static GameObject Menu (string name, string tag)
+	{
+		GameObject root = Build.Obj (name, null, tag);
+		root.AddComponent<RectTransform> ();
+		root.AddComponent<Canvas> ();
+		return root;
+	}
+
+	// A button carrying its own listener T (the listeners that read their object's name).
+	static T ButtonWithListener<T> (string name, Transform parent, string method) where T : MonoBehaviour
+	{
+		Button button = Build.Button (name, parent, null, method);
+		T listener = button.gameObject.AddComponent<T> ();
+		button.onClick.AddPersistentListener (listener, method);
+		return listener;
+	}
+
+	// Pause (tag LevelExit): Resume and Cancel close it, Restart reloads the level, Home goes to the menu.
+	static GameObject PauseMenu ()
+	{
+		GameObject root = Menu ("PauseMenu", "LevelExit");
+		LevelExitListener listener = root.AddComponent<LevelExitListener> ();
+		Transform t = root.transform;
+		Build.Label ("lbl_Paused", t, "Paused");
+		Build.Button ("btn_Resume", t, listener, "OnResumeClick");
+		Build.Button ("btn_Cancel", t, listener, "OnCancelClick");
+		Build.Button ("btn_Restart", t, listener, "OnRestartClick");
+		Build.Button ("btn_Home", t, listener, "OnHomeClick");
+		return root;
+	}
+
+	static GameObject LevelComplete ()
+	{
+		GameObject root = Menu ("LevelComplete", "LevelComplete");
+		LevelCompleteListener listener = root.AddComponent<LevelCompleteListener> ();
+		Transform t = root.transform;
+		Build.Label ("lbl_LevelComplete", t, "Level Complete");
+		listener.btnNext = Build.Button ("btnNext", t, listener, "onNextBtnClick");
+		listener.btn_Home = Build.Button ("btn_Home", t, listener, "onHomeBtnClick");
+		listener.btn_retry = Build.Button ("btn_retry", t, listener, "onRetryBtnClick");
+		return root;
+	}
+
+	static GameObject LevelFail ()
+	{
+		GameObject root = Menu ("LevelFail", "LevelFail");
+		LevelFailListener listener = root.AddComponent<LevelFailListener> ();
+		Transform t = root.transform;
+		Build.Label ("lbl_LevelFail", t, "Level Failed");
+		Build.Button ("btn_Home", t, listener, "onHomeBtnClick");
+		Build.Button ("btn_Retry", t, listener, "onRetryBtnClick");
+		Build.Button ("btn_Skip", t, listener, "onSkipBtnClick");
+		return root;
+	}
+
+	static GameObject LevelSkip ()
+	{
+		GameObject root = Menu ("LevelSkip", "LevelSkip");
+		LockedLevelSkip listener = root.AddComponent<LockedLevelSkip> ();
+		Transform t = root.transform;
+		Build.Label ("lbl_Message", t, "Skip this level for 200 coins?");
+		Build.Button ("btn_Yes", t, listener, "onBtnYes");
+		Build.Button ("btn_Cancel", t, listener, "OnBtnCancel");
+		return root;
+	}
+
+	static GameObject RateUsConfirmation ()
+	{
+		GameObject root = Menu ("RateUsConfirmation", "RateUsConfirmation");
+		RateUsConfirmationListener listener = root.AddComponent<RateUsConfirmationListener> ();
+		Transform t = root.transform;
+		Build.Label ("lbl_Message", t, "Do you like the game?");
+		Build.Button ("btn_Yes", t, listener, "onBtnYes");
+		Build.Button ("btn_No", t, listener, "onBtnNo");
+		return root;
+	}
+
+	// Rate us (tag RateUs): stars btn_Star1..5 (LevelRateUsListener, toggles in StarsPanel), Never, Later; and
+	// the star variant btn_Rate1..5 (RateUsContoller, FilledStars/EmptyStars images).
+	static GameObject LevelRateUs ()
+	{
+		GameObject root = Menu ("LevelRateUs", "RateUs");
+		Transform t = root.transform;
+		GameObject stars = Build.Obj ("StarsPanel", t, "StarsPanel");
+		stars.AddComponent<RectTransform> ();
+		for (int i = 1; i <= 5; i++) {
+			GameObject star = Build.Obj ("Image" + i, stars.transform);
+			star.AddComponent<RectTransform> ();
+			star.AddComponent<Toggle> ().isOn = false;
+		}
+		for (int i = 1; i <= 5; i++)
+			ButtonWithListener<LevelRateUsListener> ("btn_Star" + i, t, "BtnOnClick");
+		ButtonWithListener<LevelRateUsListener> ("btn_Never", t, "BtnOnClick");
+		ButtonWithListener<LevelRateUsListener> ("btn_Later", t, "BtnOnClick");
+
+		GameObject rating = Build.Obj ("StarRating", t);
+		rating.AddComponent<RectTransform> ();
+		GameObject filled = Build.Obj ("FilledStars", rating.transform);
+		GameObject empty = Build.Obj ("EmptyStars", rating.transform);
+		for (int i = 1; i <= 5; i++) {
+			Build.Obj ("Image" + i, filled.transform).AddComponent<Image> ().gameObject.SetActive (false);
+			Build.Obj ("Image" + i, empty.transform).AddComponent<Image> ();
+		}
+		for (int i = 1; i <= 5; i++)
+			ButtonWithListener<RateUsContoller> ("btn_Rate" + i, rating.transform, "BtnOnClick");
+		return root;
+	}
+
+	static GameObject MissionTypeWriter ()
+	{
+		GameObject root = Menu ("MissionTypeWriter", null);
+		MissionTypeWriterController controller = root.AddComponent<MissionTypeWriterController> ();
+		Text text = Build.Label ("txt_Mission", root.transform);
+		GameplayScene.SetField (controller, "levelPrintText", text);
+		return root;
+	}
+
+	// ---------- Effects ----------
+
+	static GameObject Effect (string name, bool particles)
+	{
+		GameObject go = Build.Obj (name);
+		if (particles)
+			go.AddComponent<ParticleSystem> ();
+		return go;
+	}
+
+	static GameObject LionClone ()
+	{
+		GameObject go = Build.Obj ("LionClone");
+		go.AddComponent<TwinLionAttack> ();
+		Build.Obj ("EmptyBody", go.transform).transform.localPosition = new Vector3 (0, 2, 0);
+		return go;
+	}
+
+	static GameObject Spell2Attack ()
+	{
+		GameObject go = Build.Obj ("Spell2Attack");
+		go.AddComponent<EffectSettings> ();
+		return go;
+	}
+
+	// The player's bullets and missiles: MoverBullet flies them and scores what they hit.
+	static GameObject PlayerShot (string name, int lifetime)
+	{
+		GameObject go = Build.Obj (name);
+		go.AddComponent<SphereCollider> ().isTrigger = true;
+		go.AddComponent<Rigidbody> ().useGravity = false;
+		go.AddComponent<MoverBullet> ().Lifetime = lifetime;
+		return go;
+	}
+
+	// An enemy shot (tag Bullet): HealthController takes health when it reaches the player.
+	static GameObject EnemyShot (string name)
+	{
+		GameObject go = Build.Obj (name, null, "Bullet");
+		go.AddComponent<SphereCollider> ().isTrigger = true;
+		go.AddComponent<Rigidbody> ().useGravity = false;
+		go.AddComponent<destroyAfter> ().secondsToDestroy = 5;
+		return go;
+	}
+
+	static GameObject SoldierBullet ()
+	{
+		GameObject go = EnemyShot ("SoldierBullet");
+		go.AddComponent<BehaviorDesigner.Runtime.Tactical.Bullet> ();
+		return go;
+	}
+
+	static GameObject SingleJoystick ()
+	{
+		GameObject go = Build.Obj ("Single Joystick", null, "Single Joystick");
+		go.AddComponent<GUITexture> ();
+		return go;
+	}
+
+	// ---------- Enemies ----------
+
+	static T Collide<T> (GameObject go) where T : Collider
+	{
+		return go.AddComponent<T> ();
+	}
+
+	// A super villain (tag SuperVillian): chases the player inside 100 units, hits inside 4 every 3 s.
+	public static GameObject SuperVillian (string name)
+	{
+		GameObject go = Build.Obj (name, null, "SuperVillian");
+		Collide<CapsuleCollider> (go);
+		go.AddComponent<Rigidbody> ().isKinematic = true;
+		Animator animator = go.AddComponent<Animator> ();
+		animator.AddStateBehaviour ("Run", ScriptableObject.CreateInstance<RunForNPC> ());
+		animator.AddStateBehaviour ("Death", ScriptableObject.CreateInstance<Death> ());
+		NavMeshAgent agent = go.AddComponent<NavMeshAgent> ();
+		agent.speed = 3.5f;
+		agent.stoppingDistance = 2;
+		Build.Obj ("hit_effect_transform", go.transform).transform.localPosition = new Vector3 (0, 1.5f, 0.5f);
+		GameObject ragdoll = Build.Obj ("Ragdoll", go.transform);
+		ragdoll.AddComponent<Rigidbody> ();
+		ragdoll.SetActive (false);
+		go.AddComponent<RagdollObjectRefrence> ().ragdollRefrence = ragdoll;
+		NPCSuperVillian villian = go.AddComponent<NPCSuperVillian> ();
+		villian.hit_effects = new[] { (GameObject)Resources.Load ("Effects/HitEffect1") };
+		return go;
+	}
+
+	// A firing robot (tag Robot): runs at and shoots the player while it is inside its RobotEye trigger.
+	public static GameObject FiringRobot ()
+	{
+		GameObject go = Build.Obj ("FiringRobot", null, "Robot");
+		Collide<CapsuleCollider> (go);
+		go.AddComponent<Rigidbody> ().isKinematic = true;
+		NavMeshAgent agent = go.AddComponent<NavMeshAgent> ();
+		agent.speed = 3;
+		agent.stoppingDistance = 6;
+		go.AddComponent<AudioSource> ().clip = Resources.Load<AudioClip> ("Sounds/RobotGun");
+		Animation animation = go.AddComponent<Animation> ();
+		Transform t = go.transform;
+		GameObject gunLeft = Build.Obj ("GunLeft", t);
+		GameObject gunRight = Build.Obj ("GunRight", t);
+		NPCRobotMovement movement = go.AddComponent<NPCRobotMovement> ();
+		movement.animation = animation;
+		movement.shootPosition = Build.Obj ("shootPosition", gunLeft.transform).transform;
+		movement.shootPosition1 = Build.Obj ("shootPosition1", gunRight.transform).transform;
+		movement.shootPosition1.localPosition = new Vector3 (0, 1.5f, 1);
+		movement.ShootEffect = Build.Obj ("ShootEffect", gunLeft.transform);
+		movement.ShootEffect2 = Build.Obj ("ShootEffect2", gunRight.transform);
+		movement.ShootEffect.SetActive (false);
+		movement.ShootEffect2.SetActive (false);
+		movement.gunsAnimationComponent = new[] { gunLeft.AddComponent<Animation> (), gunRight.AddComponent<Animation> () };
+		go.AddComponent<EnemyHealthController> ().health = 100;
+		GameObject eye = Build.Obj ("RobotEye", t);
+		eye.AddComponent<SphereCollider> ().isTrigger = true;
+		eye.GetComponent<SphereCollider> ().radius = 15;
+		eye.AddComponent<RobotEye> ();
+		return go;
+	}
+
+	// A soldier (tag Enemy): wanders, aims and shoots the player inside 5 units once firing.
+	static GameObject Soldier ()
+	{
+		GameObject go = Build.Obj ("Soldier", null, "Enemy");
+		Collide<CapsuleCollider> (go);
+		go.AddComponent<Rigidbody> ().isKinematic = true;
+		Animator animator = go.AddComponent<Animator> ();
+		animator.AddStateBehaviour ("Walk", ScriptableObject.CreateInstance<WalkForNPC> ());
+		animator.AddStateBehaviour ("Run", ScriptableObject.CreateInstance<RunForNPC> ());
+		go.AddComponent<NavMeshAgent> ().speed = 2;
+		go.AddComponent<WanderingAI> ();
+		go.AddComponent<NPCAnimationController> ();
+		Transform t = go.transform;
+		GameObject gun = Build.Obj ("Gun", t);
+		gun.AddComponent<BoxCollider> ().enabled = false;
+		gun.AddComponent<Rigidbody> ().isKinematic = true;
+		ShooterController shooter = go.AddComponent<ShooterController> ();
+		shooter.isFire = true;
+		shooter.bullet = (GameObject)Resources.Load ("Effects/SoldierBullet");
+		shooter.bulletPosition = Build.Obj ("bulletPosition", gun.transform).transform;
+		GameplayScene.SetField (shooter, "Gun", gun);
+		GameplayScene.SetField (shooter, "gunShotEffect", Build.Obj ("GunShotEffect", gun.transform).AddComponent<ParticleSystem> ());
+		return go;
+	}
+
+	// A homing rocket: flies at the player's first child and hits the player on contact.
+	static GameObject Rocket ()
+	{
+		GameObject go = Build.Obj ("Rocket");
+		go.AddComponent<SphereCollider> ().isTrigger = true;
+		GameplayScene.SetField (go.AddComponent<RocketController> (), "rocketExplosionEffect", (GameObject)Resources.Load ("Effects/Explosion"));
+		return go;
+	}
+
+	// A police car (tag TrafficCar): drives at the player and lets its policeman out inside DetectionDistance.
+	static GameObject PoliceCar ()
+	{
+		GameObject go = Build.Obj ("PoliceCar", null, "TrafficCar");
+		go.AddComponent<BoxCollider> ().size = new Vector3 (2, 1.5f, 4);
+		go.AddComponent<Rigidbody> ().isKinematic = true;
+		go.AddComponent<NavMeshAgent> ().speed = 6;
+		PoliceCarAi ai = go.AddComponent<PoliceCarAi> ();
+		ai.DetectionDistance = 10;
+		GameObject policeMan = GameplayScene.Human ("PoliceMan", Vector3.zero);
+		policeMan.transform.SetParent (go.transform, false);
+		policeMan.transform.localPosition = new Vector3 (1.5f, 0, 0);
+		policeMan.SetActive (false);
+		ai.PoliceMan = policeMan;
+		return go;
+	}
+}

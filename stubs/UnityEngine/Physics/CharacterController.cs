@@ -1,0 +1,53 @@
+// Stand-in for UnityEngine.CharacterController, ControllerColliderHit, CollisionFlags (Unity 5 API):
+// Move moves the transform by the motion (no collision resolution); the controller always counts as grounded.
+
+namespace UnityEngine
+{
+    public class CharacterController : Collider
+    {
+        public Vector3 center = Vector3.zero;
+        public float radius = 0.5f;
+        public float height = 2f;
+        public float slopeLimit = 45f;
+        public float stepOffset = 0.3f;
+
+        public Vector3 velocity { get; private set; }
+        public bool isGrounded { get { return true; } }
+        public CollisionFlags collisionFlags { get { return CollisionFlags.Below; } }
+        internal override float EngineRadius { get { return Mathf.Max(radius, height * 0.5f); } }
+
+        public CollisionFlags Move(Vector3 motion)
+        {
+            if (!enabled || !gameObject.activeInHierarchy)
+            {
+                Debug.LogError("CharacterController.Move called on inactive controller");
+                return CollisionFlags.None;
+            }
+            transform.position += motion;
+            velocity = Time.deltaTime > 0f ? motion / Time.deltaTime : Vector3.zero;
+            return CollisionFlags.Below;
+        }
+    }
+
+    /// <summary>What OnControllerColliderHit receives. The public constructor is for the host.</summary>
+    public class ControllerColliderHit
+    {
+        public ControllerColliderHit(CharacterController controller, Collider collider)
+        {
+            this.controller = controller;
+            this.collider = collider;
+            if (controller && collider) moveDirection = (collider.transform.position - controller.transform.position).normalized;
+        }
+
+        public CharacterController controller { get; private set; }
+        public Collider collider { get; private set; }
+        public GameObject gameObject { get { return collider.gameObject; } }
+        public Transform transform { get { return collider.transform; } }
+        public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
+        public Vector3 point { get { return collider.transform.position; } }
+        public Vector3 moveDirection { get; private set; }
+    }
+
+    [System.Flags]
+    public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
+}
