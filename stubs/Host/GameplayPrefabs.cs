@@ -27,6 +27,10 @@ public static class GameplayPrefabs
 		EngineHost.RegisterPrefab ("Effects/TankShell", () => EnemyShot ("TankShell"));
 		EngineHost.RegisterPrefab ("Effects/SoldierBullet", SoldierBullet);
 		EngineHost.RegisterPrefab ("Single Joystick", SingleJoystick);
+		EngineHost.RegisterPrefab ("Effects/Explosion", Explosion);
+		EngineHost.RegisterPrefab ("Effects/FX_Explosion_Rubble", Rubble);
+		EngineHost.RegisterPrefab ("Effects/Sparks", Sparks);
+		EngineHost.RegisterPrefab ("Effects/Effect7", Effect7);
 
 		EngineHost.RegisterPrefab ("Enemies/RockMan-SuperVillian", () => SuperVillian ("RockMan-SuperVillian"));
 		EngineHost.RegisterPrefab ("Enemies/ThunderMan-SuperVillian", () => SuperVillian ("ThunderMan-SuperVillian"));
@@ -162,6 +166,51 @@ public static class GameplayPrefabs
 		GameObject go = Build.Obj (name);
 		if (particles)
 			go.AddComponent<ParticleSystem> ();
+		return go;
+	}
+
+	// A car's explosion: pushes the bodies around it, a flash fading out, particles that stop after 3 s.
+	static GameObject Explosion ()
+	{
+		GameObject go = Effect ("Explosion", true);
+		go.AddComponent<StopParticles> ();
+		go.AddComponent<Light> ().intensity = 8;
+		go.AddComponent<FlashLight> ();
+		Explosion explosion = go.AddComponent<Explosion> ();
+		explosion.Force = 500;
+		explosion.Radius = 10;
+		explosion.Sounds = new[] { Resources.Load<AudioClip> ("Sounds/Explosion") };
+		go.AddComponent<destroyAfter> ().secondsToDestroy = 5;
+		return go;
+	}
+
+	// A collapsing building's rubble: looping smoke children, removed with their parent's particles.
+	static GameObject Rubble ()
+	{
+		GameObject go = Effect ("FX_Explosion_Rubble", true);
+		go.AddComponent<ParticlesLooping> ();
+		Build.Obj ("Smoke", go.transform).AddComponent<ParticleSystem> ();
+		Build.Obj ("Debris", go.transform).AddComponent<ParticleSystem> ();
+		go.AddComponent<DestroyChildParticles> ();
+		return go;
+	}
+
+	static GameObject Sparks ()
+	{
+		GameObject go = Effect ("Sparks", true);
+		go.AddComponent<DestroyParticles> ();
+		return go;
+	}
+
+	// The punch effect: a spinning ring whose children are set free as it lands.
+	static GameObject Effect7 ()
+	{
+		GameObject go = Effect ("Effect7", true);
+		go.AddComponent<RotateEffect> ();
+		GameObject holder = Build.Obj ("Ring", go.transform);
+		Build.Obj ("Flare", holder.transform).AddComponent<ParticleSystem> ();
+		holder.AddComponent<RemoveChilds> ();
+		go.AddComponent<destroyAfter> ().secondsToDestroy = 2;
 		return go;
 	}
 

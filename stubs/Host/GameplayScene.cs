@@ -123,10 +123,9 @@ public static class GameplayScene
 
 		Child ("TargetPlayerPoint", player.transform, 0, 1.5f, 0);
 		GameObject emptyBody = Child ("EmptyBody", player.transform, 0, 2, 0);
-		foreach (RoboAttackController r in new[] { robo.GetComponent<RoboAttackController> () }) {
-			r.EmptyBody = emptyBody.transform;
-			r.RootParent = player.transform;
-		}
+		RoboAttackController r = robo.GetComponent<RoboAttackController> ();
+		r.EmptyBody = emptyBody.transform;
+		r.RootParent = player.transform;
 		DinoAttackController d = dino.GetComponent<DinoAttackController> ();
 		d.EmptyBody = emptyBody.transform;
 		d.RootParent = player.transform;
@@ -143,12 +142,6 @@ public static class GameplayScene
 		Collide<SphereCollider> (range, true).radius = 40;
 		range.AddComponent<NPCDisableEnableInSpecificRange> ();
 		return player;
-	}
-
-	static Animator FormAnimator (GameObject form)
-	{
-		Animator animator = form.AddComponent<Animator> ();
-		return animator;
 	}
 
 	static void States (Animator animator, params object[] stateAndBehaviours)
@@ -173,7 +166,7 @@ public static class GameplayScene
 	{
 		GameObject robo = Child ("Robo", player);
 		Transform t = robo.transform;
-		Animator animator = FormAnimator (robo);
+		Animator animator = robo.AddComponent<Animator> ();
 		States (animator,
 			"Idle", B<Idle> (), B<IdleRobot> (),
 			"MovementBlendTree", B<setRunTrue> (),
@@ -248,7 +241,7 @@ public static class GameplayScene
 	{
 		GameObject dino = Child ("Dino", player);
 		Transform t = dino.transform;
-		Animator animator = FormAnimator (dino);
+		Animator animator = dino.AddComponent<Animator> ();
 		States (animator,
 			"Idle", B<Idle> (),
 			"MovementBlendTree", B<setRunTrue> (),
@@ -282,7 +275,7 @@ public static class GameplayScene
 	static GameObject BuildShift (Transform player)
 	{
 		GameObject shift = Child ("Shift", player);
-		Animator animator = FormAnimator (shift);
+		Animator animator = shift.AddComponent<Animator> ();
 		States (animator,
 			"ShiftToDino", B<DragonShift> (),
 			"ShiftToRobo", B<DragonShift> ());
@@ -498,7 +491,13 @@ public static class GameplayScene
 		Human ("Tutorial Human", new Vector3 (0, 0, 8));
 		Human ("Male Human", new Vector3 (1, 0, 1.8f));
 		Human ("Female Human", new Vector3 (-3, 0, 10));
-		Human ("Male Human 2", new Vector3 (6, 0, 14));
+		// Off screen at the start: the visibility scripts put their animator, agent and AI to sleep.
+		GameObject far = Human ("Male Human 2", new Vector3 (6, 0, 14));
+		Child ("Renderer", far.transform).AddComponent<RendererBasedOptimization> ();
+		GameObject body = Child ("Body", far.transform);
+		body.AddComponent<SkinnedMeshRenderer> ();
+		body.AddComponent<RendrerPerformanceOptimization> ();
+		Child ("AnimatorRenderer", far.transform).AddComponent<RendererBasedOptimizationAnimator> ();
 
 		GameObject villian = GameplayPrefabs.SuperVillian ("RockMan-SuperVillian");
 		villian.transform.position = new Vector3 (0, 0, 110);
@@ -590,6 +589,17 @@ public static class GameplayScene
 			ai.active = false;
 		}
 		Wheels (car.transform);
+
+		// A second car on the same loop, asleep until it becomes visible.
+		GameObject parked = Build.Obj ("ParkedCar", null, "Car", corners [2]);
+		Collide<BoxCollider> (parked).size = new Vector3 (2, 1.5f, 4);
+		parked.AddComponent<Rigidbody> ().isKinematic = true;
+		TrafficAI parkedAi = parked.AddComponent<TrafficAI> ();
+		parkedAi.path = path.transform;
+		parkedAi.speed = 6;
+		parkedAi.currentWaypointIndex = 3;
+		Child ("Renderer", parked.transform).AddComponent<RendererBasedOptimizationCars> ();
+		Wheels (parked.transform);
 
 		GameObject points = Build.Obj ("CarWaypoints");
 		for (int i = 0; i < 3; i++) {

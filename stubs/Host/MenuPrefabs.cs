@@ -138,9 +138,9 @@ public static class MenuPrefabs
 		choice.UnSelectd = unselected;
 		choice.playerTextures = playerTextures;
 		choice.GunTexture = gunTextures;
-		choice.playerMaterial = new Material ();
+		choice.playerMaterial = new Material (Shader.Find ("Standard"));
 		choice.playerMaterial.name = "PlayerMaterial";
-		choice.GunMaterial = new Material ();
+		choice.GunMaterial = new Material (Shader.Find ("Standard"));
 		choice.GunMaterial.name = "GunMaterial";
 		choice.buyController = buy;
 

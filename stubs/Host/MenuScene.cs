@@ -53,7 +53,6 @@ public static class MenuScene
 	{
 		GameObject go = Build.Obj ("Main Camera", null, "MainCamera", new Vector3 (0f, 3f, -10f));
 		go.AddComponent<Camera> ();
-		go.AddComponent<AudioListener> ();
 		// MenuDinoAttack's stomp shakes it; the controller starts its drift after 3 s.
 		go.AddComponent<ObjectShake> ().enabled = false;
 		TranslateObject drift = go.AddComponent<TranslateObject> ();
@@ -157,7 +156,7 @@ public static class MenuScene
 		renderer.sharedMaterials = new Material[] { choice.playerMaterial, choice.GunMaterial };
 		Material[] materials = new Material[MenuPrefabs.Players];
 		for (int i = 0; i < materials.Length; i++) {
-			materials[i] = new Material ();
+			materials[i] = new Material (Shader.Find ("Standard"));
 			materials[i].name = "Player" + i;
 		}
 		player.AddComponent<PlayerTextureHandler> ().material = materials;

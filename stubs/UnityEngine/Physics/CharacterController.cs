@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.CharacterController, ControllerColliderHit, CollisionFlags (Unity 5 API):
-// Move moves the transform by the motion (no collision resolution); the controller always counts as grounded.
+// Move moves the transform by the motion (no collision resolution); the controller always stands on flat ground,
+// so a downward motion stops there.
 
 namespace UnityEngine
 {
@@ -23,6 +24,8 @@ namespace UnityEngine
                 Debug.LogError("CharacterController.Move called on inactive controller");
                 return CollisionFlags.None;
             }
+            // Grounded on flat ground: gravity's downward part is stopped by the ground below.
+            if (motion.y < 0f) motion.y = 0f;
             transform.position += motion;
             velocity = Time.deltaTime > 0f ? motion / Time.deltaTime : Vector3.zero;
             return CollisionFlags.Below;
