@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+// Starts the game as the host does (a fresh process each time: static fields back to their initial values,
+// a new save folder) and drives it with the host's commands.
+public sealed class Game : IDisposable
+{
+	public readonly string SaveDir;
+	public readonly List<string> Log = new List<string> ();
+
+	public Game (string saveDir = null)
+	{
+		SaveDir = saveDir ?? Path.Combine (Path.GetTempPath (), "game-tests-" + Guid.NewGuid ().ToString ("N"));
+		ResetStatics ();
+		EngineHost.Quiet = true;
+		EngineHost.Output += Log.Add;
+		Program.Setup (SaveDir);
+	}
+
+	// Runs the static initializers of the game's classes again, as a new process would.
+	static void ResetStatics ()
+	{
+		foreach (Type t in typeof (GameManager).Assembly.GetTypes ())
+			if (!t.IsGenericTypeDefinition && t.TypeInitializer != null)
+				t.TypeInitializer.Invoke (null, null);
+	}
+
+	/// <summary>Runs host commands, one a line; returns what they printed.</summary>
+	public List<string> Do (params string[] commands)
+	{
+		List<string> printed = new List<string> ();
+		foreach (string c in commands)
+			printed.AddRange (Program.Execute (c));
+		return printed;
+	}
+
+	public Dictionary<string, string> State ()
+	{
+		return Program.StateLines ().Select (l => l.Split (new[] { ": " }, 2, StringSplitOptions.None))
+			.ToDictionary (p => p[0], p => p.Length > 1 ? p[1] : "");
+	}
+
+	public string this [string key] { get { return State ()[key]; } }
+
+	public IEnumerable<string> Errors { get { return Log.Where (l => l.StartsWith ("Error") || l.StartsWith ("Exception")); } }
+
+	public void NoErrors ()
+	{
+		Assert.Empty (Errors);
+	}
+
+	/// <summary>The player selection menu: Play on the main menu, then the fade.</summary>
+	public void ToPlayerSelection ()
+	{
+		Do ("click btn_PlayMM", "wait 1");
+	}
+
+	/// <summary>Gameplay at the saved level, through the menus, with the mission text typed out.</summary>
+	public void ToGameplay ()
+	{
+		ToPlayerSelection ();
+		Do ("click btn_Play", "wait 12");
+	}
+
+	/// <summary>A save folder whose player has reached level (its levels unlocked) and the given flags.</summary>
+	public static string SaveAt (int level, bool tutorialFinished = true, int coins = 0)
+	{
+		using (Game g = new Game ()) {
+			UserPrefs.currentLevel = level;
+			UserPrefs.unlockLevelsArrays[0] = level + 1;
+			UserPrefs.isTutorialFinished = tutorialFinished;
+			UserPrefs.totalCoins = coins;
+			UserPrefs.Save ();
+			return g.SaveDir;
+		}
+	}
+
+	public void Dispose ()
+	{
+		EngineHost.Output -= Log.Add;
+	}
+}
