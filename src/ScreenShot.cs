@@ -32,7 +32,7 @@ public class ScreenShot : MonoBehaviour {
 		byte[] bytes = texture.EncodeToPNG();
 
 		//Escriure la imatge per la ruta.
-		File.WriteAllBytes(Application.dataPath+"Desktop/testscreen-"+count+".png", bytes);
+		File.WriteAllBytes(Application.dataPath+"/Desktop/testscreen-"+count+".png", bytes);
 
 		// count restarts at 0 each run, so same-numbered files from earlier runs are overwritten.
 		count++;

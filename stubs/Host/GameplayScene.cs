@@ -76,6 +76,8 @@ public static class GameplayScene
 		BuildProps ();
 		BuildTraffic ();
 		BuildWeather ();
+		GameplayBehaviours.Add ();
+		SceneExtras.Gameplay ();
 	}
 
 	static void BuildGround ()
@@ -130,6 +132,8 @@ public static class GameplayScene
 		d.EmptyBody = emptyBody.transform;
 		d.RootParent = player.transform;
 
+		// The body's trigger: a building inside it shakes and crumbles (PlayerCollisionController, on the rigidbody's object).
+		Collide<BoxCollider> (Child ("BodyTrigger", player.transform, 0, 1.5f, 0), true).size = new Vector3 (2, 3, 2);
 		// Horn alert: a car (tag Car) coming into this trigger sounds the horn on the camera.
 		GameObject horn = Child ("HornTrigger", player.transform);
 		Collide<SphereCollider> (horn, true).radius = 8;
@@ -492,12 +496,16 @@ public static class GameplayScene
 		Human ("Male Human", new Vector3 (1, 0, 1.8f));
 		Human ("Female Human", new Vector3 (-3, 0, 10));
 		// Off screen at the start: the visibility scripts put their animator, agent and AI to sleep.
-		GameObject far = Human ("Male Human 2", new Vector3 (6, 0, 14));
-		Child ("Renderer", far.transform).AddComponent<RendererBasedOptimization> ();
+		GameObject far = Human ("Male Human 2", new Vector3 (6, 0, -14));
+		GameObject rend = Child ("Renderer", far.transform);
+		rend.AddComponent<SkinnedMeshRenderer> ();
+		rend.AddComponent<RendererBasedOptimization> ();
 		GameObject body = Child ("Body", far.transform);
 		body.AddComponent<SkinnedMeshRenderer> ();
 		body.AddComponent<RendrerPerformanceOptimization> ();
-		Child ("AnimatorRenderer", far.transform).AddComponent<RendererBasedOptimizationAnimator> ();
+		GameObject animRend = Child ("AnimatorRenderer", far.transform);
+		animRend.AddComponent<SkinnedMeshRenderer> ();
+		animRend.AddComponent<RendererBasedOptimizationAnimator> ();
 
 		GameObject villian = GameplayPrefabs.SuperVillian ("RockMan-SuperVillian");
 		villian.transform.position = new Vector3 (0, 0, 110);
@@ -598,7 +606,9 @@ public static class GameplayScene
 		parkedAi.path = path.transform;
 		parkedAi.speed = 6;
 		parkedAi.currentWaypointIndex = 3;
-		Child ("Renderer", parked.transform).AddComponent<RendererBasedOptimizationCars> ();
+		GameObject carRend = Child ("Renderer", parked.transform);
+		carRend.AddComponent<MeshRenderer> ();
+		carRend.AddComponent<RendererBasedOptimizationCars> ();
 		Wheels (parked.transform);
 
 		GameObject points = Build.Obj ("CarWaypoints");

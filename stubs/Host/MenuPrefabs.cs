@@ -223,6 +223,7 @@ public static class MenuPrefabs
 		SettingsButton ("MusicToggle", t, "btnMusic");
 		Button recording = SettingsButton ("RecordingToggle", t, null);
 		recording.onClick.AddPersistentListener (recording.gameObject.AddComponent<RecordingScript> (), "recordingClicked");
+		recording.gameObject.AddComponent<HostRecorder> ();
 		Button privacy = Build.Button ("btn_PrivacyPolicy", t, null, null);
 		privacy.onClick.AddPersistentListener (privacy.gameObject.AddComponent<LevelSettingsListener> (), "PrivacyPolicyButton");
 		SettingsButton ("btn_Cancel", t, null);

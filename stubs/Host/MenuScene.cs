@@ -47,6 +47,7 @@ public static class MenuScene
 		BuildRoboShowcase ();
 		BuildWalkers ();
 		BuildSelectionPlayer ();
+		SceneExtras.Menu ();
 	}
 
 	static Transform BuildCamera ()

@@ -43,6 +43,8 @@ public static class Program
 	public static void Setup (string saveDir)
 	{
 		EngineHost.Reset (saveDir);
+		// The game's data folder holds the Desktop folder that ScreenShot writes into.
+		System.IO.Directory.CreateDirectory (System.IO.Path.Combine (Application.dataPath, "Desktop"));
 		UserPrefs.Load ();
 		MenuScene.Register ();
 		MenuPrefabs.Register ();
@@ -175,6 +177,9 @@ public static class Program
 			Print ("joystick: no joystick in this scene");
 			return;
 		}
+		// A finger on the screen: the touch begins when the stick is taken and ends when it is let go.
+		if ((sticks[0].position == Vector2.zero) != (position == Vector2.zero))
+			EngineHost.SetTouches (new Touch { position = new Vector2 (150f, 150f), phase = position == Vector2.zero ? TouchPhase.Ended : TouchPhase.Began });
 		foreach (EasyMobileJoystick stick in sticks)
 			stick.position = position;
 		EngineHost.Step ();
@@ -257,6 +262,11 @@ public static class Program
 		} else {
 			Send (ca, "OnCollisionEnter", new Collision (cb));
 			Send (cb, "OnCollisionEnter", new Collision (ca));
+			// A CharacterController walking into a collider: OnControllerColliderHit to the controller's object.
+			if (ca is CharacterController)
+				a.SendMessage ("OnControllerColliderHit", new ControllerColliderHit ((CharacterController)ca, cb), SendMessageOptions.DontRequireReceiver);
+			if (cb is CharacterController)
+				b.SendMessage ("OnControllerColliderHit", new ControllerColliderHit ((CharacterController)cb, ca), SendMessageOptions.DontRequireReceiver);
 		}
 		EngineHost.Step ();
 	}

@@ -8,7 +8,8 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static string persistentDataPath { get { return EngineHost.s_PersistentDataPath; } }
-		public static string dataPath { get { return Path.Combine (EngineHost.s_PersistentDataPath, "Data"); } }
+		// The game's data folder ("Data" in the save folder), there from the start as the player's data folder is.
+		public static string dataPath { get { return Directory.CreateDirectory (Path.Combine (EngineHost.s_PersistentDataPath, "Data")).FullName; } }
 		public static int targetFrameRate { get; set; } = -1;
 
 		public static int loadedLevel { get { return EngineHost.s_SceneIndex; } }

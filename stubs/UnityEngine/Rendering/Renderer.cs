@@ -12,8 +12,9 @@ namespace UnityEngine
         public bool enabled = true;
         public bool receiveShadows = true;
         public Rendering.ShadowCastingMode shadowCastingMode = Rendering.ShadowCastingMode.On;
-        // Unity computes it from the cameras; here the host sets it (visible by default).
-        public bool isVisible { get; set; } = true;
+        // Unity computes it from the cameras; here: inside Camera.main's view and cull distance, checked each frame,
+        // with OnBecameVisible / OnBecameInvisible sent to the object when it changes.
+        public bool isVisible { get; set; }
 
         Material[] m_Materials = new Material[0];
         bool m_Instanced;
@@ -45,6 +46,21 @@ namespace UnityEngine
         }
 
         internal override void OnCloned(Component original) { m_Instanced = false; }
+
+        internal override void EngineUpdate()
+        {
+            Camera cam = Camera.main;
+            bool visible = enabled && cam != null && InView(cam, cam.transform.InverseTransformPoint(transform.position));
+            if (visible == isVisible) return;
+            isVisible = visible;
+            gameObject.SendMessage(visible ? "OnBecameVisible" : "OnBecameInvisible", SendMessageOptions.DontRequireReceiver);
+        }
+
+        bool InView(Camera cam, Vector3 p)
+        {
+            float cull = cam.layerCullDistances[gameObject.layer], h = p.z * (float)System.Math.Tan(cam.fieldOfView * 0.5f * Mathf.Deg2Rad);
+            return p.z > cam.nearClipPlane && p.z < (cull > 0f ? cull : cam.farClipPlane) && Mathf.Abs(p.y) <= h && Mathf.Abs(p.x) <= h * Screen.width / Screen.height;
+        }
     }
 
     public class MeshRenderer : Renderer { }
