@@ -133,7 +133,9 @@ public static class GameplayScene
 		d.RootParent = player.transform;
 
 		// The body's trigger: a building inside it shakes and crumbles (PlayerCollisionController, on the rigidbody's object).
-		Collide<BoxCollider> (Child ("BodyTrigger", player.transform, 0, 1.5f, 0), true).size = new Vector3 (2, 3, 2);
+		GameObject bodyTrigger = Child ("BodyTrigger", player.transform, 0, 1.5f, 0);
+		bodyTrigger.layer = 2;
+		Collide<BoxCollider> (bodyTrigger, true).size = new Vector3 (2, 3, 2);
 		// Horn alert: a car (tag Car) coming into this trigger sounds the horn on the camera.
 		GameObject horn = Child ("HornTrigger", player.transform);
 		Collide<SphereCollider> (horn, true).radius = 8;
@@ -508,16 +510,18 @@ public static class GameplayScene
 		animRend.AddComponent<RendererBasedOptimizationAnimator> ();
 
 		GameObject villian = GameplayPrefabs.SuperVillian ("RockMan-SuperVillian");
-		villian.transform.position = new Vector3 (0, 0, 110);
+		villian.transform.position = new Vector3 (0, 0, 104);
 
 		GameObject robot = GameplayPrefabs.FiringRobot ();
 		robot.name = "FiringRobot";
 		robot.transform.position = new Vector3 (15, 0, 15);
 
-		GameObject tank = Build.Obj ("Tank", null, "Tanks", new Vector3 (-30, 0, 30));
+		GameObject tank = Build.Obj ("Tank", null, "Tanks", new Vector3 (-14, 0, 14));
 		Collide<BoxCollider> (tank).size = new Vector3 (4, 2, 6);
 		tank.AddComponent<Rigidbody> ().isKinematic = true;
-		tank.AddComponent<NavMeshAgent> ().speed = 3;
+		NavMeshAgent tankAgent = tank.AddComponent<NavMeshAgent> ();
+		tankAgent.speed = 3;
+		tankAgent.stoppingDistance = 5;
 		NPCTank npcTank = tank.AddComponent<NPCTank> ();
 		npcTank.tankTurret = Child ("Turret", tank.transform, 0, 2, 0).transform;
 		npcTank.firingTransform = new[] { Child ("FiringPoint", npcTank.tankTurret, 0, 0, 3).transform };
@@ -586,7 +590,7 @@ public static class GameplayScene
 			Build.Obj ("Waypoint" + (i + 1), path.transform, null, corners [i]);
 		GameObject car = Build.Obj ("TrafficCar", null, "TrafficCar", corners [0]);
 		Collide<BoxCollider> (car).size = new Vector3 (2, 1.5f, 4);
-		Collide<SphereCollider> (car, true).radius = 4;
+		Collide<SphereCollider> (Child ("TrafficCarTrigger", car.transform), true).radius = 4;
 		car.AddComponent<Rigidbody> ().isKinematic = true;
 		TrafficAI ai = car.AddComponent<TrafficAI> ();
 		ai.path = path.transform;

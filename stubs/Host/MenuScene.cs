@@ -83,11 +83,11 @@ public static class MenuScene
 		for (int i = 0; i < 6; i++)
 			sequence.CameraPoints[i] = Child ("CameraPoint" + i, points, 5f - 2f * i, 3f, 10f + 10f * i).transform;
 
-		// Props along the hero's run, tagged as its attack looks for them.
+		// Props where the hero's run ends (about z 86 when it attacks), tagged as its attack looks for them.
 		string[] tags = { "Tree", "TrafficLights", "Lights", "Bench", "MailBox", "Hydrant", "Fences", "Bush" };
 		Transform props = Build.Obj ("MenuProps").transform;
 		for (int i = 0; i < tags.Length; i++)
-			Child (tags[i], props, i % 2 == 0 ? -4f : 4f, 0f, 30f + 4f * i, tags[i]).AddComponent<BoxCollider> ();
+			Child (tags[i], props, i % 2 == 0 ? -4f : 4f, 0f, 60f + 4f * i, tags[i]).AddComponent<BoxCollider> ();
 	}
 
 	// RoboMenu: the robot walks to its point, shifts to the dinosaur, attacks twice and shifts back.

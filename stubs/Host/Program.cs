@@ -95,7 +95,7 @@ public static class Program
 			AnimationEvent (arg1, arg2);
 			break;
 		case "play":
-			Play (arg1);
+			Play (arg1, w.Length > 2 ? string.Join (" ", w, 2, w.Length - 2) : null);
 			break;
 		case "touch":
 			Contact (arg1, arg2, true);
@@ -227,9 +227,12 @@ public static class Program
 		return false;
 	}
 
-	static void Play (string state)
+	// The active form's Animator, or the one of the active object named, as an NPC's controller would.
+	static void Play (string state, string name)
 	{
-		GameObject form = Form ("play");
+		GameObject form = name == null ? Form ("play") : GameObject.Find (name);
+		if (form == null && name != null)
+			Print ("play: no active object " + name);
 		if (form == null || state == null)
 			return;
 		form.GetComponent<Animator> ().Play (state);

@@ -1,0 +1,291 @@
+using System.Linq;
+using UnityEngine;
+using UnityStandardAssets.Utility;
+using Xunit;
+
+// Issue 7 jobs 1-5: enemies, traffic, buildings and props, ragdolls, camera in the Gameplay scene.
+public class SceneBehaviourTests
+{
+	// Gameplay at level (1: no spawned enemies, no tutorial) through the menus.
+	static Game Play (int level = 1)
+	{
+		Game g = new Game (Game.SaveAt (level));
+		g.ToGameplay ();
+		return g;
+	}
+
+	static GameObject O (string name)
+	{
+		return GameObject.Find (name);
+	}
+
+	static int Count (string name)
+	{
+		return Object.FindObjectsOfType<Transform> ().Count (t => t.name == name);
+	}
+
+	static float Dist (string a, string b)
+	{
+		return Vector3.Distance (O (a).transform.position, O (b).transform.position);
+	}
+
+	static float Health ()
+	{
+		return O ("Player").GetComponent<HealthController> ().health;
+	}
+
+	// ---------- 1. Enemies ----------
+
+	[Fact]
+	public void SuperVillianChasesInsideHundredThenHitsInsideFour ()
+	{
+		using (Game g = Play ()) {
+			Animator villian = O ("RockMan-SuperVillian").GetComponent<Animator> ();
+			Assert.True (Dist ("RockMan-SuperVillian", "Player") > 100);
+			Assert.False (villian.GetBool ("isRun"));
+			g.Do ("joystick 0 1", "wait 3");
+			Assert.True (villian.GetBool ("isRun"));
+			g.Do ("wait 6", "joystick 0 0", "wait 6");
+			Assert.True (Dist ("RockMan-SuperVillian", "Player") < 4);
+			Assert.True (villian.GetBool ("isAttack"));
+			Assert.True (Health () < 20);
+			Assert.True (O ("bar_EnemyHealth").activeSelf);
+			g.NoErrors ();
+		}
+	}
+
+	[Fact]
+	public void FiringRobotRunsAndShootsOnlyWhileThePlayerIsInItsEye ()
+	{
+		using (Game g = Play ()) {
+			NPCRobotMovement robot = O ("FiringRobot").GetComponent<NPCRobotMovement> ();
+			g.Do ("touch RobotEye Player", "wait 3");
+			Assert.True (robot.PlayerShoot);
+			Assert.True (Dist ("FiringRobot", "Player") < 20);
+			Assert.True (Health () < 20);
+			g.Do ("leave RobotEye Player");
+			Assert.False (robot.PlayerShoot);
+			Assert.False (robot.ShootEffect.activeSelf);
+			g.NoErrors ();
+		}
+	}
+
+	[Fact]
+	public void TankDrivesAtThePlayerAndFiresEveryThreeSecondsInsideFifteenDuringPlay ()
+	{
+		using (Game g = Play ()) {
+			Assert.True (Dist ("Tank", "Player") < 15);
+			int shots = Count ("TankShell(Clone)");
+			while (Count ("TankShell(Clone)") == shots)
+				g.Do ("wait 0.02");
+			shots = Count ("TankShell(Clone)");
+			g.Do ("wait 2.9");
+			Assert.Equal (shots, Count ("TankShell(Clone)"));
+			g.Do ("wait 0.2");
+			Assert.Equal (shots + 1, Count ("TankShell(Clone)"));
+			Vector3 aim = O ("Player").transform.position - O ("Turret").transform.position;
+			Assert.True (Vector3.Angle (O ("Turret").transform.forward, new Vector3 (aim.x, 0, aim.z)) < 10);
+			g.Do ("click btn_pause", "wait 4");
+			Assert.Equal (shots + 1, Count ("TankShell(Clone)"));
+			Assert.Contains ("Tanks stopped firing", g.Log);
+			g.NoErrors ();
+		}
+	}
+
+	[Fact]
+	public void AlienHeadsForTheNearestHuman ()
+	{
+		using (Game g = Play ()) {
+			Assert.Equal (O ("Civilian").transform.position, O ("Alien").GetComponent<NavMeshAgent> ().destination);
+			g.NoErrors ();
+		}
+	}
+
+	[Fact]
+	public void ActivatorWakesEnemiesInsideAndPutsThemToSleepOutside ()
+	{
+		using (Game g = Play ()) {
+			GameObject alien = O ("AlienTrooper");
+			Assert.False (alien.GetComponent<Animator> ().enabled);
+			g.Do ("touch EnemyActivator AlienTrooper");
+			Assert.True (alien.GetComponent<Animator> ().enabled && alien.GetComponent<WanderingAI> ().enabled);
+			Assert.True (alien.GetComponent<NavMeshAgent> ().hasPath);
+			g.Do ("leave EnemyActivator AlienTrooper");
+			Assert.False (alien.GetComponent<Animator> ().enabled || alien.GetComponent<NavMeshAgent> ().enabled);
+			g.NoErrors ();
+		}
+	}
+
+	[Fact]
+	public void OffScreenHumanSleepsUntilTheCameraTurnsToIt ()
+	{
+		using (Game g = Play ()) {
+			GameObject human = GameObject.FindObjectsOfType<WanderingAI> ().First (w => w.name == "Male Human 2").gameObject;
+			Assert.False (human.GetComponent<WanderingAI> ().enabled || human.GetComponent<Animator> ().enabled);
+			g.Do ("joystick 1 0", "wait 2.8", "joystick 0 0", "wait 3");
+			Assert.True (human.GetComponent<WanderingAI> ().enabled && human.GetComponent<Animator> ().enabled);
+			Assert.True (human.GetComponent<NavMeshAgent> ().enabled);
+			g.NoErrors ();
+		}
+	}
+
+	// ---------- 2. Traffic ----------
+
+	[Fact]
+	public void TrafficCarDrivesItsLoopAndStopsWhenThePlayerEntersItsTrigger ()
+	{
+		using (Game g = Play ()) {
+			Transform car = O ("TrafficCar").transform;
+			Vector3 before = car.position;
+			g.Do ("wait 1");
+			Assert.True (Vector3.Distance (car.position, before) > 5);
+			g.Do ("touch TrafficCarTrigger Player", "wait 1");
+			before = car.position;
+			g.Do ("wait 1");
+			Assert.Equal (before, car.position);
+			g.NoErrors ();
+		}
+	}
+
+	[Fact]
+	public void PathCarStopsAfterItsLastWaypointAndBurnsOnPlayerContact ()
+	{
+		using (Game g = Play ()) {
+			CarMove car = O ("PathCar").GetComponent<CarMove> ();
+			g.Do ("touch PathCar CarWaypoint1", "touch PathCar CarWaypoint2");
+			Assert.False (car.StopCar);
+			g.Do ("touch PathCar CarWaypoint3");
+			Assert.True (car.StopCar);
+			Vector3 at = car.transform.position;
+			g.Do ("wait 1", "touch PathCar Player");
+			Assert.Equal (at, car.transform.position);
+			Assert.NotNull (car.transform.Find ("Fire2(Clone)"));
+			g.NoErrors ();
+		}
+	}
+
+	[Fact]
+	public void PoliceCarStopsInsideDetectionDistanceAndReleasesItsPoliceman ()
+	{
+		using (Game g = Play (5)) {
+			g.Do ("wait 15");
+			PoliceCarAi car = Object.FindObjectsOfType<PoliceCarAi> ().OrderBy (c => Vector3.Distance (c.transform.position, O ("Player").transform.position)).First ();
+			Assert.True (Vector3.Distance (car.transform.position, O ("Player").transform.position) < car.DetectionDistance + 1);
+			Assert.True (car.PoliceMan.activeSelf);
+			Assert.Null (car.PoliceMan.transform.parent);
+			g.NoErrors ();
+		}
+	}
+
+	[Fact]
+	public void HornSoundsForANearCarButNotWhilePaused ()
+	{
+		using (Game g = Play ()) {
+			g.Do ("touch HornTrigger PathCar");
+			Assert.Contains ("Play clip: CarHorn", g.Log);
+			Assert.True (Camera.main.GetComponent<AudioSource> ().isPlaying);
+			g.Do ("click btn_pause", "touch HornTrigger PathCar");
+			Assert.False (Camera.main.GetComponent<AudioSource> ().isPlaying);
+			g.NoErrors ();
+		}
+	}
+
+	// ---------- 3. Buildings and props ----------
+
+	[Fact]
+	public void BuildingShakesLosesHealthEachStepAndCollapsesBelowZero ()
+	{
+		using (Game g = Play ()) {
+			ObjectShake building = O ("Building").GetComponent<ObjectShake> ();
+			g.Do ("touch BodyTrigger Building");
+			Assert.Equal (9.9f, building.buildingsHealth, 3);
+			Assert.True (building.shakeDuration > 0);
+			for (int i = 0; i < 95; i++)
+				g.Do ("touch BodyTrigger Building");
+			Assert.Null (building.transform.Find ("FX_Explosion_Rubble(Clone)"));
+			for (int i = 0; i < 10; i++)
+				g.Do ("touch BodyTrigger Building");
+			Assert.NotNull (building.transform.Find ("FX_Explosion_Rubble(Clone)"));
+			Assert.False (building.GetComponent<Collider> ().enabled);
+			Assert.NotEqual ("0", g["points"]);
+			g.NoErrors ();
+		}
+	}
+
+	[Fact]
+	public void WalkingIntoAPropKnocksAndScoresIt ()
+	{
+		using (Game g = Play ()) {
+			g.Do ("touch Player Bench", "wait 0.2");
+			Assert.Equal ("Untagged", O ("Bench").tag);
+			Assert.NotNull (O ("Bench").GetComponent<Rigidbody> ());
+			Assert.NotEqual ("0", g["points"]);
+			g.NoErrors ();
+		}
+	}
+
+	[Theory]
+	[InlineData (0f, "Enemy")]
+	[InlineData (1f, "Untagged")]
+	public void WalkingIntoAnEnemyAttacksItOnlyWhilePushingForward (float push, string tag)
+	{
+		using (Game g = Play ()) {
+			g.Do ("joystick 0 " + push, "touch Player AlienTrooper", "wait 0.5");
+			Assert.Equal (tag, O ("AlienTrooper").tag);
+			g.NoErrors ();
+		}
+	}
+
+	[Fact]
+	public void DinosaurJawsEatAnEnemyAndRefillHealth ()
+	{
+		using (Game g = Play ()) {
+			g.Do ("touch RobotEye Player", "wait 2", "leave RobotEye Player");
+			float hurt = Health ();
+			g.Do ("click btn_Transform", "event shiftToRobo", "wait 1", "touch Jaws AlienTrooper", "wait 0.5");
+			Assert.Equal ("Untagged", O ("AlienTrooper").tag);
+			Assert.True (Health () > hurt);
+			g.NoErrors ();
+		}
+	}
+
+	// ---------- 4. Ragdolls ----------
+
+	[Fact]
+	public void PlayerBulletTurnsTheAlienIntoAThrownRagdollOnce ()
+	{
+		using (Game g = new Game (Game.SaveAt (1))) {
+			g.Do ("click btn_PlayMM", "wait 1", "click btn_Play", "wait 1");
+			GameObject alien = O ("AlienTrooper");
+			Assert.NotNull (alien.GetComponent<RigidBodyFPSDrop> ());
+			Assert.Null (O ("Crate").GetComponent<Rigidbody> ());
+			g.Do ("touch PlayerBullet AlienTrooper");
+			Assert.False (alien.transform.Find ("Body").gameObject.activeSelf);
+			Rigidbody pelvis = O ("Pelvis").GetComponent<Rigidbody> ();
+			Assert.False (pelvis.isKinematic);
+			Assert.True (pelvis.StoredForce.y >= 40 && pelvis.StoredForce.y < 50);
+			Assert.Null (alien.GetComponent<Rigidbody> ());
+			Assert.NotEqual ("0", g["points"]);
+			g.NoErrors ();
+		}
+	}
+
+	// ---------- 5. Camera ----------
+
+	[Fact]
+	public void CameraFollowsEmptyBodyWithDamping ()
+	{
+		using (Game g = Play ()) {
+			Transform cam = Camera.main.transform, body = O ("EmptyBody").transform;
+			Assert.Equal (50f, Camera.main.layerCullDistances[8]);
+			g.Do ("joystick 1 0", "wait 0.5", "joystick 0 0");
+			float lag = Mathf.DeltaAngle (cam.eulerAngles.y, body.eulerAngles.y);
+			Assert.True (Mathf.Abs (lag) > 1);
+			g.Do ("wait 4");
+			Assert.True (Mathf.Abs (Mathf.DeltaAngle (cam.eulerAngles.y, body.eulerAngles.y)) < 1);
+			Assert.Equal (-cam.position.y, O ("ReflectionProbe").transform.position.y, 3);
+			Assert.True (Vector3.Distance (O ("MapCamera").transform.position, O ("Player").transform.position) < 45);
+			g.NoErrors ();
+		}
+	}
+}
