@@ -303,6 +303,8 @@ public static class GameplayPrefabs
 		agent.stoppingDistance = 6;
 		go.AddComponent<AudioSource> ().clip = Resources.Load<AudioClip> ("Sounds/RobotGun");
 		Animation animation = go.AddComponent<Animation> ();
+		// The model's Animator: a robot knocked down by a spell or squash attack gets its "Die" flag.
+		go.AddComponent<Animator> ();
 		Transform t = go.transform;
 		GameObject gunLeft = Build.Obj ("GunLeft", t);
 		GameObject gunRight = Build.Obj ("GunRight", t);

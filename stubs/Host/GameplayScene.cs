@@ -123,7 +123,7 @@ public static class GameplayScene
 		robo.GetComponent<Animator> ().Play ("Idle");
 		dino.GetComponent<Animator> ().Play ("Idle");
 
-		Child ("TargetPlayerPoint", player.transform, 0, 1.5f, 0);
+		Child ("TargetPlayerPoint", player.transform, 0, 1, 0);
 		GameObject emptyBody = Child ("EmptyBody", player.transform, 0, 2, 0);
 		RoboAttackController r = robo.GetComponent<RoboAttackController> ();
 		r.EmptyBody = emptyBody.transform;
@@ -138,13 +138,16 @@ public static class GameplayScene
 		Collide<BoxCollider> (bodyTrigger, true).size = new Vector3 (2, 3, 2);
 		// Horn alert: a car (tag Car) coming into this trigger sounds the horn on the camera.
 		GameObject horn = Child ("HornTrigger", player.transform);
+		horn.layer = 2;
 		Collide<SphereCollider> (horn, true).radius = 8;
 		horn.AddComponent<HornAlert> ();
 		// Wakes enemies inside its trigger, puts them to sleep outside.
 		GameObject wake = Child ("EnemyActivator", player.transform);
+		wake.layer = 2;
 		Collide<SphereCollider> (wake, true).radius = 30;
 		wake.AddComponent<InvokeBehaviorTree> ();
 		GameObject range = Child ("NPCRange", player.transform);
+		range.layer = 2;
 		Collide<SphereCollider> (range, true).radius = 40;
 		range.AddComponent<NPCDisableEnableInSpecificRange> ();
 		return player;
@@ -485,9 +488,11 @@ public static class GameplayScene
 
 		// Level 0: walking into this trigger opens the simple attack tutorial.
 		GameObject trigger = Build.Obj ("TutorialPoint", null, "Tutorial", new Vector3 (0, 0, 6));
+		trigger.layer = 2;
 		Collide<BoxCollider> (trigger, true).size = new Vector3 (10, 3, 1);
 		// Level 1: an enemy in this trigger shows "Chase To Kill".
 		GameObject chaseTrigger = Build.Obj ("ChaseTrigger", null, null, new Vector3 (0, 0, 12));
+		chaseTrigger.layer = 2;
 		Collide<SphereCollider> (chaseTrigger, true).radius = 6;
 		chaseTrigger.AddComponent<TutorialTrigger> ();
 	}
@@ -550,6 +555,7 @@ public static class GameplayScene
 		ragdoll.AddComponent<Rigidbody> ();
 		human.AddComponent<RagdollObjectRefrence> ().ragdollRefrence = ragdoll;
 		GameObject detection = Child ("PlayerDetection", human.transform);
+		detection.layer = 2;
 		Collide<SphereCollider> (detection, true).radius = 8;
 		detection.AddComponent<PlayerDetection> ();
 		return human;

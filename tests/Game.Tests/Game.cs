@@ -8,7 +8,7 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// Starts the game as the host does (a fresh process each time: static fields back to their initial values,
+// Starts the game as the host does (as a fresh process would: static fields back to their initial values,
 // a new save folder) and drives it with the host's commands.
 public sealed class Game : IDisposable
 {
@@ -21,15 +21,22 @@ public sealed class Game : IDisposable
 		ResetStatics ();
 		EngineHost.Quiet = true;
 		EngineHost.Output += Log.Add;
+		UnityEngine.Random.InitState (1);
 		Program.Setup (SaveDir);
 	}
 
 	// Runs the static initializers of the game's classes again, as a new process would.
 	static void ResetStatics ()
 	{
-		foreach (Type t in typeof (GameManager).Assembly.GetTypes ())
-			if (!t.IsGenericTypeDefinition && t.TypeInitializer != null)
+		foreach (Type t in typeof (GameManager).Assembly.GetTypes ()) {
+			if (t.IsGenericTypeDefinition)
+				continue;
+			foreach (FieldInfo f in t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				if (!f.IsLiteral && !f.IsInitOnly)
+					f.SetValue (null, f.FieldType.IsValueType ? Activator.CreateInstance (f.FieldType) : null);
+			if (t.TypeInitializer != null)
 				t.TypeInitializer.Invoke (null, null);
+		}
 	}
 
 	/// <summary>Runs host commands, one a line; returns what they printed.</summary>

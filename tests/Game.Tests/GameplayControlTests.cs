@@ -372,6 +372,25 @@ public class GameplayControlTests
 		}
 	}
 
+	// NPCDetectionManager: a spell lifts what is within 40 units ahead, its animation event knocks it away and scores.
+	[Theory]
+	[InlineData ("SpellAttack1")]
+	[InlineData ("SpellAttack2")]
+	public void ASpellAndItsAnimationEventKnockAndScoreWhatIsInRange (string spell)
+	{
+		using (Game g = At (13)) {
+			g.ToGameplay ();
+			GameObject robot = O ("FiringRobot"), bench = O ("Bench");
+			g.Do ("event " + spell, "wait 0.3");
+			Assert.True (bench.transform.position.y > 0.1f);
+			g.Do ("event " + spell + "AnimationEvent", "wait 0.5");
+			Assert.True (Variables.points > 0);
+			Assert.Equal ("Untagged", robot.tag);
+			Assert.Equal ("Untagged", bench.tag);
+			g.NoErrors ();
+		}
+	}
+
 	// MoverBullet: a missile scores what it hits by the tier's table and untags it.
 	[Fact]
 	public void AMissileScoresAndUntagsTheCarItHits ()

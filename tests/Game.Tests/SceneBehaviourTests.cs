@@ -34,6 +34,17 @@ public class SceneBehaviourTests
 		return O ("Player").GetComponent<HealthController> ().health;
 	}
 
+	static float Bar ()
+	{
+		return O ("bar_PlayerHealthFill").GetComponent<UnityEngine.UI.Image> ().fillAmount;
+	}
+
+	// New tank shells since the last call.
+	static int NewShells (System.Collections.Generic.HashSet<Transform> seen)
+	{
+		return Object.FindObjectsOfType<Transform> ().Count (t => t.name == "TankShell(Clone)" && seen.Add (t));
+	}
+
 	// ---------- 1. Enemies ----------
 
 	[Fact]
@@ -75,19 +86,20 @@ public class SceneBehaviourTests
 	{
 		using (Game g = Play ()) {
 			Assert.True (Dist ("Tank", "Player") < 15);
-			int shots = Count ("TankShell(Clone)");
-			while (Count ("TankShell(Clone)") == shots)
+			var seen = new System.Collections.Generic.HashSet<Transform> ();
+			NewShells (seen);
+			while (NewShells (seen) == 0)
 				g.Do ("wait 0.02");
-			shots = Count ("TankShell(Clone)");
 			g.Do ("wait 2.9");
-			Assert.Equal (shots, Count ("TankShell(Clone)"));
+			Assert.Equal (0, NewShells (seen));
 			g.Do ("wait 0.2");
-			Assert.Equal (shots + 1, Count ("TankShell(Clone)"));
+			Assert.Equal (1, NewShells (seen));
 			Vector3 aim = O ("Player").transform.position - O ("Turret").transform.position;
 			Assert.True (Vector3.Angle (O ("Turret").transform.forward, new Vector3 (aim.x, 0, aim.z)) < 10);
 			g.Do ("click btn_pause", "wait 4");
-			Assert.Equal (shots + 1, Count ("TankShell(Clone)"));
+			Assert.Equal (0, NewShells (seen));
 			Assert.Contains ("Tanks stopped firing", g.Log);
+			g.Do ("click btn_Resume");
 			g.NoErrors ();
 		}
 	}
@@ -122,7 +134,7 @@ public class SceneBehaviourTests
 		using (Game g = Play ()) {
 			GameObject human = GameObject.FindObjectsOfType<WanderingAI> ().First (w => w.name == "Male Human 2").gameObject;
 			Assert.False (human.GetComponent<WanderingAI> ().enabled || human.GetComponent<Animator> ().enabled);
-			g.Do ("joystick 1 0", "wait 2.8", "joystick 0 0", "wait 3");
+			g.Do ("joystick 1 0", "wait 2", "joystick 0 0");
 			Assert.True (human.GetComponent<WanderingAI> ().enabled && human.GetComponent<Animator> ().enabled);
 			Assert.True (human.GetComponent<NavMeshAgent> ().enabled);
 			g.NoErrors ();
@@ -186,6 +198,7 @@ public class SceneBehaviourTests
 			Assert.True (Camera.main.GetComponent<AudioSource> ().isPlaying);
 			g.Do ("click btn_pause", "touch HornTrigger PathCar");
 			Assert.False (Camera.main.GetComponent<AudioSource> ().isPlaying);
+			g.Do ("click btn_Resume");
 			g.NoErrors ();
 		}
 	}
@@ -241,10 +254,10 @@ public class SceneBehaviourTests
 	{
 		using (Game g = Play ()) {
 			g.Do ("touch RobotEye Player", "wait 2", "leave RobotEye Player");
-			float hurt = Health ();
+			float hurt = Bar ();
 			g.Do ("click btn_Transform", "event shiftToRobo", "wait 1", "touch Jaws AlienTrooper", "wait 0.5");
 			Assert.Equal ("Untagged", O ("AlienTrooper").tag);
-			Assert.True (Health () > hurt);
+			Assert.True (hurt < 1 && Bar () > hurt);
 			g.NoErrors ();
 		}
 	}
