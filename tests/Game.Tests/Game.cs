@@ -25,17 +25,28 @@ public sealed class Game : IDisposable
 		Program.Setup (SaveDir);
 	}
 
-	// Runs the static initializers of the game's classes again, as a new process would.
+	// The game's static fields as a new process has them: taken once, before any scene ran, and put back for each
+	// game (arrays and collections copied, so that one game's changes stay its own).
+	static Dictionary<FieldInfo, object> initialStatics;
+
 	static void ResetStatics ()
 	{
-		foreach (Type t in typeof (GameManager).Assembly.GetTypes ()) {
-			if (t.IsGenericTypeDefinition)
-				continue;
-			foreach (FieldInfo f in t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-				if (!f.IsLiteral && !f.IsInitOnly)
-					f.SetValue (null, f.FieldType.IsValueType ? Activator.CreateInstance (f.FieldType) : null);
-			if (t.TypeInitializer != null)
-				t.TypeInitializer.Invoke (null, null);
+		if (initialStatics == null) {
+			initialStatics = new Dictionary<FieldInfo, object> ();
+			foreach (Type t in typeof (GameManager).Assembly.GetTypes ().Where (t => !t.IsGenericTypeDefinition)) {
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor (t.TypeHandle);
+				foreach (FieldInfo f in t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+					if (!f.IsLiteral && !f.IsInitOnly)
+						initialStatics[f] = f.GetValue (null);
+			}
+		}
+		foreach (KeyValuePair<FieldInfo, object> p in initialStatics) {
+			object value = p.Value;
+			if (value is Array array)
+				value = array.Clone ();
+			else if (value is System.Collections.ICollection && value.GetType ().IsGenericType)
+				value = Activator.CreateInstance (value.GetType (), value);
+			p.Key.SetValue (null, value);
 		}
 	}
 
