@@ -222,8 +222,6 @@ public class PlayerAttackController : MonoBehaviour
 
 	public void GrabAttack()
 	{
-		if (CurrrentCollider == null)
-			return;
 
 		// A car counts only if it has TrafficAI. It stops driving and superattack 3 is selected.
 		if (CurrrentCollider.CompareTag ("TrafficCar") && CurrrentCollider.GetComponent<TrafficAI> ()) {

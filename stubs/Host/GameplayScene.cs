@@ -483,7 +483,8 @@ public static class GameplayScene
 		tutorial.popupNotInRange = notInRange;
 		Transform h = hud.transform;
 		tutorial.StompAttackButton = h.Find ("btn_Stomp").gameObject;
-		tutorial.lockedButtons = new GameObject[] { h.Find ("btn_attack").gameObject, h.Find ("btn_Stomp").gameObject,
+		// The simple attack stays usable: it picks the target that the grab tutorial's grab takes.
+		tutorial.lockedButtons = new GameObject[] { h.Find ("btn_Stomp").gameObject,
 			h.Find ("btn_Transform").gameObject, hud.MissleFire, hud.GunFire, hud.FireAttack, hud.TailAttack };
 
 		// Level 0: walking into this trigger opens the simple attack tutorial.

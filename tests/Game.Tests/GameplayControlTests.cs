@@ -228,12 +228,14 @@ public class GameplayControlTests
 			g.ToGameplay ();
 			Assert.Equal (state, Tutorial);
 			Assert.True (R._tutorialManager.popups[(int)state].activeSelf);
-			Assert.Equal (level == 2, Buttons (g).Contains ("btn_attack (not interactable)"));
+			Assert.Equal (level == 2, Buttons (g).Contains ("btn_Stomp (not interactable)"));
+			if (level == 2)
+				g.Do ("click btn_attack");
 			g.Do ("click " + button);
 			Assert.Equal (TutorialManager.TutorialState.NONE, Tutorial);
 			Assert.False (R._tutorialManager.popups[(int)state].activeSelf);
 			Assert.Equal (finishes ? "finished" : "not finished", g["tutorial"]);
-			Assert.DoesNotContain ("btn_attack (not interactable)", Buttons (g));
+			Assert.DoesNotContain ("btn_Stomp (not interactable)", Buttons (g));
 			g.NoErrors ();
 		}
 		if (finishes)
