@@ -137,9 +137,8 @@ public class LevelFailListener : MonoBehaviour {
         else
         {
             // Index currentEpisode-1 requires currentEpisode to be at least 1. The player moves on
-            // free when the 1-based level is within the unlocked count: currentLevel 7 with 8
-            // unlocked gives 8 <= 8.
-            if (UserPrefs.currentLevel + 1 <= UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode - 1])
+            // free when the next level is already unlocked: currentLevel 7 needs 9 unlocked.
+            if (UserPrefs.currentLevel + 1 < UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode - 1])
             {
                 NextLevel();
             }
