@@ -42,27 +42,10 @@ public static class GameplayPrefabs
 
 	// ---------- uGUIMenus ----------
 
-	static GameObject Menu (string name, string tag)
-	{
-		GameObject root = Build.Obj (name, null, tag);
-		root.AddComponent<RectTransform> ();
-		root.AddComponent<Canvas> ();
-		return root;
-	}
-
-	// A button carrying its own listener T (the listeners that read their object's name).
-	static T ButtonWithListener<T> (string name, Transform parent, string method) where T : MonoBehaviour
-	{
-		Button button = Build.Button (name, parent, null, method);
-		T listener = button.gameObject.AddComponent<T> ();
-		button.onClick.AddPersistentListener (listener, method);
-		return listener;
-	}
-
 	// Pause (tag LevelExit): Resume and Cancel close it, Restart reloads the level, Home goes to the menu.
 	static GameObject PauseMenu ()
 	{
-		GameObject root = Menu ("PauseMenu", "LevelExit");
+		GameObject root = Build.Menu ("PauseMenu", "LevelExit");
 		LevelExitListener listener = root.AddComponent<LevelExitListener> ();
 		Transform t = root.transform;
 		Build.Label ("lbl_Paused", t, "Paused");
@@ -75,7 +58,7 @@ public static class GameplayPrefabs
 
 	static GameObject LevelComplete ()
 	{
-		GameObject root = Menu ("LevelComplete", "LevelComplete");
+		GameObject root = Build.Menu ("LevelComplete", "LevelComplete");
 		LevelCompleteListener listener = root.AddComponent<LevelCompleteListener> ();
 		Transform t = root.transform;
 		Build.Label ("lbl_LevelComplete", t, "Level Complete");
@@ -87,7 +70,7 @@ public static class GameplayPrefabs
 
 	static GameObject LevelFail ()
 	{
-		GameObject root = Menu ("LevelFail", "LevelFail");
+		GameObject root = Build.Menu ("LevelFail", "LevelFail");
 		LevelFailListener listener = root.AddComponent<LevelFailListener> ();
 		Transform t = root.transform;
 		Build.Label ("lbl_LevelFail", t, "Level Failed");
@@ -99,7 +82,7 @@ public static class GameplayPrefabs
 
 	static GameObject LevelSkip ()
 	{
-		GameObject root = Menu ("LevelSkip", "LevelSkip");
+		GameObject root = Build.Menu ("LevelSkip", "LevelSkip");
 		LockedLevelSkip listener = root.AddComponent<LockedLevelSkip> ();
 		Transform t = root.transform;
 		Build.Label ("lbl_Message", t, "Skip this level for 200 coins?");
@@ -110,7 +93,7 @@ public static class GameplayPrefabs
 
 	static GameObject RateUsConfirmation ()
 	{
-		GameObject root = Menu ("RateUsConfirmation", "RateUsConfirmation");
+		GameObject root = Build.Menu ("RateUsConfirmation", "RateUsConfirmation");
 		RateUsConfirmationListener listener = root.AddComponent<RateUsConfirmationListener> ();
 		Transform t = root.transform;
 		Build.Label ("lbl_Message", t, "Do you like the game?");
@@ -123,7 +106,7 @@ public static class GameplayPrefabs
 	// the star variant btn_Rate1..5 (RateUsContoller, FilledStars/EmptyStars images).
 	static GameObject LevelRateUs ()
 	{
-		GameObject root = Menu ("LevelRateUs", "RateUs");
+		GameObject root = Build.Menu ("LevelRateUs", "RateUs");
 		Transform t = root.transform;
 		GameObject stars = Build.Obj ("StarsPanel", t, "StarsPanel");
 		stars.AddComponent<RectTransform> ();
@@ -133,9 +116,9 @@ public static class GameplayPrefabs
 			star.AddComponent<Toggle> ().isOn = false;
 		}
 		for (int i = 1; i <= 5; i++)
-			ButtonWithListener<LevelRateUsListener> ("btn_Star" + i, t, "BtnOnClick");
-		ButtonWithListener<LevelRateUsListener> ("btn_Never", t, "BtnOnClick");
-		ButtonWithListener<LevelRateUsListener> ("btn_Later", t, "BtnOnClick");
+			Build.ButtonWithListener<LevelRateUsListener> ("btn_Star" + i, t, "BtnOnClick");
+		Build.ButtonWithListener<LevelRateUsListener> ("btn_Never", t, "BtnOnClick");
+		Build.ButtonWithListener<LevelRateUsListener> ("btn_Later", t, "BtnOnClick");
 
 		GameObject rating = Build.Obj ("StarRating", t);
 		rating.AddComponent<RectTransform> ();
@@ -146,13 +129,13 @@ public static class GameplayPrefabs
 			Build.Obj ("Image" + i, empty.transform).AddComponent<Image> ();
 		}
 		for (int i = 1; i <= 5; i++)
-			ButtonWithListener<RateUsContoller> ("btn_Rate" + i, rating.transform, "BtnOnClick");
+			Build.ButtonWithListener<RateUsContoller> ("btn_Rate" + i, rating.transform, "BtnOnClick");
 		return root;
 	}
 
 	static GameObject MissionTypeWriter ()
 	{
-		GameObject root = Menu ("MissionTypeWriter", null);
+		GameObject root = Build.Menu ("MissionTypeWriter", null);
 		MissionTypeWriterController controller = root.AddComponent<MissionTypeWriterController> ();
 		Text text = Build.Label ("txt_Mission", root.transform);
 		GameplayScene.SetField (controller, "levelPrintText", text);

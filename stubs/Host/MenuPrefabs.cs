@@ -41,15 +41,6 @@ public static class MenuPrefabs
 		throw new ArgumentException ("No field " + field + " in " + target.GetType ().Name);
 	}
 
-	// A menu or popup root: a canvas, with the tag its listeners find it by.
-	static GameObject Root (string name, string tag)
-	{
-		GameObject go = Build.Obj (name, null, tag);
-		go.AddComponent<RectTransform> ();
-		go.AddComponent<Canvas> ();
-		return go;
-	}
-
 	static Image Picture (string name, Transform parent, Sprite sprite = null)
 	{
 		GameObject go = Build.Obj (name, parent);
@@ -81,7 +72,7 @@ public static class MenuPrefabs
 	// Main menu: play, settings, share (Facebook and Twitter slide out), more games.
 	static GameObject MainMenu ()
 	{
-		GameObject root = Root ("MainMenu", "MainMenu");
+		GameObject root = Build.Menu ("MainMenu", "MainMenu");
 		Transform t = root.transform;
 		MainMenuListener listener = root.AddComponent<MainMenuListener> ();
 		Picture ("Background", t);
@@ -108,7 +99,7 @@ public static class MenuPrefabs
 	// the stat bars, the coins label, the lock overlay and the buy panel.
 	static GameObject PlayerSelectionMenu ()
 	{
-		GameObject root = Root ("PlayerSelectionMenu", "PlayerSelectionMenu");
+		GameObject root = Build.Menu ("PlayerSelectionMenu", "PlayerSelectionMenu");
 		Transform t = root.transform;
 		PlayerBuyController buy = root.AddComponent<PlayerBuyController> ();
 		root.AddComponent<BuyPopUpController> ();
@@ -181,11 +172,9 @@ public static class MenuPrefabs
 	// A player selection button: PlayerSelectionListener acts by the button's name and needs a Canvas beside it.
 	static Button SelectionButton (string name, Transform parent)
 	{
-		Button button = Build.Button (name, parent, null, null);
-		button.gameObject.AddComponent<Canvas> ();
-		PlayerSelectionListener listener = button.gameObject.AddComponent<PlayerSelectionListener> ();
-		button.onClick.AddPersistentListener (listener, "BtnOnClick");
-		return button;
+		PlayerSelectionListener listener = Build.ButtonWithListener<PlayerSelectionListener> (name, parent, "BtnOnClick");
+		listener.gameObject.AddComponent<Canvas> ();
+		return listener.GetComponent<Button> ();
 	}
 
 	static void Bars (string panel, string prefix, Transform parent)
@@ -199,7 +188,7 @@ public static class MenuPrefabs
 	// plays that level, a locked one enters LOCKEDLEVELUNLOCK. Back fades back to the main menu.
 	static GameObject LevelSelectionMenu ()
 	{
-		GameObject root = Root ("LevelSelectionMenu", "LevelSelectionMenu");
+		GameObject root = Build.Menu ("LevelSelectionMenu", "LevelSelectionMenu");
 		Transform t = root.transform;
 		HostMenuButtons host = root.AddComponent<HostMenuButtons> ();
 		PlayerSelectionButtonFunctions functions = root.AddComponent<PlayerSelectionButtonFunctions> ();
@@ -217,32 +206,30 @@ public static class MenuPrefabs
 	// Settings: each toggle carries its own LevelSettingsListener, which acts by the button's name.
 	static GameObject LevelSettings ()
 	{
-		GameObject root = Root ("LevelSettings", "LevelSettings");
+		GameObject root = Build.Menu ("LevelSettings", "LevelSettings");
 		Transform t = root.transform;
 		SettingsButton ("SoundToggle", t, "btnSound");
 		SettingsButton ("MusicToggle", t, "btnMusic");
 		Button recording = SettingsButton ("RecordingToggle", t, null);
 		recording.onClick.AddPersistentListener (recording.gameObject.AddComponent<RecordingScript> (), "recordingClicked");
 		recording.gameObject.AddComponent<HostRecorder> ();
-		Button privacy = Build.Button ("btn_PrivacyPolicy", t, null, null);
-		privacy.onClick.AddPersistentListener (privacy.gameObject.AddComponent<LevelSettingsListener> (), "PrivacyPolicyButton");
+		Build.ButtonWithListener<LevelSettingsListener> ("btn_PrivacyPolicy", t, "PrivacyPolicyButton");
 		SettingsButton ("btn_Cancel", t, null);
 		return root;
 	}
 
 	static Button SettingsButton (string name, Transform parent, string tag)
 	{
-		Button button = Build.Button (name, parent, null, null);
+		LevelSettingsListener listener = Build.ButtonWithListener<LevelSettingsListener> (name, parent, "BtnOnClick");
 		if (tag != null)
-			button.gameObject.tag = tag;
-		button.onClick.AddPersistentListener (button.gameObject.AddComponent<LevelSettingsListener> (), "BtnOnClick");
-		return button;
+			listener.gameObject.tag = tag;
+		return listener.GetComponent<Button> ();
 	}
 
 	// The store has no script of its own in the game: its back button returns to the player selection menu.
 	static GameObject StoreMenu ()
 	{
-		GameObject root = Root ("StoreMenu", "StoreMenu");
+		GameObject root = Build.Menu ("StoreMenu", "StoreMenu");
 		HostMenuButtons host = root.AddComponent<HostMenuButtons> ();
 		Build.Label ("lbl_Store", root.transform, "Store");
 		Build.Button ("btn_Back", root.transform, host, "CloseStore");
@@ -252,7 +239,7 @@ public static class MenuPrefabs
 	// A popup whose close button OnClickHandlerScript hands to SubMenusListener, which removes the popup.
 	static GameObject ClosablePopup (string name, string tag)
 	{
-		GameObject root = Root (name, tag);
+		GameObject root = Build.Menu (name, tag);
 		CloseButton ("btn_Close", root);
 		return root;
 	}
@@ -279,7 +266,7 @@ public static class MenuPrefabs
 	// Offered when a locked player is chosen: a video unlocks it. Tagged as PlayerChoiceHandler removes it.
 	static GameObject LockedTextureVideo ()
 	{
-		GameObject root = Root ("LockedTextureVideo", "LockedLevelScriptCoinVideo");
+		GameObject root = Build.Menu ("LockedTextureVideo", "LockedLevelScriptCoinVideo");
 		LockedLevelScriptCoinVideo listener = root.AddComponent<LockedLevelScriptCoinVideo> ();
 		Build.Label ("lbl_Message", root.transform, "Watch a video to unlock this player");
 		Build.Button ("btn_Video", root.transform, listener, "OnTextureBtnVideo");
@@ -290,7 +277,7 @@ public static class MenuPrefabs
 	// Opened by LOCKEDLEVELUNLOCK: unlock the next level by a video or for 200 coins.
 	static GameObject LockedLevelSkipCoinVideo ()
 	{
-		GameObject root = Root ("LockedLevelSkipCoinVideo", "LockedLevelScriptCoinVideo");
+		GameObject root = Build.Menu ("LockedLevelSkipCoinVideo", "LockedLevelScriptCoinVideo");
 		LockedLevelScriptCoinVideo listener = root.AddComponent<LockedLevelScriptCoinVideo> ();
 		Build.Label ("lbl_Message", root.transform, "Unlock the next level");
 		Build.Button ("btn_Video", root.transform, listener, "OnBtnVideo");
@@ -302,7 +289,7 @@ public static class MenuPrefabs
 	// Opened by OUTOFCOINS: cancel returns to the level selection (closing this and the unlock popup).
 	static GameObject LevelOutOfCoins ()
 	{
-		GameObject root = Root ("LevelOutOfCoins", "LevelOutOfCoins");
+		GameObject root = Build.Menu ("LevelOutOfCoins", "LevelOutOfCoins");
 		LockedLevelScriptCoinVideo listener = root.AddComponent<LockedLevelScriptCoinVideo> ();
 		Build.Label ("lbl_Message", root.transform, "Not enough coins");
 		Build.Button ("btn_Cancel", root.transform, listener, "OnBtnCancel");
@@ -311,7 +298,7 @@ public static class MenuPrefabs
 
 	static GameObject LevelThankyou ()
 	{
-		GameObject root = Root ("LevelThankyou", "LevelThankyou");
+		GameObject root = Build.Menu ("LevelThankyou", "LevelThankyou");
 		LevelThankyouListener listener = root.AddComponent<LevelThankyouListener> ();
 		listener.successful_purchase_text = Picture ("img_PurchaseSuccessful", root.transform);
 		listener.successul_unlocked_text = Picture ("img_Unlocked", root.transform);
@@ -321,7 +308,7 @@ public static class MenuPrefabs
 
 	static GameObject NoMoreAdsPopup ()
 	{
-		GameObject root = Root ("NoMoreAds", "NoMoreAds");
+		GameObject root = Build.Menu ("NoMoreAds", "NoMoreAds");
 		Build.Button ("btn_Cancel", root.transform, root.AddComponent<NoMoreAds> (), "OnBtnCancel");
 		return root;
 	}
@@ -329,7 +316,7 @@ public static class MenuPrefabs
 	// The loading overlay: a progress bar and label that follow MenuManager.async, and the ad label.
 	static GameObject Loading ()
 	{
-		GameObject root = Root ("Loading", "Loading");
+		GameObject root = Build.Menu ("Loading", "Loading");
 		Transform t = root.transform;
 		Image bar = Picture ("bar_Loading", t);
 		Text label = Build.Label ("lbl_Loading", t, "0%");
