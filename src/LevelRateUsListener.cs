@@ -21,7 +21,7 @@ public class LevelRateUsListener : MonoBehaviour
 
         GameObject temp = GameObject.FindWithTag("Manager");
         // Opening the dialog pauses the game. The Later and rate paths unmute sound and music from
-        // the saved flags before moving to level complete.
+        // the saved flags; every button then moves to level complete.
         temp.GetComponent<PauseResume>().pauseGame();
     }
     public void BtnOnClick()
@@ -32,6 +32,7 @@ public class LevelRateUsListener : MonoBehaviour
             GAManager.Instance.LogDesignEvent("RateUS:Never");
             Destroy(GameObject.FindWithTag("RateUs"));
             UserPrefs.isRatesUS = true;
+            GameManager.Instance.ChangeState(GameManager.SoundState.LEVELCOMPLETIONSOUND, GameManager.GameState.LEVELCOMPLETE);
         }
         else if (name.Equals("btn_Later"))
         {

@@ -393,7 +393,7 @@ public class NPCDetectionManager : MonoBehaviour
                     case ("Robot"):
                         {
                             References.Instance.ApplyCollisionEffectEnemy(colliderList[i], direction);
-                            pointsStucked += References.Instance._pointsmanager.GetScoreNameBased("SuperVillian");
+                            pointsStucked += References.Instance._pointsmanager.GetScoreNameBased("superVillian");
 
                             break;
                         }
@@ -475,7 +475,7 @@ public class NPCDetectionManager : MonoBehaviour
                     case ("Robot"):
                         {
                             References.Instance.ApplyCollisionEffectEnemy(array[i], direction);
-                            pointsStucked += References.Instance._pointsmanager.GetScoreNameBased("SuperVillian");
+                            pointsStucked += References.Instance._pointsmanager.GetScoreNameBased("superVillian");
 
                             break;
                         }

@@ -7,7 +7,11 @@ public class PlayerAndLevelsPositionListener : MonoBehaviour
    
     public Transform player_position_parent;
     Transform player;
-    void Awake() { SetStart(); }
+
+    void Awake()
+    {
+        SetStart();
+    }
 
     public void SetStart()
     {

@@ -34,7 +34,7 @@ public class ShooterController : MonoBehaviour {
 			// Keep only the yaw so the shooter does not tilt toward the player.
 			transform.eulerAngles = new Vector3 (0, transform.eulerAngles.y, 0);
 			// Shoots only within 5 units and before the level ends; otherwise it idles.
-			if (!(Variables.isLevelComplete || Variables.isLevelFail || SingletonForScripts<References>.Instance.isLevelEnded) && Vector3.Distance (transform.position, player.position) < 5) {
+			if (!SingletonForScripts<References>.Instance.isLevelEnded && Vector3.Distance (transform.position, player.position) < 5) {
 				shooterAnimator.SetBool ("IsIdle", false);
 				shooterAnimator.SetBool ("IsShoot", true);
 			} else {
