@@ -61,6 +61,11 @@ public class TutorialManager : MonoBehaviour
 	public void ManageTutorials (TutorialState state)
 	{
 		currentTutorialState = state;
+		// The traffic car waits for the first joystick push, which Player.NavigatePlayer turns into its start.
+		if (state == TutorialState.JOYSTICK_TUTORIAL) {
+			GameObject.FindWithTag ("TrafficCar").GetComponent<TrafficAI> ().enabled = false;
+			GameObject.FindWithTag ("TrafficCar").GetComponent<TrafficAI> ().active = false;
+		}
 		if (popups == null)
 			return;
 		for (int i = 0; i < popups.Length; i++) {

@@ -1,6 +1,6 @@
 // Part of the stand-in for the Unity player: more of the "Gameplay" scene's content — an alien trooper that a
-// player's bullet turns into a ragdoll, a crash-test dummy, a crate that sheds its rigidbody, the parked car's
-// navmesh obstacle that sleeps off screen, and the map camera following the player.
+// player's bullet turns into a ragdoll, a homing rocket, a crash-test dummy, a crate that sheds its rigidbody, the
+// parked car's navmesh obstacle that sleeps off screen, and the map camera following the player.
 using UnityEngine;
 using UnityStandardAssets.Utility;
 
@@ -33,6 +33,12 @@ public static class GameplayBehaviours
 		bullet.AddComponent<SphereCollider> ().radius = 0.2f;
 		bullet.AddComponent<Rigidbody> ().useGravity = false;
 		bullet.AddComponent<Bullet_Player> ().speed = 30;
+
+		// An enemy rocket in flight (10 s), homing on the player's first form; it explodes on the player and hits it.
+		GameObject rocket = Build.Obj ("Rocket", null, null, new Vector3 (0, 1, 40));
+		rocket.transform.rotation = Quaternion.Euler (0, 180, 0);
+		rocket.AddComponent<SphereCollider> ().isTrigger = true;
+		GameplayScene.SetField (rocket.AddComponent<RocketController> (), "rocketExplosionEffect", (GameObject)Resources.Load ("Effects/Explosion"));
 
 		// A crash-test dummy: its bones wait kinematic for Kill.
 		GameObject dummy = Build.Obj ("CrashDummy", null, null, new Vector3 (10, 0, -4));

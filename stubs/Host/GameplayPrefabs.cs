@@ -37,7 +37,6 @@ public static class GameplayPrefabs
 		EngineHost.RegisterPrefab ("Enemies/FiringRobot", FiringRobot);
 		EngineHost.RegisterPrefab ("Enemies/Soldier", Soldier);
 		EngineHost.RegisterPrefab ("Enemies/PoliceCar", PoliceCar);
-		EngineHost.RegisterPrefab ("Enemies/Rocket", Rocket);
 	}
 
 	// ---------- uGUIMenus ----------
@@ -331,15 +330,8 @@ public static class GameplayPrefabs
 		shooter.bulletPosition = Build.Obj ("bulletPosition", gun.transform).transform;
 		GameplayScene.SetField (shooter, "Gun", gun);
 		GameplayScene.SetField (shooter, "gunShotEffect", Build.Obj ("GunShotEffect", gun.transform).AddComponent<ParticleSystem> ());
-		return go;
-	}
-
-	// A homing rocket: flies at the player's first child and hits the player on contact.
-	static GameObject Rocket ()
-	{
-		GameObject go = Build.Obj ("Rocket");
-		go.AddComponent<SphereCollider> ().isTrigger = true;
-		GameplayScene.SetField (go.AddComponent<RocketController> (), "rocketExplosionEffect", (GameObject)Resources.Load ("Effects/Explosion"));
+		// The shoot clip loops while IsShoot is set, a shot every half second.
+		SceneExtras.Clip (go, "IsShoot", "Shoot", "FireAnimationEvent", 0.5f).loop = true;
 		return go;
 	}
 

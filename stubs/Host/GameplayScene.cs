@@ -96,12 +96,15 @@ public static class GameplayScene
 	// The player root (tag Player) carries the movement and health; its children are the three forms.
 	static GameObject BuildPlayer ()
 	{
-		GameObject player = Build.Obj ("Player", null, "Player", Vector3.zero);
+		// Where the editor left it; PlayerAndLevelsPositionListener puts it at the level's start point.
+		GameObject player = Build.Obj ("Player", null, "Player", new Vector3 (30, 0, -30));
 		player.layer = 13;
 		GameObject robo = BuildRobo (player.transform);
 		GameObject dino = BuildDino (player.transform);
 		GameObject shift = BuildShift (player.transform);
 
+		// The root's Animator: Player.InitializeComponents and GetHit read it.
+		player.AddComponent<Animator> ();
 		player.AddComponent<Rigidbody> ().isKinematic = true;
 		player.AddComponent<CharacterController> ();
 		player.AddComponent<BoxCollider> ().size = new Vector3 (1.5f, 3, 1.5f);
@@ -242,7 +245,10 @@ public static class GameplayScene
 		rac.BulletsFire1 = Child ("BulletsFire1", t, -0.8f, 1.5f, 0.8f).transform;
 		rac.BulletsFire2 = Child ("BulletsFire2", t, 0.8f, 1.5f, 0.8f).transform;
 
-		robo.AddComponent<NPCDetectionManager> ();
+		// The squash attack's side colliders: inspector arrays left empty, as Unity serializes them.
+		NPCDetectionManager detection = robo.AddComponent<NPCDetectionManager> ();
+		detection.leftSideColliders = new Collider[0];
+		detection.rightSideColliders = new Collider[0];
 		return robo;
 	}
 
@@ -602,11 +608,6 @@ public static class GameplayScene
 		TrafficAI ai = car.AddComponent<TrafficAI> ();
 		ai.path = path.transform;
 		ai.speed = 6;
-		// On level 0's tutorial the car waits for the first joystick push (Player.NavigatePlayer starts it).
-		if (UserPrefs.currentLevel == 0 && !UserPrefs.isTutorialFinished) {
-			ai.enabled = false;
-			ai.active = false;
-		}
 		Wheels (car.transform);
 
 		// A second car on the same loop, asleep until it becomes visible.

@@ -137,7 +137,7 @@ public static class MenuPrefabs
 
 		Button play = SelectionButton ("btn_Play", t);
 		SetField (choice, "btnPlay", play.gameObject);
-		SelectionButton ("btn_Back", t);
+		Build.Button ("btn_Back", t, functions, "Back");
 		SelectionButton ("btn_Store", t);
 		Button unlock = SelectionButton ("btn_Unlock", t);
 		unlock.gameObject.AddComponent<CanvasGroup> ();

@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -61,7 +62,8 @@ public static class Program
 		Action<string> collect = printed.Add;
 		EngineHost.Output += collect;
 		try {
-			Run (line.Trim ().Split ((char[])null, StringSplitOptions.RemoveEmptyEntries));
+			// Words, or a name with spaces in double quotes.
+			Run (System.Text.RegularExpressions.Regex.Matches (line, "\"([^\"]*)\"|\\S+").Select (m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToArray ());
 		} catch (Exception e) {
 			Print ("Error: host: " + e.Message);
 		} finally {
@@ -193,27 +195,19 @@ public static class Program
 		return form;
 	}
 
-	static void AnimationEvent (string name, string argument)
+	// To the active form, or to the active object named, as its clip would.
+	static void AnimationEvent (string name, string objectName)
 	{
-		GameObject form = Form ("event");
-		if (form == null || name == null)
+		GameObject target = objectName == null ? Form ("event") : GameObject.Find (objectName);
+		if (target == null && objectName != null)
+			Print ("event: no active object " + objectName);
+		if (target == null || name == null)
 			return;
-		if (!HasReceiver (form, name)) {
-			Print ("event: " + form.name + " has no receiver for " + name);
+		if (!HasReceiver (target, name)) {
+			Print ("event: " + target.name + " has no receiver for " + name);
 			return;
 		}
-		object value = null;
-		int i;
-		float f;
-		if (argument == null)
-			value = null;
-		else if (int.TryParse (argument, NumberStyles.Integer, CultureInfo.InvariantCulture, out i))
-			value = i;
-		else if (float.TryParse (argument, NumberStyles.Float, CultureInfo.InvariantCulture, out f))
-			value = f;
-		else
-			value = argument;
-		form.SendMessage (name, value, SendMessageOptions.DontRequireReceiver);
+		target.SendMessage (name, SendMessageOptions.DontRequireReceiver);
 		EngineHost.Step ();
 	}
 
@@ -251,6 +245,11 @@ public static class Program
 		Collider ca = ColliderOf (a), cb = ColliderOf (b);
 		if (ca == null || cb == null) {
 			Print ((enter ? "touch" : "leave") + ": " + (ca == null ? nameA : nameB) + " has no collider");
+			return;
+		}
+		// As the physics engine: no contact for a disabled collider or a pair told to ignore each other.
+		if (!ca.enabled || !cb.enabled || Physics.GetIgnoreCollision (ca, cb)) {
+			Print ((enter ? "touch" : "leave") + ": " + nameA + " and " + nameB + " do not collide");
 			return;
 		}
 		bool trigger = ca.isTrigger || cb.isTrigger;

@@ -1,7 +1,8 @@
-// Part of the stand-in for the Unity player: more content of the two scenes — in MenuScene the hero's attack clip
-// and the mermaid's swim strokes; in Gameplay the shadows per device, the jump bases of the levels, the objects
-// loaded after the start, an effects demo, a silhouette to find and the HUD-hiding event of the player's forms —
-// and the parts the host plays for an animator clip and for the recording service.
+// Part of the stand-in for the Unity player: more content of the two scenes — in MenuScene the hero's attack clip,
+// the mermaid's swim strokes and the showcase robot's shift and stomp clips; in Gameplay the shadows per device, the
+// jump bases of the levels, the objects loaded after the start, an effects demo, a silhouette to find and the
+// HUD-hiding event of the player's forms — and the parts the host plays for an animator clip and for the recording
+// service.
 using UnityEngine;
 
 public static class SceneExtras
@@ -17,6 +18,11 @@ public static class SceneExtras
 		GameObject mermaid = GameObject.Find ("Mermaid");
 		mermaid.AddComponent<AnimationEventExceptionHandler> ();
 		Clip (mermaid, "IsSwim", "Swim", "startSwimStroke", 0.5f);
+		// The showcase robot's shift clips end in the shift events, and the dinosaur's attack 3 is its stomp.
+		PlayerController robo = GameObject.Find ("MenuRobo").GetComponent<PlayerController> ();
+		Clip (robo.shift, "dino", "ShiftToDino", "shiftToRobo", 1f).trigger = true;
+		Clip (robo.shift, "robo", "ShiftToRobo", "shiftToDino", 1f).trigger = true;
+		Clip (robo.Dino, "attack", "Stomp", "SimpleStomp", 0.5f).value = 3;
 	}
 
 	// Called at the end of the Gameplay builder.
@@ -62,33 +68,46 @@ public static class SceneExtras
 		return GameObject.Find (name).AddComponent<MeshRenderer> ();
 	}
 
-	static void Clip (GameObject go, string parameter, string state, string message, float delay)
+	internal static HostClip Clip (GameObject go, string parameter, string state, string message, float delay)
 	{
 		HostClip clip = go.AddComponent<HostClip> ();
 		clip.parameter = parameter;
 		clip.state = state;
 		clip.message = message;
 		clip.delay = delay;
+		return clip;
 	}
 }
 
-// Part of the stand-in for the Unity player: an animator controller's clip that no command plays — once the bool
-// parameter is true the Animator enters state, and delay seconds later the clip's animation event message reaches
-// the object's scripts.
+// Part of the stand-in for the Unity player: an animator controller's clip that no command plays — once the
+// parameter takes value (the stand-in's Animator keeps every parameter as a number) the Animator enters state, using
+// up a trigger, and delay seconds later the clip's animation event message reaches the object's scripts; a looping
+// clip sends it every delay seconds while the parameter keeps the value. It plays again once the parameter has left it.
 public class HostClip : MonoBehaviour
 {
 	public string parameter, state, message;
-	public float delay;
-	bool played;
+	public float delay, value = 1f;
+	public bool trigger, loop;
+	bool playing;
 
 	void Update ()
 	{
 		Animator animator = GetComponent<Animator> ();
-		if (played || !animator.GetBool (parameter))
+		bool on = animator.GetFloat (parameter) == value;
+		if (on == playing)
 			return;
-		played = true;
+		playing = on;
+		if (loop)
+			CancelInvoke ();
+		if (!on)
+			return;
+		if (trigger)
+			animator.ResetTrigger (parameter);
 		animator.Play (state);
-		Invoke ("ClipEvent", delay);
+		if (loop)
+			InvokeRepeating ("ClipEvent", delay, delay);
+		else
+			Invoke ("ClipEvent", delay);
 	}
 
 	void ClipEvent ()

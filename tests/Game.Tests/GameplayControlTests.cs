@@ -119,11 +119,13 @@ public class GameplayControlTests
 			g.NoErrors ();
 			save = g.SaveDir;
 		}
-		// The next level start restores the dinosaur with its controls.
+		// The next level start restores the dinosaur with its controls, and its stomp scores.
 		using (Game g = new Game (save)) {
 			g.ToGameplay ();
 			Assert.True (R._playerController.Dino.activeSelf && !R._playerController.Robo.activeSelf);
 			Assert.Contains ("btn_TailAttack", Buttons (g));
+			g.Do ("event SimpleStomp");
+			Assert.NotEqual ("0", g["points"]);
 			g.Do ("click btn_Transform", "play ShiftToRobo", "event shiftToDino");
 			Assert.True (R._playerController.Robo.activeSelf);
 			Assert.Equal ("true", g["robo"]);
@@ -386,9 +388,25 @@ public class GameplayControlTests
 			g.Do ("event " + spell, "wait 0.3");
 			Assert.True (bench.transform.position.y > 0.1f);
 			g.Do ("event " + spell + "AnimationEvent", "wait 0.5");
-			Assert.True (Variables.points > 0);
+			// Level 13: five civilians 10 each, the firing robot 20, bench 4, trash can 6, traffic light 5, bush 3, car 15.
+			Assert.Equal (103, Variables.points);
 			Assert.Equal ("Untagged", robot.tag);
 			Assert.Equal ("Untagged", bench.tag);
+			g.NoErrors ();
+		}
+	}
+
+	// The squash attack's event shows the squash effects for 5 s (its side collider lists are empty in the scene).
+	[Fact]
+	public void SquashAttackShowsItsEffectsForFiveSeconds ()
+	{
+		using (Game g = At (1)) {
+			g.ToGameplay ();
+			GameObject[] effects = R._playerAttackController.squashEffects;
+			g.Do ("event SquashAttackAnimationEvent");
+			Assert.True (effects.All (e => e.activeSelf));
+			g.Do ("wait 5");
+			Assert.False (effects.Any (e => e.activeSelf));
 			g.NoErrors ();
 		}
 	}

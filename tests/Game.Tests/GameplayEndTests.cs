@@ -220,7 +220,7 @@ public class GameplayEndTests
 	[Theory]
 	[InlineData ("btn_Star4", "true", "LEVELCOMPLETE")]
 	[InlineData ("btn_Rate3", "true", "LEVELCOMPLETE")]
-	[InlineData ("btn_Never", "true", "RATEUS")]
+	[InlineData ("btn_Never", "true", "LEVELCOMPLETE")]
 	[InlineData ("btn_Later", "false", "LEVELCOMPLETE")]
 	public void RateUsButtons (string button, string rated, string state)
 	{

@@ -151,7 +151,7 @@ public class MenuTests
 			Assert.Equal ("STORE", g["state"]);
 			Assert.Equal ("StoreMenu", g["ui"]);
 			Assert.Contains ("GA design event: Store:Open", g.Log);
-			g.Do ("click btn_Back", "click btn_Back");
+			g.Do ("click btn_Back", "click btn_Back", "wait 1");
 			Assert.Equal ("MAINMENU", g["state"]);
 			Assert.Equal ("MainMenu", g["ui"]);
 			g.NoErrors ();
@@ -159,7 +159,7 @@ public class MenuTests
 	}
 
 	// Job 5: a locked player is previewed only: Play does nothing, the video offer opens, nothing is saved; choosing
-	// an unlocked one again closes the offer and makes Play usable.
+	// an unlocked one again closes the offer and makes Play usable; Back takes the offer away with the menu.
 	[Fact]
 	public void ALockedPlayerIsPreviewedNotPlayable ()
 	{
@@ -179,7 +179,8 @@ public class MenuTests
 			g.Do ("click btn_Player0");
 			Assert.Equal ("PlayerSelectionMenu", g["ui"]);
 			Assert.True (Usable ("btn_Play"));
-			g.Do ("click btn_Player3");
+			g.Do ("click btn_Player3", "click btn_Back", "wait 1");
+			Assert.Equal ("MainMenu", g["ui"]);
 			dir = g.SaveDir;
 			g.NoErrors ();
 		}

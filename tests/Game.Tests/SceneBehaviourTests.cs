@@ -81,6 +81,41 @@ public class SceneBehaviourTests
 		}
 	}
 
+	// The shoot clip fires every half second while the player is within 5 units, until the level has ended.
+	[Fact]
+	public void SoldierShootsInsideFiveUntilTheLevelEnds ()
+	{
+		using (Game g = Play (7)) {
+			Transform soldier = Object.FindObjectsOfType<ShooterController> ().First ().transform;
+			soldier.position = O ("Player").transform.position + new Vector3 (0, 0, 2);
+			g.Do ("wait 1.1");
+			Assert.Equal (2, Count ("SoldierBullet(Clone)"));
+			References.Instance._pointsmanager.UpdateScore (Constants.LevelTargetPoints[7]);
+			g.Do ("wait 2");
+			int shots = Count ("SoldierBullet(Clone)");
+			g.Do ("wait 1");
+			Assert.Equal (shots, Count ("SoldierBullet(Clone)"));
+			g.NoErrors ();
+		}
+	}
+
+	// Launched at the start of the level, it homes on the player and hits it.
+	[Fact]
+	public void RocketHomesOnThePlayerAndHitsIt ()
+	{
+		using (Game g = new Game (Game.SaveAt (1))) {
+			g.Do ("click btn_PlayMM", "wait 1", "click btn_Play", "wait 1");
+			float far = Dist ("Rocket", "Player");
+			g.Do ("wait 0.5");
+			Assert.True (Dist ("Rocket", "Player") < far);
+			g.Do ("touch Rocket Player");
+			Assert.Null (O ("Rocket"));
+			Assert.NotNull (O ("Explosion(Clone)"));
+			Assert.True (O ("Player").GetComponent<Animator> ().GetBool ("getHit"));
+			g.NoErrors ();
+		}
+	}
+
 	[Fact]
 	public void TankDrivesAtThePlayerAndFiresEveryThreeSecondsInsideFifteenDuringPlay ()
 	{
@@ -243,8 +278,9 @@ public class SceneBehaviourTests
 	public void WalkingIntoAnEnemyAttacksItOnlyWhilePushingForward (float push, string tag)
 	{
 		using (Game g = Play ()) {
-			g.Do ("joystick 0 " + push, "touch Player AlienTrooper", "wait 0.5");
-			Assert.Equal (tag, O ("AlienTrooper").tag);
+			GameObject human = O ("Female Human");
+			g.Do ("joystick 0 " + push, "touch Player \"Female Human\"", "wait 0.5");
+			Assert.Equal (tag, human.tag);
 			g.NoErrors ();
 		}
 	}
@@ -279,6 +315,22 @@ public class SceneBehaviourTests
 			Assert.True (pelvis.StoredForce.y >= 40 && pelvis.StoredForce.y < 50);
 			Assert.Null (alien.GetComponent<Rigidbody> ());
 			Assert.NotEqual ("0", g["points"]);
+			// Its body's collider is off: the player walks through.
+			Assert.Contains ("touch: Player and AlienTrooper do not collide", g.Do ("touch Player AlienTrooper"));
+			g.NoErrors ();
+		}
+	}
+
+	// Kill, sent by its clip: the bones turn physical, ignore the player and are thrown.
+	[Fact]
+	public void CrashDummyKillThrowsItsRagdollPastThePlayer ()
+	{
+		using (Game g = Play ()) {
+			g.Do ("event Kill CrashDummy");
+			Assert.False (O ("CrashDummy").GetComponent<Animator> ().enabled);
+			Assert.False (O ("Gun").GetComponent<Rigidbody> ().isKinematic);
+			Assert.True (O ("CrashDummy").GetComponent<Rigidbody> ().StoredForce.y >= 400);
+			Assert.Contains ("touch: Player and Gun do not collide", g.Do ("touch Player Gun"));
 			g.NoErrors ();
 		}
 	}

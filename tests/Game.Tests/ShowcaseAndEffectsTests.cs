@@ -20,7 +20,8 @@ public class ShowcaseAndEffectsTests
 	}
 
 	// Job 6: the camera cuts through its points on the written timeline, the walkers start after their delays, the
-	// hero's attack knocks the props; the robot walks to its point, shifts, attacks twice, and the stomp ragdolls.
+	// hero's attack knocks the props; the robot walks to its point, shifts, attacks twice, and the stomp ragdolls,
+	// each clip's event sent by the clip itself.
 	[Fact]
 	public void MenuShowcasePlaysItsTimeline ()
 	{
@@ -32,14 +33,15 @@ public class ShowcaseAndEffectsTests
 			Assert.Equal (5f, Find ("MenuPlayer").transform.position.z);
 			Assert.True (robo.Find ("Shift").gameObject.activeSelf);
 			Assert.True (Find ("Whale").transform.position.z < whale);
-			g.Do ("event shiftToRobo", "wait 0.3");
+			g.Do ("wait 0.3");
+			Assert.True (robo.Find ("Dino").gameObject.activeSelf);
 			Assert.Equal (X ("CameraPoint1"), cam.position.x, 1);
 			Assert.True (Anim ("MenuPlayer").GetBool ("IsWalk"));
 			Assert.True (Find ("MenuPlayer").transform.position.z > 5f);
-			g.Do ("wait 1.6");
+			g.Do ("wait 1.1");
 			Assert.Equal (X ("CameraPoint2"), cam.position.x, 1);
 			Assert.Equal (3, Anim ("Dino").GetInteger ("attack"));
-			g.Do ("event SimpleStomp");
+			g.Do ("wait 0.5");
 			Assert.Null (Find ("MenuRoboVictim"));
 			Assert.True (Find ("RoboRagdoll").GetComponent<Rigidbody> ().velocity.y > 0);
 			Vector3 mermaid = Find ("Mermaid").transform.position;
@@ -47,11 +49,11 @@ public class ShowcaseAndEffectsTests
 			Assert.Equal (X ("CameraPoint3"), cam.position.x, 1);
 			Assert.Equal (1, Anim ("Dino").GetInteger ("attack"));
 			Assert.True (Anim ("Mermaid").GetBool ("IsSwim"));
-			g.Do ("wait 0.6");
+			g.Do ("wait 0.65");
 			Assert.Equal (X ("CameraPoint4"), cam.position.x, 1);
 			Assert.NotEqual (mermaid, Find ("Mermaid").transform.position);
 			Assert.True (Anim ("MenuHero").GetCurrentAnimatorStateInfo (0).IsName ("Attack"));
-			g.Do ("wait 0.5");
+			g.Do ("wait 0.45");
 			foreach (string prop in new[] { "Tree", "TrafficLights", "Lights", "Bench", "MailBox", "Hydrant", "Fences", "Bush" }) {
 				GameObject p = Find ("MenuProps").transform.Find (prop).gameObject;
 				Assert.Equal ("Untagged", p.tag);
@@ -61,7 +63,7 @@ public class ShowcaseAndEffectsTests
 			g.Do ("wait 2");
 			Assert.Equal (X ("CameraPoint5"), cam.position.x, 1);
 			Assert.True (robo.Find ("Shift").gameObject.activeSelf);
-			g.Do ("event shiftToDino");
+			g.Do ("wait 1");
 			Assert.True (robo.Find ("Robo").gameObject.activeSelf);
 			g.NoErrors ();
 		}

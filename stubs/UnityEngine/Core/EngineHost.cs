@@ -464,6 +464,8 @@ namespace UnityEngine
 			foreach (GameObject go in s_Objects.ToArray ())
 				if (go.transform.m_Parent == null)
 					RefreshActivation (go);
+			// Start in the order the scene lists its components (the order they were created; ids count down).
+			s_StartQueue.Sort ((a, b) => b.GetInstanceID ().CompareTo (a.GetInstanceID ()));
 		}
 
 		// ---- assets ----
