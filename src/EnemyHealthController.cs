@@ -8,7 +8,6 @@ public class EnemyHealthController : MonoBehaviour
 {
 	public float health = 100;
 	float totalHealth;
-	bool isDead;
 
 	void Start ()
 	{
@@ -17,12 +16,9 @@ public class EnemyHealthController : MonoBehaviour
 
 	public void ReduceHealthEnemy (float decrementFactor)
 	{
-		if (isDead)
-			return;
 		health -= decrementFactor;
 		EventHandlerHUD hud = References.Instance._eventHandlerHUD;
 		if (health < 0) {
-			isDead = true;
 			if (hud) {
 				hud.enemy_health_bar.SetActive (false);
 			}

@@ -13,8 +13,6 @@ public class FaddingMenu : SingletonForScripts<FaddingMenu>
 	{
 		if (!canvasGroup) {
 			canvasGroup = GetComponent<CanvasGroup> ();
-			if (!canvasGroup)
-				canvasGroup = gameObject.AddComponent<CanvasGroup> ();
 		}
 		StopAllCoroutines ();
 		StartCoroutine (FadeOutIn ());

@@ -109,11 +109,11 @@ public class GameManager : SingeltonBase<GameManager>
 	}
 
 	/// <summary>
-	/// Callers check the balance first; the total never goes below zero.
+	/// Callers check the balance first.
 	/// </summary>
 	public void SubtractCoins(int coins)
 	{
-		UserPrefs.totalCoins = Mathf.Max(0, UserPrefs.totalCoins - coins);
+		UserPrefs.totalCoins -= coins;
 		UserPrefs.Save();
 	}
 }

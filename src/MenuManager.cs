@@ -93,8 +93,6 @@ public class MenuManager : SingeltonBase<MenuManager>
 	public IEnumerator LoadScene(float delay)
 	{
 		loadingCalled = true;
-		// A level always starts unpaused, also when it is left from a paused popup.
-		Time.timeScale = 1f;
 		async = Application.LoadLevelAsync("Gameplay");
 		async.allowSceneActivation = false;
 		StartCoroutine(ActivateScene(async, delay));

@@ -70,11 +70,6 @@ public class SoundManager : SingeltonBase<SoundManager>
 
 	void PlayFrom(string[] family, int index, AudioSource source)
 	{
-		if (index < 0 || index >= family.Length)
-		{
-			Debug.LogWarning("No sound " + index + " in this family");
-			return;
-		}
 		source.PlayOneShot(GetClip(family[index]));
 	}
 
@@ -95,18 +90,14 @@ public class SoundManager : SingeltonBase<SoundManager>
 	}
 
 	/// <summary>
-	/// The sound of a GameManager sound state: the music states switch the music, NONE plays
-	/// nothing, the rest play their clip once on the effect source.
+	/// The sound of a GameManager sound state: NONE plays nothing, the rest play their clip once
+	/// on the effect source.
 	/// </summary>
 	public void playStateSound(GameManager.SoundState soundState)
 	{
 		switch (soundState)
 		{
 			case GameManager.SoundState.NONE:
-				break;
-			case GameManager.SoundState.MENUSOUND:
-			case GameManager.SoundState.GAMEPLAYSOUND:
-				setGameLevelSounds(soundState);
 				break;
 			default:
 				effectSource.PlayOneShot(GetClip(soundState.ToString()));

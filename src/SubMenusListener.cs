@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Plain listener that OnClickHandlerScript hands its button clicks to: plays the click sound, and
-/// a close, cancel, back or ok button removes the popup it sits in.
+/// a close or cancel button removes the popup it sits in.
 /// </summary>
 public class SubMenusListener
 {
@@ -10,7 +10,7 @@ public class SubMenusListener
 	{
 		SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND);
 		string name = obj.name.ToLower ();
-		if (name.EndsWith ("close") || name.EndsWith ("cancel") || name.EndsWith ("back") || name.EndsWith ("ok")) {
+		if (name.EndsWith ("close") || name.EndsWith ("cancel")) {
 			Transform popup = obj.transform;
 			while (popup.parent != null) {
 				popup = popup.parent;

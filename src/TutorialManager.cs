@@ -35,9 +35,7 @@ public class TutorialManager : MonoBehaviour
 
 	void Start ()
 	{
-		if (popupNotInRange) {
-			popupNotInRange.SetActive (false);
-		}
+		popupNotInRange.SetActive (false);
 		// Levels 0-3 open their first tutorial until the tutorial is finished (saved in UserPrefs).
 		if (!UserPrefs.isTutorialFinished && UserPrefs.currentLevel >= 0 && UserPrefs.currentLevel <= 3) {
 			TutorialState[] firstTutorials = {
@@ -66,8 +64,6 @@ public class TutorialManager : MonoBehaviour
 			GameObject.FindWithTag ("TrafficCar").GetComponent<TrafficAI> ().enabled = false;
 			GameObject.FindWithTag ("TrafficCar").GetComponent<TrafficAI> ().active = false;
 		}
-		if (popups == null)
-			return;
 		for (int i = 0; i < popups.Length; i++) {
 			if (popups [i]) {
 				popups [i].SetActive (i == (int)state);
@@ -80,8 +76,6 @@ public class TutorialManager : MonoBehaviour
 	/// </summary>
 	public void EnablePopupNotInRange ()
 	{
-		if (!popupNotInRange)
-			return;
 		popupNotInRange.SetActive (true);
 		CancelInvoke ("DisablePopupNotInRange");
 		Invoke ("DisablePopupNotInRange", notInRangeTime);
@@ -94,12 +88,8 @@ public class TutorialManager : MonoBehaviour
 
 	public void EnableAllButtons (bool value)
 	{
-		if (lockedButtons == null)
-			return;
 		foreach (GameObject button in lockedButtons) {
-			if (button && button.GetComponent<Button> ()) {
-				button.GetComponent<Button> ().interactable = value;
-			}
+			button.GetComponent<Button> ().interactable = value;
 		}
 	}
 }

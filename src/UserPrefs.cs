@@ -45,7 +45,6 @@ public static class UserPrefs
 	public static int playerID
 	{
 		get { return currentPlayer; }
-		set { currentPlayer = value; }
 	}
 
 	static UserPrefs()
@@ -62,14 +61,14 @@ public static class UserPrefs
 		isSound = PlayerPrefs.GetInt("isSound", 1) == 1;
 		isMusic = PlayerPrefs.GetInt("isMusic", 1) == 1;
 		totalCoins = PlayerPrefs.GetInt("totalCoins", 0);
-		currentLevel = Mathf.Clamp(PlayerPrefs.GetInt("currentLevel", 0), 0, Constants.LevelTargetPoints.Length - 1);
-		currentEpisode = Mathf.Clamp(PlayerPrefs.GetInt("currentEpisode", 1), 1, EPISODES);
+		currentLevel = PlayerPrefs.GetInt("currentLevel", 0);
+		currentEpisode = PlayerPrefs.GetInt("currentEpisode", 1);
 		for (int i = 0; i < EPISODES; i++)
 		{
 			unlockLevelsArrays[i] = PlayerPrefs.GetInt("unlockLevels" + i, i == 0 ? 1 : 0);
 			episodeUnlockArray[i] = PlayerPrefs.GetInt("episodeUnlock" + i, i == 0 ? 1 : 0) == 1;
 		}
-		currentPlayer = Mathf.Clamp(PlayerPrefs.GetInt("currentPlayer", 0), 0, PLAYERS - 1);
+		currentPlayer = PlayerPrefs.GetInt("currentPlayer", 0);
 		for (int i = 0; i < PLAYERS; i++)
 			playerUnlockArray[i] = PlayerPrefs.GetInt("playerUnlock" + i, i == 0 ? 1 : 0) == 1;
 		isRobo = PlayerPrefs.GetInt("isRobo", 1) == 1;

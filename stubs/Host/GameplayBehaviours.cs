@@ -23,9 +23,9 @@ public static class GameplayBehaviours
 		pelvis.AddComponent<BoxCollider> ();
 		ragdoll.SetActive (false);
 		RagdollSetter setter = alien.AddComponent<RagdollSetter> ();
-		GameplayScene.SetField (setter, "nonRagdollObjects", new[] { body });
-		GameplayScene.SetField (setter, "ragdollObject", ragdoll);
-		GameplayScene.SetField (setter, "pelvisRagdoll", pelvis.AddComponent<Rigidbody> ());
+		Build.SetField (setter, "nonRagdollObjects", new[] { body });
+		Build.SetField (setter, "ragdollObject", ragdoll);
+		Build.SetField (setter, "pelvisRagdoll", pelvis.AddComponent<Rigidbody> ());
 		alien.AddComponent<PreyRigidbodyFPSDrop> ();
 
 		// The player's shot in flight (5 s): kills the enemy it hits.
@@ -38,7 +38,7 @@ public static class GameplayBehaviours
 		GameObject rocket = Build.Obj ("Rocket", null, null, new Vector3 (0, 1, 40));
 		rocket.transform.rotation = Quaternion.Euler (0, 180, 0);
 		rocket.AddComponent<SphereCollider> ().isTrigger = true;
-		GameplayScene.SetField (rocket.AddComponent<RocketController> (), "rocketExplosionEffect", (GameObject)Resources.Load ("Effects/Explosion"));
+		Build.SetField (rocket.AddComponent<RocketController> (), "rocketExplosionEffect", (GameObject)Resources.Load ("Effects/Explosion"));
 
 		// A crash-test dummy: its bones wait kinematic for Kill.
 		GameObject dummy = Build.Obj ("CrashDummy", null, null, new Vector3 (10, 0, -4));
@@ -48,7 +48,7 @@ public static class GameplayBehaviours
 		GameObject gun = Build.Obj ("Gun", dummy.transform);
 		gun.AddComponent<BoxCollider> ();
 		gun.AddComponent<Rigidbody> ();
-		GameplayScene.SetField (dummy.AddComponent<RagdollTest> (), "gun", gun.transform);
+		Build.SetField (dummy.AddComponent<RagdollTest> (), "gun", gun.transform);
 
 		GameObject crate = Build.Obj ("Crate", null, null, new Vector3 (-7, 0, -6));
 		crate.AddComponent<BoxCollider> ();
@@ -67,7 +67,7 @@ public static class GameplayBehaviours
 		follow.target = GameObject.FindWithTag ("Player").transform;
 		follow.distance = 10;
 		follow.height = 40;
-		GameplayScene.SetField (follow, "rotationDamping", 2f);
-		GameplayScene.SetField (follow, "heightDamping", 2f);
+		Build.SetField (follow, "rotationDamping", 2f);
+		Build.SetField (follow, "heightDamping", 2f);
 	}
 }

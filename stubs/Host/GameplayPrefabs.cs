@@ -1,7 +1,6 @@
 // Part of the stand-in for the Unity player: the gameplay prefabs of Resources/ as code — the uGUIMenus popups
 // of a level (pause, complete, fail, skip, rate us, mission text) with their listeners and named buttons, the
 // effects whose components a script reads, and the enemies LevelConfigurationManager spawns.
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -137,7 +136,7 @@ public static class GameplayPrefabs
 		GameObject root = Build.Menu ("MissionTypeWriter", null);
 		MissionTypeWriterController controller = root.AddComponent<MissionTypeWriterController> ();
 		Text text = Build.Label ("txt_Mission", root.transform);
-		GameplayScene.SetField (controller, "levelPrintText", text);
+		Build.SetField (controller, "levelPrintText", text);
 		return root;
 	}
 
@@ -247,16 +246,11 @@ public static class GameplayPrefabs
 
 	// ---------- Enemies ----------
 
-	static T Collide<T> (GameObject go) where T : Collider
-	{
-		return go.AddComponent<T> ();
-	}
-
 	// A super villain (tag SuperVillian): chases the player inside 100 units, hits inside 4 every 3 s.
 	public static GameObject SuperVillian (string name)
 	{
 		GameObject go = Build.Obj (name, null, "SuperVillian");
-		Collide<CapsuleCollider> (go);
+		Build.Collide<CapsuleCollider> (go);
 		go.AddComponent<Rigidbody> ().isKinematic = true;
 		Animator animator = go.AddComponent<Animator> ();
 		animator.AddStateBehaviour ("Run", ScriptableObject.CreateInstance<RunForNPC> ());
@@ -278,7 +272,7 @@ public static class GameplayPrefabs
 	public static GameObject FiringRobot ()
 	{
 		GameObject go = Build.Obj ("FiringRobot", null, "Robot");
-		Collide<CapsuleCollider> (go);
+		Build.Collide<CapsuleCollider> (go);
 		go.AddComponent<Rigidbody> ().isKinematic = true;
 		NavMeshAgent agent = go.AddComponent<NavMeshAgent> ();
 		agent.speed = 3;
@@ -312,7 +306,7 @@ public static class GameplayPrefabs
 	static GameObject Soldier ()
 	{
 		GameObject go = Build.Obj ("Soldier", null, "Enemy");
-		Collide<CapsuleCollider> (go);
+		Build.Collide<CapsuleCollider> (go);
 		go.AddComponent<Rigidbody> ().isKinematic = true;
 		Animator animator = go.AddComponent<Animator> ();
 		animator.AddStateBehaviour ("Walk", ScriptableObject.CreateInstance<WalkForNPC> ());
@@ -328,8 +322,8 @@ public static class GameplayPrefabs
 		shooter.isFire = true;
 		shooter.bullet = (GameObject)Resources.Load ("Effects/SoldierBullet");
 		shooter.bulletPosition = Build.Obj ("bulletPosition", gun.transform).transform;
-		GameplayScene.SetField (shooter, "Gun", gun);
-		GameplayScene.SetField (shooter, "gunShotEffect", Build.Obj ("GunShotEffect", gun.transform).AddComponent<ParticleSystem> ());
+		Build.SetField (shooter, "Gun", gun);
+		Build.SetField (shooter, "gunShotEffect", Build.Obj ("GunShotEffect", gun.transform).AddComponent<ParticleSystem> ());
 		// The shoot clip loops while IsShoot is set, a shot every half second.
 		SceneExtras.Clip (go, "IsShoot", "Shoot", "FireAnimationEvent", 0.5f).loop = true;
 		return go;

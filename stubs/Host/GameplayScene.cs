@@ -2,7 +2,6 @@
 // player with its robot, dinosaur and shift forms, the References/Manager object, HUD, joystick, camera,
 // tutorial popups, a few enemies, props, traffic and weather helpers, with the names, tags and inspector
 // fields the gameplay scripts look up.
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityStandardAssets.Utility;
@@ -30,36 +29,21 @@ public static class GameplayScene
 		return null;
 	}
 
-	static GameObject Child (string name, Transform parent, float x = 0, float y = 0, float z = 0)
-	{
-		GameObject go = new GameObject (name);
-		go.transform.SetParent (parent, false);
-		go.transform.localPosition = new Vector3 (x, y, z);
-		return go;
-	}
-
 	static GameObject Inactive (string name, Transform parent)
 	{
-		GameObject go = Child (name, parent);
+		GameObject go = Build.Child (name, parent);
 		go.SetActive (false);
 		return go;
 	}
 
 	static ParticleSystem Particles (string name, Transform parent)
 	{
-		return Child (name, parent).AddComponent<ParticleSystem> ();
+		return Build.Child (name, parent).AddComponent<ParticleSystem> ();
 	}
 
 	static GameObject Load (string path)
 	{
 		return (GameObject)Resources.Load (path);
-	}
-
-	static T Collide<T> (GameObject go, bool trigger = false) where T : Collider
-	{
-		T c = go.AddComponent<T> ();
-		c.isTrigger = trigger;
-		return c;
 	}
 
 	static void BuildScene ()
@@ -115,8 +99,8 @@ public static class GameplayScene
 		pc.Robo = robo;
 		pc.Dino = dino;
 		pc.shift = shift;
-		SetField (pc, "RightFootPrint", Particles ("RightFootPrint", player.transform));
-		SetField (pc, "LeftFootPrint", Particles ("LeftFootPrint", player.transform));
+		Build.SetField (pc, "RightFootPrint", Particles ("RightFootPrint", player.transform));
+		Build.SetField (pc, "LeftFootPrint", Particles ("LeftFootPrint", player.transform));
 		playerController = pc;
 		player.AddComponent<PropsUpdateScore> ();
 		player.AddComponent<PlayerCollisionController> ();
@@ -126,8 +110,8 @@ public static class GameplayScene
 		robo.GetComponent<Animator> ().Play ("Idle");
 		dino.GetComponent<Animator> ().Play ("Idle");
 
-		Child ("TargetPlayerPoint", player.transform, 0, 1, 0);
-		GameObject emptyBody = Child ("EmptyBody", player.transform, 0, 2, 0);
+		Build.Child ("TargetPlayerPoint", player.transform, 0, 1, 0);
+		GameObject emptyBody = Build.Child ("EmptyBody", player.transform, 0, 2, 0);
 		RoboAttackController r = robo.GetComponent<RoboAttackController> ();
 		r.EmptyBody = emptyBody.transform;
 		r.RootParent = player.transform;
@@ -136,22 +120,22 @@ public static class GameplayScene
 		d.RootParent = player.transform;
 
 		// The body's trigger: a building inside it shakes and crumbles (PlayerCollisionController, on the rigidbody's object).
-		GameObject bodyTrigger = Child ("BodyTrigger", player.transform, 0, 1.5f, 0);
+		GameObject bodyTrigger = Build.Child ("BodyTrigger", player.transform, 0, 1.5f, 0);
 		bodyTrigger.layer = 2;
-		Collide<BoxCollider> (bodyTrigger, true).size = new Vector3 (2, 3, 2);
+		Build.Collide<BoxCollider> (bodyTrigger, true).size = new Vector3 (2, 3, 2);
 		// Horn alert: a car (tag Car) coming into this trigger sounds the horn on the camera.
-		GameObject horn = Child ("HornTrigger", player.transform);
+		GameObject horn = Build.Child ("HornTrigger", player.transform);
 		horn.layer = 2;
-		Collide<SphereCollider> (horn, true).radius = 8;
+		Build.Collide<SphereCollider> (horn, true).radius = 8;
 		horn.AddComponent<HornAlert> ();
 		// Wakes enemies inside its trigger, puts them to sleep outside.
-		GameObject wake = Child ("EnemyActivator", player.transform);
+		GameObject wake = Build.Child ("EnemyActivator", player.transform);
 		wake.layer = 2;
-		Collide<SphereCollider> (wake, true).radius = 30;
+		Build.Collide<SphereCollider> (wake, true).radius = 30;
 		wake.AddComponent<InvokeBehaviorTree> ();
-		GameObject range = Child ("NPCRange", player.transform);
+		GameObject range = Build.Child ("NPCRange", player.transform);
 		range.layer = 2;
-		Collide<SphereCollider> (range, true).radius = 40;
+		Build.Collide<SphereCollider> (range, true).radius = 40;
 		range.AddComponent<NPCDisableEnableInSpecificRange> ();
 		return player;
 	}
@@ -176,7 +160,7 @@ public static class GameplayScene
 
 	static GameObject BuildRobo (Transform player)
 	{
-		GameObject robo = Child ("Robo", player);
+		GameObject robo = Build.Child ("Robo", player);
 		Transform t = robo.transform;
 		Animator animator = robo.AddComponent<Animator> ();
 		States (animator,
@@ -195,26 +179,26 @@ public static class GameplayScene
 			"JumpAndLand", B<JumpAndLand> (),
 			"Death", B<Death> ());
 
-		GameObject body = Child ("Body", t, 0, 1, 0);
-		GameObject hand = Child ("Hand", t, 0.6f, 1.2f, 0.5f);
-		GameObject mouth = Child ("Mouth", t, 0, 2.2f, 0.4f);
-		GameObject head = Child ("Head", t, 0, 2.4f, 0);
-		GameObject attackPoint = Child ("attackPoint", t, 0, 0, 8);
-		GameObject firePoint = Child ("FirePoint", t, 0, 2.2f, 0.6f);
-		GameObject hitPos = Child ("player_hit_Effect_position", t, 0, 1.5f, 1.5f);
-		GameObject stompPos = Child ("stompAttackTransform", t, 0, 0, 1.5f);
+		GameObject body = Build.Child ("Body", t, 0, 1, 0);
+		GameObject hand = Build.Child ("Hand", t, 0.6f, 1.2f, 0.5f);
+		GameObject mouth = Build.Child ("Mouth", t, 0, 2.2f, 0.4f);
+		GameObject head = Build.Child ("Head", t, 0, 2.4f, 0);
+		GameObject attackPoint = Build.Child ("attackPoint", t, 0, 0, 8);
+		GameObject firePoint = Build.Child ("FirePoint", t, 0, 2.2f, 0.6f);
+		GameObject hitPos = Build.Child ("player_hit_Effect_position", t, 0, 1.5f, 1.5f);
+		GameObject stompPos = Build.Child ("stompAttackTransform", t, 0, 0, 1.5f);
 
 		PlayerAttackController pac = robo.AddComponent<PlayerAttackController> ();
 		pac.Mouth = mouth;
-		pac.GrabPosition = Child ("GrabPosition", t, 0.6f, 1.5f, 0.6f);
+		pac.GrabPosition = Build.Child ("GrabPosition", t, 0.6f, 1.5f, 0.6f);
 		pac.Hand = hand;
 		pac.Head = head.transform;
 		pac.WinEffectObj = Inactive ("WinEffect", t);
 		pac.AtEffect = Load ("Effects/AttackEffect");
 		pac.cracks = Load ("Effects/Cracks");
-		pac.meteorRainMobileEffectTarget = Child ("MeteorRainTarget", t, 0, 0, 10);
+		pac.meteorRainMobileEffectTarget = Build.Child ("MeteorRainTarget", t, 0, 0, 10);
 		pac.effectForSpell2Attack = Load ("Effects/Spell2Attack");
-		pac.Spell2AttackTarget = Child ("Spell2AttackTarget", t, 0, 0, 10);
+		pac.Spell2AttackTarget = Build.Child ("Spell2AttackTarget", t, 0, 0, 10);
 		pac.punchJumpStompEffect = Inactive ("PunchJumpStompEffect", t);
 		pac.punchJumpStompEffect2 = Inactive ("PunchJumpStompEffect2", t);
 		pac.squashEffects = new[] { Inactive ("SquashEffectLeft", t), Inactive ("SquashEffectRight", t) };
@@ -227,23 +211,23 @@ public static class GameplayScene
 		pac.FirePoint = firePoint;
 		pac.groundBeatEffectSmall = Load ("Effects/GroundBeatSmall");
 		pac.groundBeatEffectBig = Load ("Effects/GroundBeatBig");
-		pac.groundBeatEffectRightHandTransform = Child ("RightHandGround", t, 0.6f, 0, 0.5f).transform;
-		pac.groundBeatEffectleftHandTransform = Child ("LeftHandGround", t, -0.6f, 0, 0.5f).transform;
-		pac.laserAttack = Child ("LaserAttack", t, 0, 2, 1);
+		pac.groundBeatEffectRightHandTransform = Build.Child ("RightHandGround", t, 0.6f, 0, 0.5f).transform;
+		pac.groundBeatEffectleftHandTransform = Build.Child ("LeftHandGround", t, -0.6f, 0, 0.5f).transform;
+		pac.laserAttack = Build.Child ("LaserAttack", t, 0, 2, 1);
 		pac.laserAttackTransform = pac.laserAttack.transform;
 		pac.stompEffect = Load ("Effects/StompEffect");
 		pac.stompAttackTransform = stompPos.transform;
 
 		RoboAttackController rac = robo.AddComponent<RoboAttackController> ();
-		SetField (rac, "RightFootPrint", Particles ("RightFootPrint", t));
-		SetField (rac, "LeftFootPrint", Particles ("LeftFootPrint", t));
+		Build.SetField (rac, "RightFootPrint", Particles ("RightFootPrint", t));
+		Build.SetField (rac, "LeftFootPrint", Particles ("LeftFootPrint", t));
 		rac.stompEffect = pac.stompEffect;
 		rac.stompAttackTransform = stompPos.transform;
 		rac.BodyParent = body.transform;
-		rac.FirePosition1 = Child ("FirePosition1", t, -0.8f, 2, 0.5f);
-		rac.FirePosition2 = Child ("FirePosition2", t, 0.8f, 2, 0.5f);
-		rac.BulletsFire1 = Child ("BulletsFire1", t, -0.8f, 1.5f, 0.8f).transform;
-		rac.BulletsFire2 = Child ("BulletsFire2", t, 0.8f, 1.5f, 0.8f).transform;
+		rac.FirePosition1 = Build.Child ("FirePosition1", t, -0.8f, 2, 0.5f);
+		rac.FirePosition2 = Build.Child ("FirePosition2", t, 0.8f, 2, 0.5f);
+		rac.BulletsFire1 = Build.Child ("BulletsFire1", t, -0.8f, 1.5f, 0.8f).transform;
+		rac.BulletsFire2 = Build.Child ("BulletsFire2", t, 0.8f, 1.5f, 0.8f).transform;
 
 		// The squash attack's side colliders: inspector arrays left empty, as Unity serializes them.
 		NPCDetectionManager detection = robo.AddComponent<NPCDetectionManager> ();
@@ -254,7 +238,7 @@ public static class GameplayScene
 
 	static GameObject BuildDino (Transform player)
 	{
-		GameObject dino = Child ("Dino", player);
+		GameObject dino = Build.Child ("Dino", player);
 		Transform t = dino.transform;
 		Animator animator = dino.AddComponent<Animator> ();
 		States (animator,
@@ -271,16 +255,16 @@ public static class GameplayScene
 		dac.stompEffect = Load ("Effects/StompEffect");
 		dac.stompEffect2 = Load ("Effects/TailStompEffect");
 		dac.tailtrail = Inactive ("TailTrail", t);
-		SetField (dac, "RightFootPrint", Particles ("RightFootPrint", t));
-		SetField (dac, "LeftFootPrint", Particles ("LeftFootPrint", t));
-		dac.stompAttackTransform = Child ("stompAttackTransform", t, 0, 0, 2).transform;
-		dac.stompAttackTransform2 = Child ("stompAttackTransform2", t, 0, 0, -3).transform;
-		dac.BodyParent = Child ("Body", t, 0, 1, 0).transform;
-		dac.FirePosition1 = Child ("FirePosition1", t, 0, 2.5f, 1.5f);
-		dac.attackPoint = Child ("attackPoint", t, 0, 0, 8);
+		Build.SetField (dac, "RightFootPrint", Particles ("RightFootPrint", t));
+		Build.SetField (dac, "LeftFootPrint", Particles ("LeftFootPrint", t));
+		dac.stompAttackTransform = Build.Child ("stompAttackTransform", t, 0, 0, 2).transform;
+		dac.stompAttackTransform2 = Build.Child ("stompAttackTransform2", t, 0, 0, -3).transform;
+		dac.BodyParent = Build.Child ("Body", t, 0, 1, 0).transform;
+		dac.FirePosition1 = Build.Child ("FirePosition1", t, 0, 2.5f, 1.5f);
+		dac.attackPoint = Build.Child ("attackPoint", t, 0, 0, 8);
 		// The jaws: an enemy inside this trigger is bitten and eaten.
-		GameObject jaws = Child ("Jaws", t, 0, 2, 1.5f);
-		Collide<SphereCollider> (jaws, true).radius = 1;
+		GameObject jaws = Build.Child ("Jaws", t, 0, 2, 1.5f);
+		Build.Collide<SphereCollider> (jaws, true).radius = 1;
 		jaws.AddComponent<Rigidbody> ().isKinematic = true;
 		jaws.AddComponent<NPCDetector> ();
 		dino.SetActive (false);
@@ -289,7 +273,7 @@ public static class GameplayScene
 
 	static GameObject BuildShift (Transform player)
 	{
-		GameObject shift = Child ("Shift", player);
+		GameObject shift = Build.Child ("Shift", player);
 		Animator animator = shift.AddComponent<Animator> ();
 		States (animator,
 			"ShiftToDino", B<DragonShift> (),
@@ -417,16 +401,16 @@ public static class GameplayScene
 
 		PauseResume pause = go.AddComponent<PauseResume> ();
 		Transform h = hud.transform;
-		SetField (pause, "btn_pause", h.Find ("btn_pause").gameObject);
-		SetField (pause, "btn_attack", h.Find ("btn_attack").gameObject);
-		SetField (pause, "btn_special_attack", h.Find ("btn_Stomp").gameObject);
-		SetField (pause, "btn_secondary_attack", hud.MissleFire);
-		SetField (pause, "btn_Grab", h.Find ("btn_Grab").gameObject);
-		SetField (pause, "lbl_PreyCount", h.Find ("lbl_PreyCount").gameObject);
-		SetField (pause, "txt_PreyCount", hud.preyCountLabel.gameObject);
-		SetField (pause, "bar_PlayerHealth", h.Find ("bar_PlayerHealth").gameObject);
-		SetField (pause, "bar_PlayerHealthFill", hud.playerHealthBar.gameObject);
-		SetField (pause, "joyStick", joystick.gameObject);
+		Build.SetField (pause, "btn_pause", h.Find ("btn_pause").gameObject);
+		Build.SetField (pause, "btn_attack", h.Find ("btn_attack").gameObject);
+		Build.SetField (pause, "btn_special_attack", h.Find ("btn_Stomp").gameObject);
+		Build.SetField (pause, "btn_secondary_attack", hud.MissleFire);
+		Build.SetField (pause, "btn_Grab", h.Find ("btn_Grab").gameObject);
+		Build.SetField (pause, "lbl_PreyCount", h.Find ("lbl_PreyCount").gameObject);
+		Build.SetField (pause, "txt_PreyCount", hud.preyCountLabel.gameObject);
+		Build.SetField (pause, "bar_PlayerHealth", h.Find ("bar_PlayerHealth").gameObject);
+		Build.SetField (pause, "bar_PlayerHealthFill", hud.playerHealthBar.gameObject);
+		Build.SetField (pause, "joyStick", joystick.gameObject);
 
 		LevelConfigurationManager levels = go.AddComponent<LevelConfigurationManager> ();
 		levels.super_villian_thunderman = Load ("Enemies/ThunderMan-SuperVillian");
@@ -441,9 +425,9 @@ public static class GameplayScene
 
 		// One start point a level (0-23), all on the main road facing +z.
 		PlayerAndLevelsPositionListener starts = go.AddComponent<PlayerAndLevelsPositionListener> ();
-		GameObject startParent = Child ("PlayerStartPositions", t);
+		GameObject startParent = Build.Child ("PlayerStartPositions", t);
 		for (int i = 0; i < 24; i++)
-			Child ("Level" + (i + 1), startParent.transform, 0, 0, 0);
+			Build.Child ("Level" + (i + 1), startParent.transform, 0, 0, 0);
 		starts.player_position_parent = startParent.transform;
 
 		// Types the level's objective (uGUIMenus/MissionTypeWriter) a second after the start.
@@ -452,12 +436,12 @@ public static class GameplayScene
 
 	static Transform[] SpawnRegion (string name, Transform parent, float angle)
 	{
-		GameObject region = Child (name, parent);
+		GameObject region = Build.Child (name, parent);
 		Transform[] points = new Transform[8];
 		for (int i = 0; i < points.Length; i++) {
 			float a = (angle + i * 10f) * Mathf.Deg2Rad;
 			float r = 25f + i * 4f;
-			points [i] = Child ("SpawnPoint" + (i + 1), region.transform, Mathf.Sin (a) * r, 0, Mathf.Cos (a) * r).transform;
+			points [i] = Build.Child ("SpawnPoint" + (i + 1), region.transform, Mathf.Sin (a) * r, 0, Mathf.Cos (a) * r).transform;
 		}
 		return points;
 	}
@@ -496,11 +480,11 @@ public static class GameplayScene
 		// Level 0: walking into this trigger opens the simple attack tutorial.
 		GameObject trigger = Build.Obj ("TutorialPoint", null, "Tutorial", new Vector3 (0, 0, 6));
 		trigger.layer = 2;
-		Collide<BoxCollider> (trigger, true).size = new Vector3 (10, 3, 1);
+		Build.Collide<BoxCollider> (trigger, true).size = new Vector3 (10, 3, 1);
 		// Level 1: an enemy in this trigger shows "Chase To Kill".
 		GameObject chaseTrigger = Build.Obj ("ChaseTrigger", null, null, new Vector3 (0, 0, 12));
 		chaseTrigger.layer = 2;
-		Collide<SphereCollider> (chaseTrigger, true).radius = 6;
+		Build.Collide<SphereCollider> (chaseTrigger, true).radius = 6;
 		chaseTrigger.AddComponent<TutorialTrigger> ();
 	}
 
@@ -511,13 +495,13 @@ public static class GameplayScene
 		Human ("Female Human", new Vector3 (-3, 0, 10));
 		// Off screen at the start: the visibility scripts put their animator, agent and AI to sleep.
 		GameObject far = Human ("Male Human 2", new Vector3 (6, 0, -14));
-		GameObject rend = Child ("Renderer", far.transform);
+		GameObject rend = Build.Child ("Renderer", far.transform);
 		rend.AddComponent<SkinnedMeshRenderer> ();
 		rend.AddComponent<RendererBasedOptimization> ();
-		GameObject body = Child ("Body", far.transform);
+		GameObject body = Build.Child ("Body", far.transform);
 		body.AddComponent<SkinnedMeshRenderer> ();
 		body.AddComponent<RendrerPerformanceOptimization> ();
-		GameObject animRend = Child ("AnimatorRenderer", far.transform);
+		GameObject animRend = Build.Child ("AnimatorRenderer", far.transform);
 		animRend.AddComponent<SkinnedMeshRenderer> ();
 		animRend.AddComponent<RendererBasedOptimizationAnimator> ();
 
@@ -529,22 +513,23 @@ public static class GameplayScene
 		robot.transform.position = new Vector3 (15, 0, 15);
 
 		GameObject tank = Build.Obj ("Tank", null, "Tanks", new Vector3 (-14, 0, 14));
-		Collide<BoxCollider> (tank).size = new Vector3 (4, 2, 6);
+		Build.Collide<BoxCollider> (tank).size = new Vector3 (4, 2, 6);
 		tank.AddComponent<Rigidbody> ().isKinematic = true;
 		NavMeshAgent tankAgent = tank.AddComponent<NavMeshAgent> ();
 		tankAgent.speed = 3;
 		tankAgent.stoppingDistance = 5;
 		NPCTank npcTank = tank.AddComponent<NPCTank> ();
-		npcTank.tankTurret = Child ("Turret", tank.transform, 0, 2, 0).transform;
-		npcTank.firingTransform = new[] { Child ("FiringPoint", npcTank.tankTurret, 0, 0, 3).transform };
-		npcTank.wheels = new[] { Child ("WheelLeft", tank.transform, -2, 0.5f, 0).transform, Child ("WheelRight", tank.transform, 2, 0.5f, 0).transform };
+		npcTank.tankTurret = Build.Child ("Turret", tank.transform, 0, 2, 0).transform;
+		npcTank.firingTransform = new[] { Build.Child ("FiringPoint", npcTank.tankTurret, 0, 0, 3).transform };
+		npcTank.wheels = new[] { Build.Child ("WheelLeft", tank.transform, -2, 0.5f, 0).transform, Build.Child ("WheelRight", tank.transform, 2, 0.5f, 0).transform };
 		npcTank.bulletEffect = Load ("Effects/TankShell");
 
-		// An alien heading for the nearest civilian (tag Human).
+		// An alien heading for the nearest of two civilians (tag Human).
 		GameObject alien = Build.Obj ("Alien", null, "Alien", new Vector3 (-20, 0, -20));
-		Collide<CapsuleCollider> (alien);
+		Build.Collide<CapsuleCollider> (alien);
 		alien.AddComponent<NavMeshAgent> ().speed = 2;
 		alien.AddComponent<AliensAI> ();
+		Build.Obj ("Far Civilian", null, "Human", new Vector3 (-40, 0, -35));
 		Build.Obj ("Civilian", null, "Human", new Vector3 (-25, 0, -10));
 	}
 
@@ -552,7 +537,7 @@ public static class GameplayScene
 	public static GameObject Human (string name, Vector3 position)
 	{
 		GameObject human = Build.Obj (name, null, "Enemy", position);
-		Collide<CapsuleCollider> (human);
+		Build.Collide<CapsuleCollider> (human);
 		human.AddComponent<Rigidbody> ().isKinematic = true;
 		Animator animator = human.AddComponent<Animator> ();
 		States (animator, "Walk", B<WalkForNPC> (), "Run", B<RunForNPC> (), "Death", B<Death> ());
@@ -561,9 +546,9 @@ public static class GameplayScene
 		GameObject ragdoll = Inactive ("Ragdoll", human.transform);
 		ragdoll.AddComponent<Rigidbody> ();
 		human.AddComponent<RagdollObjectRefrence> ().ragdollRefrence = ragdoll;
-		GameObject detection = Child ("PlayerDetection", human.transform);
+		GameObject detection = Build.Child ("PlayerDetection", human.transform);
 		detection.layer = 2;
-		Collide<SphereCollider> (detection, true).radius = 8;
+		Build.Collide<SphereCollider> (detection, true).radius = 8;
 		detection.AddComponent<PlayerDetection> ();
 		return human;
 	}
@@ -571,7 +556,7 @@ public static class GameplayScene
 	static GameObject Prop (string name, string tag, Vector3 position)
 	{
 		GameObject prop = Build.Obj (name, null, tag, position);
-		Collide<BoxCollider> (prop);
+		Build.Collide<BoxCollider> (prop);
 		return prop;
 	}
 
@@ -602,8 +587,8 @@ public static class GameplayScene
 		for (int i = 0; i < corners.Length; i++)
 			Build.Obj ("Waypoint" + (i + 1), path.transform, null, corners [i]);
 		GameObject car = Build.Obj ("TrafficCar", null, "TrafficCar", corners [0]);
-		Collide<BoxCollider> (car).size = new Vector3 (2, 1.5f, 4);
-		Collide<SphereCollider> (Child ("TrafficCarTrigger", car.transform), true).radius = 4;
+		Build.Collide<BoxCollider> (car).size = new Vector3 (2, 1.5f, 4);
+		Build.Collide<SphereCollider> (Build.Child ("TrafficCarTrigger", car.transform), true).radius = 4;
 		car.AddComponent<Rigidbody> ().isKinematic = true;
 		TrafficAI ai = car.AddComponent<TrafficAI> ();
 		ai.path = path.transform;
@@ -612,13 +597,13 @@ public static class GameplayScene
 
 		// A second car on the same loop, asleep until it becomes visible.
 		GameObject parked = Build.Obj ("ParkedCar", null, "Car", corners [2]);
-		Collide<BoxCollider> (parked).size = new Vector3 (2, 1.5f, 4);
+		Build.Collide<BoxCollider> (parked).size = new Vector3 (2, 1.5f, 4);
 		parked.AddComponent<Rigidbody> ().isKinematic = true;
 		TrafficAI parkedAi = parked.AddComponent<TrafficAI> ();
 		parkedAi.path = path.transform;
 		parkedAi.speed = 6;
 		parkedAi.currentWaypointIndex = 3;
-		GameObject carRend = Child ("Renderer", parked.transform);
+		GameObject carRend = Build.Child ("Renderer", parked.transform);
 		carRend.AddComponent<MeshRenderer> ();
 		carRend.AddComponent<RendererBasedOptimizationCars> ();
 		Wheels (parked.transform);
@@ -626,10 +611,10 @@ public static class GameplayScene
 		GameObject points = Build.Obj ("CarWaypoints");
 		for (int i = 0; i < 3; i++) {
 			GameObject wp = Build.Obj ("CarWaypoint" + (i + 1), points.transform, "Waypoint", new Vector3 (-40, 0, i * 30f));
-			Collide<BoxCollider> (wp, true);
+			Build.Collide<BoxCollider> (wp, true);
 		}
 		GameObject pathCar = Build.Obj ("PathCar", null, "Car", new Vector3 (-40, 0, -20));
-		Collide<BoxCollider> (pathCar).size = new Vector3 (2, 1.5f, 4);
+		Build.Collide<BoxCollider> (pathCar).size = new Vector3 (2, 1.5f, 4);
 		pathCar.AddComponent<Rigidbody> ().isKinematic = true;
 		pathCar.AddComponent<CarMove> ().PointsParent = points;
 		Wheels (pathCar.transform);
@@ -638,7 +623,7 @@ public static class GameplayScene
 	static void Wheels (Transform car)
 	{
 		for (int i = 0; i < 2; i++) {
-			GameObject wheel = Child (i == 0 ? "WheelFront" : "WheelBack", car, 0, 0.4f, i == 0 ? 1.5f : -1.5f);
+			GameObject wheel = Build.Child (i == 0 ? "WheelFront" : "WheelBack", car, 0, 0.4f, i == 0 ? 1.5f : -1.5f);
 			wheel.AddComponent<WheelRotate> ();
 			wheel.AddComponent<RotateBehaviour> ().RotationAmount = new Vector3 (360, 0, 0);
 		}
@@ -649,20 +634,5 @@ public static class GameplayScene
 		Build.Obj ("Rain", null, null, new Vector3 (0, 20, 3)).AddComponent<RainPositionController> ();
 		Build.Obj ("LightningPos", null, "LightningPos", new Vector3 (10, 30, 10));
 		Build.Obj ("Thunder", null, null, new Vector3 (0, 30, 0)).AddComponent<ThunderRotation> ();
-	}
-
-	// Sets a private [SerializeField] as the inspector would.
-	internal static void SetField (object target, string field, object value)
-	{
-		Type type = target.GetType ();
-		while (type != null) {
-			System.Reflection.FieldInfo f = type.GetField (field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);
-			if (f != null) {
-				f.SetValue (target, value);
-				return;
-			}
-			type = type.BaseType;
-		}
-		throw new ArgumentException (target.GetType ().Name + " has no field " + field);
 	}
 }

@@ -1,8 +1,6 @@
 // Part of the stand-in for the Unity player: the Resources prefabs the menu side loads (uGUIMenus/MainMenu,
 // PlayerSelectionMenu, LevelSelectionMenu, LevelSettings, StoreMenu, the popups, Loading and Referrer) as code,
 // with their listeners, named buttons wired to the listener methods, tags, labels and inspector fields.
-using System;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -24,21 +22,7 @@ public static class MenuPrefabs
 		EngineHost.RegisterPrefab ("uGUIMenus/LockedLevelSkipCoinVideo", LockedLevelSkipCoinVideo);
 		EngineHost.RegisterPrefab ("uGUIMenus/LevelOutOfCoins", LevelOutOfCoins);
 		EngineHost.RegisterPrefab ("uGUIMenus/LevelThankyou", LevelThankyou);
-		EngineHost.RegisterPrefab ("uGUIMenus/NoMoreAds", NoMoreAdsPopup);
 		EngineHost.RegisterPrefab ("uGUIMenus/Loading", Loading);
-	}
-
-	// Sets a field by name, public or not (an inspector field marked [SerializeField]).
-	public static void SetField (object target, string field, object value)
-	{
-		for (Type type = target.GetType (); type != null; type = type.BaseType) {
-			FieldInfo f = type.GetField (field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-			if (f != null) {
-				f.SetValue (target, value);
-				return;
-			}
-		}
-		throw new ArgumentException ("No field " + field + " in " + target.GetType ().Name);
 	}
 
 	static Image Picture (string name, Transform parent, Sprite sprite = null)
@@ -136,7 +120,7 @@ public static class MenuPrefabs
 		choice.buyController = buy;
 
 		Button play = SelectionButton ("btn_Play", t);
-		SetField (choice, "btnPlay", play.gameObject);
+		Build.SetField (choice, "btnPlay", play.gameObject);
 		Build.Button ("btn_Back", t, functions, "Back");
 		SelectionButton ("btn_Store", t);
 		Button unlock = SelectionButton ("btn_Unlock", t);
@@ -303,13 +287,6 @@ public static class MenuPrefabs
 		listener.successful_purchase_text = Picture ("img_PurchaseSuccessful", root.transform);
 		listener.successul_unlocked_text = Picture ("img_Unlocked", root.transform);
 		Build.Button ("btn_Ok", root.transform, listener, "OnOkBtnClick");
-		return root;
-	}
-
-	static GameObject NoMoreAdsPopup ()
-	{
-		GameObject root = Build.Menu ("NoMoreAds", "NoMoreAds");
-		Build.Button ("btn_Cancel", root.transform, root.AddComponent<NoMoreAds> (), "OnBtnCancel");
 		return root;
 	}
 

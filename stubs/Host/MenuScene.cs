@@ -13,13 +13,6 @@ public static class MenuScene
 		EngineHost.RegisterScene ("MenuScene", 0, BuildScene);
 	}
 
-	static GameObject Child (string name, Transform parent, float x = 0, float y = 0, float z = 0, string tag = null)
-	{
-		GameObject go = Build.Obj (name, parent, tag);
-		go.transform.localPosition = new Vector3 (x, y, z);
-		return go;
-	}
-
 	static void BuildScene ()
 	{
 		Build.Obj ("Directional Light").AddComponent<Light> ();
@@ -72,7 +65,7 @@ public static class MenuScene
 		hero.AddComponent<Rigidbody> ().isKinematic = true;
 		hero.AddComponent<CapsuleCollider> ();
 		MainMenuSequence sequence = hero.AddComponent<MainMenuSequence> ();
-		GameObject spell = Child ("SpellAttackEffect", hero.transform);
+		GameObject spell = Build.Child ("SpellAttackEffect", hero.transform);
 		spell.AddComponent<ParticleSystem> ();
 		spell.SetActive (false);
 		sequence.SpellAttackEffect = spell;
@@ -81,13 +74,13 @@ public static class MenuScene
 		Transform points = Build.Obj ("CameraPoints").transform;
 		sequence.CameraPoints = new Transform[6];
 		for (int i = 0; i < 6; i++)
-			sequence.CameraPoints[i] = Child ("CameraPoint" + i, points, 5f - 2f * i, 3f, 10f + 10f * i).transform;
+			sequence.CameraPoints[i] = Build.Child ("CameraPoint" + i, points, 5f - 2f * i, 3f, 10f + 10f * i).transform;
 
 		// Props where the hero's run ends (about z 86 when it attacks), tagged as its attack looks for them.
 		string[] tags = { "Tree", "TrafficLights", "Lights", "Bench", "MailBox", "Hydrant", "Fences", "Bush" };
 		Transform props = Build.Obj ("MenuProps").transform;
 		for (int i = 0; i < tags.Length; i++)
-			Child (tags[i], props, i % 2 == 0 ? -4f : 4f, 0f, 60f + 4f * i, tags[i]).AddComponent<BoxCollider> ();
+			Build.Child (tags[i], props, i % 2 == 0 ? -4f : 4f, 0f, 60f + 4f * i, tags[i]).AddComponent<BoxCollider> ();
 	}
 
 	// RoboMenu: the robot walks to its point, shifts to the dinosaur, attacks twice and shifts back.
@@ -107,21 +100,21 @@ public static class MenuScene
 		GameObject victim = Build.Obj ("MenuRoboVictim", null, null, new Vector3 (-20f, 0f, 14f));
 		RagdollObjectRefrence ragdoll = victim.AddComponent<RagdollObjectRefrence> ();
 		ragdoll.isMenu = true;
-		GameObject body = Child ("RoboRagdoll", victim.transform);
+		GameObject body = Build.Child ("RoboRagdoll", victim.transform);
 		body.AddComponent<Rigidbody> ();
 		body.SetActive (false);
 		ragdoll.ragdollRefrence = body;
 
 		MenuDinoAttack attack = pc.Dino.AddComponent<MenuDinoAttack> ();
 		attack.robo = victim;
-		attack.FirePosition1 = Child ("FirePosition1", pc.Dino.transform, 0f, 2f, 2f);
+		attack.FirePosition1 = Build.Child ("FirePosition1", pc.Dino.transform, 0f, 2f, 2f);
 		pc.Dino.AddComponent<MenuPlayerSound> ();
 	}
 
 	// A form of the menu robot: an Animator and the shift animation's events.
 	static GameObject Form (string name, Transform parent, PlayerController pc, bool active)
 	{
-		GameObject go = Child (name, parent);
+		GameObject go = Build.Child (name, parent);
 		go.AddComponent<Animator> ();
 		go.AddComponent<AnimatorShiftCall> ().PC = pc;
 		go.SetActive (active);

@@ -15,9 +15,8 @@ public static class Program
 	static readonly string[] UiMenus = {
 		"MainMenu", "PlayerSelectionMenu", "LevelSelectionMenu", "LevelSettings", "StoreMenu", "MoreGamesPopUp",
 		"DecorateHomePopup", "LockedTextureVideo", "LockedLevelSkipCoinVideo", "LevelOutOfCoins", "LevelThankyou",
-		"NoMoreAds", "Loading", "PauseMenu", "LevelComplete", "LevelFail", "LevelSkip", "RateUsConfirmation",
-		"LevelRateUs", "MissionTypeWriter", "LevelCrash", "LevelOutOfFuel", "LevelUnlockEpisode", "UnlockAllLevels",
-		"ParkingAchieved"
+		"Loading", "PauseMenu", "LevelComplete", "LevelFail", "LevelSkip", "RateUsConfirmation", "LevelRateUs",
+		"MissionTypeWriter"
 	};
 
 	static int Main (string[] args)

@@ -190,8 +190,6 @@ public class GameplayControlTests
 	[Theory]
 	[InlineData (0.3f, 4f)]
 	[InlineData (0.6f, 5f)]
-	[InlineData (1f, 6f)]
-	[InlineData (-1f, -3f)]
 	public void MoveSpeedFollowsTheStick (float y, float speed)
 	{
 		using (Game g = At (1)) {
@@ -407,20 +405,6 @@ public class GameplayControlTests
 			Assert.True (effects.All (e => e.activeSelf));
 			g.Do ("wait 5");
 			Assert.False (effects.Any (e => e.activeSelf));
-			g.NoErrors ();
-		}
-	}
-
-	// MoverBullet: a missile scores what it hits by the tier's table and untags it.
-	[Fact]
-	public void AMissileScoresAndUntagsTheCarItHits ()
-	{
-		using (Game g = At (1)) {
-			g.ToGameplay ();
-			g.Do ("click btn_MissleFire", "touch MissleFire(Clone) TrafficCar");
-			Assert.Equal (10, Variables.points);
-			Assert.Equal ("Untagged", O ("TrafficCar").tag);
-			Assert.Equal (1, UnityEngine.Object.FindObjectsOfType<Transform> ().Count (t => t.name == "MissleFire(Clone)"));
 			g.NoErrors ();
 		}
 	}

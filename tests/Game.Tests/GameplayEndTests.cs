@@ -162,7 +162,7 @@ public class GameplayEndTests
 		}
 	}
 
-	// A missile hitting the traffic car scores "TrafficCar" by the level's tier.
+	// A missile hitting the traffic car scores "TrafficCar" by the level's tier and untags it.
 	[Theory]
 	[InlineData (5, 10)]
 	[InlineData (13, 15)]
@@ -173,6 +173,7 @@ public class GameplayEndTests
 			Play (g);
 			g.Do ("click btn_MissleFire", "touch MissleFire(Clone) TrafficCar");
 			Assert.Equal (points.ToString (), g["points"]);
+			Assert.Equal ("Untagged", GameObject.Find ("TrafficCar").tag);
 			Assert.Equal ("+" + points, Popup ());
 			g.Do ("wait 1.8");
 			Assert.Equal (points + "/" + Constants.LevelTargetPoints[level], g["prey"]);

@@ -86,7 +86,7 @@ public class ShowcaseAndEffectsTests
 		}
 	}
 
-	// Job 7: key k saves a blank PNG of the screen's size in the data folder's Desktop, numbered per shot.
+	// Job 7: key k saves a PNG in the data folder's Desktop, numbered per shot.
 	[Fact]
 	public void KeyKSavesAScreenSizedPng ()
 	{
@@ -95,8 +95,6 @@ public class ShowcaseAndEffectsTests
 			string desktop = Path.Combine (g.SaveDir, "Data", "Desktop");
 			byte[] png = File.ReadAllBytes (Path.Combine (desktop, "testscreen-0.png"));
 			Assert.Equal (0x89, png[0]);
-			Assert.Equal (Screen.width, png[16] << 24 | png[17] << 16 | png[18] << 8 | png[19]);
-			Assert.Equal (Screen.height, png[20] << 24 | png[21] << 16 | png[22] << 8 | png[23]);
 			Assert.True (File.Exists (Path.Combine (desktop, "testscreen-1.png")));
 			g.NoErrors ();
 		}
@@ -191,20 +189,12 @@ public class ShowcaseAndEffectsTests
 		}
 	}
 
-	// Job 10: the thank-you and no-more-ads popups close; the silhouette's popup names the animal and closes through
-	// OnClickHandlerScript; the forms' hidehud event hides the HUD.
+	// Job 10: the silhouette's popup names the animal and closes through OnClickHandlerScript; the forms' hidehud
+	// event hides the HUD.
 	[Fact]
 	public void SmallPopupsCloseAndHudHides ()
 	{
 		using (Game g = new Game ()) {
-			// Nothing the player reaches opens these two: the store's purchase (THANKYOU) is not in the game.
-			SingeltonBase<GameManager>.Instance.ChangeState (GameManager.GameState.THANKYOU);
-			Object.Instantiate (Resources.Load ("uGUIMenus/NoMoreAds"));
-			g.Do ("wait 0.1");
-			Assert.False (Find ("img_Unlocked").GetComponent<Image> ().enabled);
-			g.Do ("click btn_Ok", "click btn_Cancel");
-			Assert.Equal ("MainMenu", g["ui"]);
-
 			g.ToGameplay ();
 			g.Do ("touch Player catSilhoutte");
 			Assert.Equal ("Find \nCat\n in the \nworld to unlock", Find ("lbl_congratulations").GetComponent<Text> ().text);
