@@ -17,13 +17,10 @@ namespace UnityEngine
 
         public bool isOnNavMesh { get { return isActiveAndEnabled; } }
         public bool hasPath { get { return m_HasPath; } }
-        public Vector3 velocity { get; private set; }
         public Vector3 destination
         {
             get { return m_HasDestination ? m_Destination : transform.position; }
-            set { SetDestination(value); }
         }
-        public float remainingDistance { get { return m_HasPath ? Flat(m_Destination - transform.position).magnitude : 0f; } }
 
         public bool SetDestination(Vector3 target)
         {
@@ -34,7 +31,6 @@ namespace UnityEngine
         }
 
         public void Stop() { if (Check("Stop")) m_Stopped = true; }
-        public void Resume() { if (Check("Resume")) m_Stopped = false; }
 
         bool Check(string method)
         {
@@ -46,14 +42,12 @@ namespace UnityEngine
         internal override void OnCloned(Component original)
         {
             m_HasDestination = m_HasPath = m_Stopped = false;
-            velocity = Vector3.zero;
         }
 
         static Vector3 Flat(Vector3 v) { return new Vector3(v.x, 0f, v.z); }
 
         internal override void EngineUpdate()
         {
-            velocity = Vector3.zero;
             if (!m_HasPath || m_Stopped) return;
             Vector3 to = Flat(m_Destination - transform.position);
             float left = to.magnitude;
@@ -62,7 +56,6 @@ namespace UnityEngine
             Vector3 dir = to / left;
             float step = Mathf.Min(speed * Time.deltaTime, left - stoppingDistance);
             transform.position += dir * step;
-            velocity = dir * speed;
             if (updateRotation)
                 transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.LookRotation(dir), angularSpeed * Time.deltaTime);
             if (step >= left) m_HasPath = false;

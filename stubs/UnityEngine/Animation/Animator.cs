@@ -21,7 +21,6 @@ namespace UnityEngine
         List<Param> m_Params = new List<Param>();
         List<StateBehaviour> m_Behaviours = new List<StateBehaviour>();
         string m_State;
-        float m_StateTime;
         Vector3[] m_IKPosition = new Vector3[4];
         Quaternion[] m_IKRotation = new Quaternion[4];
         float[] m_IKPositionWeight = new float[4], m_IKRotationWeight = new float[4];
@@ -44,12 +43,6 @@ namespace UnityEngine
         public float GetFloat(int id) { return Get(id); }
         public void SetFloat(string name, float value) { SetFloat(StringToHash(name), value); }
         public void SetFloat(int id, float value) { Set(id, value); }
-        public void SetFloat(string name, float value, float dampTime, float deltaTime) { SetFloat(StringToHash(name), value, dampTime, deltaTime); }
-        public void SetFloat(int id, float value, float dampTime, float deltaTime)
-        {
-            float current = Get(id);
-            Set(id, dampTime <= 0f ? value : current + (value - current) * Mathf.Clamp01(deltaTime / dampTime));
-        }
         public int GetInteger(string name) { return GetInteger(StringToHash(name)); }
         public int GetInteger(int id) { return (int)Get(id); }
         public void SetInteger(string name, int value) { SetInteger(StringToHash(name), value); }
@@ -64,22 +57,12 @@ namespace UnityEngine
         public void SetIKPositionWeight(AvatarIKGoal goal, float value) { m_IKPositionWeight[(int)goal] = value; }
         public void SetIKRotationWeight(AvatarIKGoal goal, float value) { m_IKRotationWeight[(int)goal] = value; }
 
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(m_State, m_StateTime, 1f); }
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(m_State); }
         public int GetLayerIndex(string layerName) { return layerName == "Base Layer" ? 0 : -1; }
         public bool HasState(int layerIndex, int stateID)
         {
             return layerIndex == 0 && (m_State != null && StringToHash(m_State) == stateID
                 || m_Behaviours.Exists(b => StringToHash(b.state) == stateID || StringToHash("Base Layer." + b.state) == stateID));
-        }
-
-        public T GetBehaviour<T>() where T : StateMachineBehaviour
-        {
-            StateBehaviour s = m_Behaviours.Find(b => b.behaviour is T);
-            return s == null ? null : (T)s.behaviour;
-        }
-        public T[] GetBehaviours<T>() where T : StateMachineBehaviour
-        {
-            return m_Behaviours.FindAll(b => b.behaviour is T).ConvertAll(b => (T)b.behaviour).ToArray();
         }
 
         // Host-facing: gives state `state` a behaviour (null only makes the state known to HasState).
@@ -95,20 +78,18 @@ namespace UnityEngine
             if (m_State != null)
                 Run(m_State, (b, info) => b.OnStateExit(this, info, 0));
             m_State = stateName;
-            m_StateTime = 0f;
             Run(m_State, (b, info) => b.OnStateEnter(this, info, 0));
         }
 
         internal override void EngineUpdate()
         {
             if (m_State == null) return;
-            m_StateTime += Time.deltaTime * speed;
             Run(m_State, (b, info) => b.OnStateUpdate(this, info, 0));
         }
 
         void Run(string state, Action<StateMachineBehaviour, AnimatorStateInfo> call)
         {
-            AnimatorStateInfo info = new AnimatorStateInfo(state, m_StateTime, 1f);
+            AnimatorStateInfo info = new AnimatorStateInfo(state);
             foreach (StateBehaviour s in m_Behaviours.ToArray())
             {
                 if (s.state != state || s.behaviour == null) continue;

@@ -3,7 +3,7 @@ namespace UnityEngine
 {
     public class AudioClip : Object
     {
-        // Seconds. Read-only in Unity; settable here so that the host can give its clips a length.
-        public float length { get; set; } = 1f;
+        // Seconds.
+        public float length { get; } = 1f;
     }
 }

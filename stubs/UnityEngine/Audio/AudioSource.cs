@@ -10,24 +10,21 @@ namespace UnityEngine
         public bool loop;
         public float pitch = 1f;
         float m_Volume = 1f;
-        bool m_Playing, m_Paused;
+        bool m_Playing;
         float m_Time;
 
-        public float volume { get { return m_Volume; } set { m_Volume = Mathf.Clamp01(value); } }
-        public bool isPlaying { get { return m_Playing && !m_Paused && isActiveAndEnabled; } }
+        public float volume { set { m_Volume = Mathf.Clamp01(value); } }
+        public bool isPlaying { get { return m_Playing && isActiveAndEnabled; } }
 
         public void Play()
         {
             if (!isActiveAndEnabled) { Debug.LogWarning("Can not play a disabled audio source"); return; }
-            m_Paused = false;
             m_Time = 0f;
             m_Playing = clip != null;
             Log(clip);
         }
 
-        public void Stop() { m_Playing = m_Paused = false; }
-        public void Pause() { m_Paused = m_Playing; }
-        public void UnPause() { m_Paused = false; }
+        public void Stop() { m_Playing = false; }
 
         public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
         public void PlayOneShot(AudioClip clip, float volumeScale)
@@ -54,11 +51,11 @@ namespace UnityEngine
             if (played != null && !mute) Debug.Log("Play clip: " + played.name);
         }
 
-        internal override void OnCloned(Component original) { m_Playing = m_Paused = false; }
+        internal override void OnCloned(Component original) { m_Playing = false; }
 
         internal override void EngineUpdate()
         {
-            if (!m_Playing || m_Paused) return;
+            if (!m_Playing) return;
             m_Time += Time.unscaledDeltaTime * Mathf.Abs(pitch);
             if (!loop && (clip == null || m_Time >= clip.length)) m_Playing = false;
         }

@@ -1,6 +1,5 @@
 // Stand-in for the inspector and component attributes of UnityEngine (Unity 5 API): SerializeField, HideInInspector,
-// PropertyAttribute, Range, Header, Tooltip, Space, TextArea, Multiline, RequireComponent (honoured by AddComponent),
-// ExecuteInEditMode.
+// PropertyAttribute, Header, RequireComponent (honoured by AddComponent).
 using System;
 
 namespace UnityEngine
@@ -14,12 +13,6 @@ namespace UnityEngine
 	[AttributeUsage (AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
 	public abstract class PropertyAttribute : Attribute { }
 
-	public sealed class RangeAttribute : PropertyAttribute
-	{
-		public readonly float min, max;
-		public RangeAttribute (float min, float max) { this.min = min; this.max = max; }
-	}
-
 	[AttributeUsage (AttributeTargets.Field, Inherited = true, AllowMultiple = true)]
 	public class HeaderAttribute : PropertyAttribute
 	{
@@ -27,43 +20,10 @@ namespace UnityEngine
 		public HeaderAttribute (string header) { this.header = header; }
 	}
 
-	public class TooltipAttribute : PropertyAttribute
-	{
-		public readonly string tooltip;
-		public TooltipAttribute (string tooltip) { this.tooltip = tooltip; }
-	}
-
-	[AttributeUsage (AttributeTargets.Field, Inherited = true, AllowMultiple = true)]
-	public class SpaceAttribute : PropertyAttribute
-	{
-		public readonly float height;
-		public SpaceAttribute () { height = 8f; }
-		public SpaceAttribute (float height) { this.height = height; }
-	}
-
-	public class TextAreaAttribute : PropertyAttribute
-	{
-		public readonly int minLines, maxLines;
-		public TextAreaAttribute () { minLines = 3; maxLines = 3; }
-		public TextAreaAttribute (int minLines, int maxLines) { this.minLines = minLines; this.maxLines = maxLines; }
-	}
-
-	public sealed class MultilineAttribute : PropertyAttribute
-	{
-		public readonly int lines;
-		public MultilineAttribute () { lines = 3; }
-		public MultilineAttribute (int lines) { this.lines = lines; }
-	}
-
 	[AttributeUsage (AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0, m_Type1, m_Type2;
+		public Type m_Type0;
 		public RequireComponent (Type requiredComponent) { m_Type0 = requiredComponent; }
-		public RequireComponent (Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
-		public RequireComponent (Type requiredComponent, Type requiredComponent2, Type requiredComponent3) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3; }
 	}
-
-	[AttributeUsage (AttributeTargets.Class)]
-	public sealed class ExecuteInEditMode : Attribute { }
 }

@@ -20,7 +20,7 @@ namespace UnityEngine
 		static readonly Dictionary<Type, FieldInfo[]> s_Fields = new Dictionary<Type, FieldInfo[]> ();
 		static readonly Dictionary<Type, bool> s_PlainStruct = new Dictionary<Type, bool> ();
 
-		internal static Object Instantiate (Object original, Transform parent, bool worldSpace, InstantiatePose? pose)
+		internal static Object Instantiate (Object original, InstantiatePose? pose)
 		{
 			if (original == null)
 				throw new ArgumentException ("The Object you want to instantiate is null.");
@@ -43,19 +43,8 @@ namespace UnityEngine
 				n.OnCloned (o);
 			clone.name = source.name + "(Clone)";
 			Transform t = clone.transform;
-			if (parent != null) {
-				if (pose.HasValue || worldSpace) {
-					Vector3 p = pose.HasValue ? pose.Value.position : t.localPosition;
-					Quaternion r = pose.HasValue ? pose.Value.rotation : t.localRotation;
-					t.Reparent (parent);
-					t.position = p;
-					t.rotation = r;
-				} else
-					t.Reparent (parent);
-			} else {
-				t.localPosition = pose.HasValue ? pose.Value.position : source.transform.position;
-				t.localRotation = pose.HasValue ? pose.Value.rotation : source.transform.rotation;
-			}
+			t.localPosition = pose.HasValue ? pose.Value.position : source.transform.position;
+			t.localRotation = pose.HasValue ? pose.Value.rotation : source.transform.rotation;
 			EngineHost.RefreshActivation (clone);
 			return map[original];
 		}

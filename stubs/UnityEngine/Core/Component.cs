@@ -18,21 +18,13 @@ namespace UnityEngine
 
 		public Component GetComponent (Type type) { return gameObject.GetComponent (type); }
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
-		public Component[] GetComponents (Type type) { return gameObject.GetComponents (type); }
 		public T[] GetComponents<T> () { return gameObject.GetComponents<T> (); }
-		public Component GetComponentInChildren (Type type) { return gameObject.GetComponentInChildren (type); }
 		public T GetComponentInChildren<T> () { return gameObject.GetComponentInChildren<T> (); }
-		public T GetComponentInChildren<T> (bool includeInactive) { return gameObject.GetComponentInChildren<T> (includeInactive); }
-		public Component[] GetComponentsInChildren (Type type, bool includeInactive = false) { return gameObject.GetComponentsInChildren (type, includeInactive); }
 		public T[] GetComponentsInChildren<T> () { return gameObject.GetComponentsInChildren<T> (); }
-		public T[] GetComponentsInChildren<T> (bool includeInactive) { return gameObject.GetComponentsInChildren<T> (includeInactive); }
-		public Component GetComponentInParent (Type type) { return gameObject.GetComponentInParent (type); }
 		public T GetComponentInParent<T> () { return gameObject.GetComponentInParent<T> (); }
 
 		public void SendMessage (string methodName) { gameObject.SendMessage (methodName); }
 		public void SendMessage (string methodName, object value) { gameObject.SendMessage (methodName, value); }
-		public void SendMessage (string methodName, SendMessageOptions options) { gameObject.SendMessage (methodName, options); }
-		public void SendMessage (string methodName, object value, SendMessageOptions options) { gameObject.SendMessage (methodName, value, options); }
 
 		/// <summary>Engine work once a frame (after LateUpdate) for components of active objects (Behaviours: when enabled).</summary>
 		internal virtual void EngineUpdate () { }

@@ -21,7 +21,6 @@ namespace UnityEngine
 		static readonly List<Coroutine> s_Running = new List<Coroutine> ();
 
 		internal MonoBehaviour owner;
-		internal IEnumerator root;
 		internal string methodName;
 		internal bool done;
 		readonly Stack<IEnumerator> stack = new Stack<IEnumerator> ();
@@ -44,7 +43,7 @@ namespace UnityEngine
 				Debug.LogError ("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			Coroutine c = new Coroutine { owner = owner, root = routine, methodName = methodName };
+			Coroutine c = new Coroutine { owner = owner, methodName = methodName };
 			c.stack.Push (routine);
 			s_Running.Add (c);
 			c.Advance ();
@@ -151,14 +150,6 @@ namespace UnityEngine
 			foreach (Entry e in s_Entries)
 				if (ReferenceEquals (e.owner, owner) && (name == null || e.name == name))
 					e.cancelled = true;
-		}
-
-		internal static bool IsInvoking (MonoBehaviour owner, string name)
-		{
-			foreach (Entry e in s_Entries)
-				if (!e.cancelled && ReferenceEquals (e.owner, owner) && (name == null || e.name == name))
-					return true;
-			return false;
 		}
 
 		internal static void RunAll ()

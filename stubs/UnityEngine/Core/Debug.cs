@@ -7,15 +7,12 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log (object message) { EngineHost.Write (Text (message)); }
-		public static void Log (object message, Object context) { Log (message); }
 		public static void LogWarning (object message) { EngineHost.Write ("Warning: " + Text (message)); }
-		public static void LogWarning (object message, Object context) { LogWarning (message); }
 		public static void LogError (object message)
 		{
 			EngineHost.CountError ();
 			EngineHost.Write ("Error: " + Text (message));
 		}
-		public static void LogError (object message, Object context) { LogError (message); }
 
 		// "Error: Type: message (at Method in File:line)", the place being the frame that threw.
 		public static void LogException (Exception exception)
@@ -31,11 +28,8 @@ namespace UnityEngine
 			}
 			EngineHost.Write ("Error: " + exception.GetType ().Name + ": " + exception.Message + where);
 		}
-		public static void LogException (Exception exception, Object context) { LogException (exception); }
 
 		public static void DrawLine (Vector3 start, Vector3 end) { }
-		public static void DrawLine (Vector3 start, Vector3 end, Color color) { }
-		public static void DrawLine (Vector3 start, Vector3 end, Color color, float duration) { }
 
 		static string Text (object message) { return message == null ? "Null" : message.ToString (); }
 	}

@@ -70,7 +70,6 @@ namespace UnityEngine
 			ErrorCount = 0;
 			Time.Reset ();
 			Input.Reset ();
-			Screen.Reset ();
 			Coroutine.Reset ();
 			Invoker.Reset ();
 			PlayerPrefs.Unload ();
@@ -141,11 +140,10 @@ namespace UnityEngine
 				Step ();
 		}
 
-		/// <summary>Holds key down for the next frame (GetKeyDown, GetKey and GetKeyUp are true in it).</summary>
+		/// <summary>Holds key down for the next frame (GetKeyDown is true in it).</summary>
 		public static void PressKey (KeyCode key) { Input.Press (key); }
 		/// <summary>The touches Input reports in the next frame (then none, unless set again).</summary>
 		public static void SetTouches (params Touch[] touches) { Input.SetTouches (touches); }
-		public static void SetScreenSize (int width, int height) { Screen.SetSize (width, height); }
 
 		/// <summary>Application quit: OnApplicationQuit to the behaviours, then PlayerPrefs are saved (as Unity does).</summary>
 		public static void Quit ()
@@ -422,14 +420,6 @@ namespace UnityEngine
 		}
 
 		// ---- scenes ----
-
-		internal static string SceneName (int buildIndex)
-		{
-			foreach (KeyValuePair<string, (int index, Action build)> s in s_Scenes)
-				if (s.Value.index == buildIndex)
-					return s.Key;
-			return null;
-		}
 
 		internal static AsyncOperation LoadSceneAsync (string name)
 		{

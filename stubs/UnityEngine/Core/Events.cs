@@ -1,13 +1,10 @@
-// Stand-in for UnityEngine.Events (Unity 5 API): UnityAction, UnityEventBase, UnityEvent, UnityEvent<T0>, with the
+// Stand-in for UnityEngine.Events (Unity 5 API): UnityEventBase, UnityEvent, UnityEvent<T0>, with the
 // persistent (editor-set) listeners the host adds, which Instantiate copies and remaps like Unity's serialized calls.
 using System;
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
 {
-	public delegate void UnityAction ();
-	public delegate void UnityAction<T0> (T0 arg0);
-
 	// A listener set in the editor: target.methodName(), or target.methodName(argument), or with the event's argument.
 	[Serializable]
 	public class PersistentCall
@@ -27,14 +24,9 @@ namespace UnityEngine.Events
 		{
 			m_PersistentCalls.Add (new PersistentCall { target = target, methodName = methodName, argument = argument });
 		}
-		public int GetPersistentEventCount () { return m_PersistentCalls.Count; }
-		public string GetPersistentMethodName (int index) { return m_PersistentCalls[index].methodName; }
-		public Object GetPersistentTarget (int index) { return m_PersistentCalls[index].target; }
 
-		public abstract void RemoveAllListeners ();
-
-		// Persistent calls first, then the runtime listeners (as Unity); an exception is logged and the next goes on.
-		protected void InvokeAll (bool hasArg, object arg, Action runtime)
+		// The persistent calls in order; an exception is logged and the next goes on.
+		protected void InvokeAll (bool hasArg, object arg)
 		{
 			EngineHost.s_ScriptDepth++;
 			try {
@@ -48,42 +40,21 @@ namespace UnityEngine.Events
 					bool has = call.argument != null || hasArg;
 					Messages.Call (call.target, call.methodName, has, call.argument ?? arg, true);
 				}
-				runtime ();
 			} finally {
 				EngineHost.s_ScriptDepth--;
 			}
-		}
-
-		protected static void Call<TDelegate> (List<TDelegate> listeners, Action<TDelegate> invoke)
-		{
-			foreach (TDelegate d in listeners.ToArray ())
-				try {
-					invoke (d);
-				} catch (Exception e) {
-					Debug.LogException (e);
-				}
 		}
 	}
 
 	[Serializable]
 	public class UnityEvent : UnityEventBase
 	{
-		[NonSerialized] List<UnityAction> m_Calls = new List<UnityAction> ();
-
-		public void AddListener (UnityAction call) { m_Calls.Add (call); }
-		public void RemoveListener (UnityAction call) { m_Calls.Remove (call); }
-		public override void RemoveAllListeners () { m_Calls.Clear (); }
-		public void Invoke () { InvokeAll (false, null, () => Call (m_Calls, d => d ())); }
+		public void Invoke () { InvokeAll (false, null); }
 	}
 
 	[Serializable]
 	public class UnityEvent<T0> : UnityEventBase
 	{
-		[NonSerialized] List<UnityAction<T0>> m_Calls = new List<UnityAction<T0>> ();
-
-		public void AddListener (UnityAction<T0> call) { m_Calls.Add (call); }
-		public void RemoveListener (UnityAction<T0> call) { m_Calls.Remove (call); }
-		public override void RemoveAllListeners () { m_Calls.Clear (); }
-		public void Invoke (T0 arg0) { InvokeAll (true, arg0, () => Call (m_Calls, d => d (arg0))); }
+		public void Invoke (T0 arg0) { InvokeAll (true, arg0); }
 	}
 }

@@ -24,11 +24,6 @@ namespace UnityEngine
 			Attach (m_Transform);
 			EngineHost.RegisterObject (this);
 		}
-		public GameObject (string name, params Type[] components) : this (name)
-		{
-			foreach (Type t in components)
-				AddComponent (t);
-		}
 
 		public Transform transform { get { return m_Transform; } }
 		public GameObject gameObject { get { return this; } }
@@ -75,9 +70,8 @@ namespace UnityEngine
 				return m_Transform;
 			}
 			foreach (RequireComponent rc in componentType.GetCustomAttributes (typeof (RequireComponent), true))
-				foreach (Type req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-					if (req != null && GetComponent (req) == null)
-						AddComponent (req);
+				if (rc.m_Type0 != null && GetComponent (rc.m_Type0) == null)
+					AddComponent (rc.m_Type0);
 			Component c;
 			try {
 				c = (Component)Activator.CreateInstance (componentType, true);
@@ -125,22 +119,14 @@ namespace UnityEngine
 					return t;
 			return default (T);
 		}
-		public Component[] GetComponents (Type type) { return Collect<Component> (type, false, false).ToArray (); }
 		public T[] GetComponents<T> () { return Collect<T> (typeof (T), false, false).ToArray (); }
 
-		public Component GetComponentInChildren (Type type) { return GetComponentInChildren (type, false); }
-		public Component GetComponentInChildren (Type type, bool includeInactive)
-		{
-			List<Component> l = Collect<Component> (type, true, includeInactive);
-			return l.Count > 0 ? l[0] : null;
-		}
 		public T GetComponentInChildren<T> () { return GetComponentInChildren<T> (false); }
 		public T GetComponentInChildren<T> (bool includeInactive)
 		{
 			List<T> l = Collect<T> (typeof (T), true, includeInactive);
 			return l.Count > 0 ? l[0] : default (T);
 		}
-		public Component[] GetComponentsInChildren (Type type, bool includeInactive = false) { return Collect<Component> (type, true, includeInactive).ToArray (); }
 		public T[] GetComponentsInChildren<T> () { return GetComponentsInChildren<T> (false); }
 		public T[] GetComponentsInChildren<T> (bool includeInactive) { return Collect<T> (typeof (T), true, includeInactive).ToArray (); }
 

@@ -1,19 +1,15 @@
 // Stand-in for UnityEngine.Input, Touch, TouchPhase and KeyCode (Unity 5 API): the keys and touches the host sets
-// (EngineHost.PressKey / SetTouches) for one frame; no axes (GetAxis is 0).
+// (EngineHost.PressKey / SetTouches) for one frame.
 using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
+	public enum TouchPhase { Began = 0, Ended = 3 }
 
 	public struct Touch
 	{
-		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
-		public Vector2 deltaPosition { get; set; }
-		public float deltaTime { get; set; }
-		public int tapCount { get; set; }
 		public TouchPhase phase { get; set; }
 	}
 
@@ -44,14 +40,8 @@ namespace UnityEngine
 		}
 		internal static void EndFrame () { s_Keys.Clear (); s_Touches = new Touch[0]; }
 
-		public static bool GetKey (KeyCode key) { return s_Keys.Contains (key); }
 		public static bool GetKeyDown (KeyCode key) { return s_Keys.Contains (key); }
-		public static bool GetKeyUp (KeyCode key) { return s_Keys.Contains (key); }
-		public static bool GetKey (string name) { return GetKey (KeyByName (name)); }
 		public static bool GetKeyDown (string name) { return GetKeyDown (KeyByName (name)); }
-		public static bool GetKeyUp (string name) { return GetKeyUp (KeyByName (name)); }
-
-		public static float GetAxis (string axisName) { return 0f; }
 
 		public static int touchCount { get { return s_Touches.Length; } }
 		public static Touch GetTouch (int index)

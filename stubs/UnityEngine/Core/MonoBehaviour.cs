@@ -10,8 +10,6 @@ namespace UnityEngine
 		internal bool activeEnabled;  // OnEnable sent, OnDisable not yet
 		internal bool started;        // Start sent
 
-		public bool useGUILayout = true;
-
 		public static void print (object message) { Debug.Log (message); }
 
 		// Invoke: methodName is called by name after time seconds of game time (then every repeatRate seconds).
@@ -19,22 +17,9 @@ namespace UnityEngine
 		public void InvokeRepeating (string methodName, float time, float repeatRate) { Invoker.Add (this, methodName, time, repeatRate); }
 		public void CancelInvoke () { Invoker.Cancel (this, null); }
 		public void CancelInvoke (string methodName) { Invoker.Cancel (this, methodName); }
-		public bool IsInvoking () { return Invoker.IsInvoking (this, null); }
-		public bool IsInvoking (string methodName) { return Invoker.IsInvoking (this, methodName); }
 
 		// Coroutines
 		public Coroutine StartCoroutine (IEnumerator routine) { return Coroutine.Start (this, routine, null); }
-		public Coroutine StartCoroutine (string methodName) { return StartCoroutine (methodName, null); }
-		public Coroutine StartCoroutine (string methodName, object value)
-		{
-			object result = Messages.Call (this, methodName, value != null, value, false);
-			if (result is IEnumerator routine)
-				return Coroutine.Start (this, routine, methodName);
-			Debug.LogError ("Coroutine '" + methodName + "' couldn't be started!");
-			return null;
-		}
-		public void StopCoroutine (IEnumerator routine) { Coroutine.Stop (this, c => c.root == routine); }
-		public void StopCoroutine (Coroutine routine) { Coroutine.Stop (this, c => c == routine); }
 		public void StopCoroutine (string methodName) { Coroutine.Stop (this, c => c.methodName == methodName); }
 		public void StopAllCoroutines () { Coroutine.Stop (this, c => true); }
 	}

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
-
 	public class Object
 	{
 		static int s_NextId;
@@ -20,8 +18,6 @@ namespace UnityEngine
 		internal bool IsDestroyed { get; set; }
 
 		public virtual string name { get { return m_Name; } set { m_Name = value ?? ""; } }
-		public HideFlags hideFlags { get; set; }
-		public int GetInstanceID () { return m_InstanceID; }
 		public override string ToString () { return IsDestroyed ? "null" : name + " (" + GetType ().FullName + ")"; }
 		public override int GetHashCode () { return m_InstanceID; }
 		public override bool Equals (object other) { return ReferenceEquals (this, other) || (other == null && IsDestroyed); }
@@ -36,24 +32,15 @@ namespace UnityEngine
 		public static bool operator != (Object a, Object b) { return !(a == b); }
 
 		// Instantiate: the whole hierarchy of a GameObject (or of a Component's GameObject) is cloned (see Cloner).
-		public static Object Instantiate (Object original) { return Cloner.Instantiate (original, null, false, null); }
-		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) { return Cloner.Instantiate (original, null, false, new InstantiatePose (position, rotation)); }
-		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation, Transform parent) { return Cloner.Instantiate (original, parent, true, new InstantiatePose (position, rotation)); }
-		public static Object Instantiate (Object original, Transform parent) { return Cloner.Instantiate (original, parent, false, null); }
-		public static Object Instantiate (Object original, Transform parent, bool instantiateInWorldSpace) { return Cloner.Instantiate (original, parent, instantiateInWorldSpace, null); }
+		public static Object Instantiate (Object original) { return Cloner.Instantiate (original, null); }
+		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) { return Cloner.Instantiate (original, new InstantiatePose (position, rotation)); }
 		public static T Instantiate<T> (T original) where T : Object { return (T)Instantiate ((Object)original); }
 		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate ((Object)original, position, rotation); }
-		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)Instantiate ((Object)original, position, rotation, parent); }
-		public static T Instantiate<T> (T original, Transform parent) where T : Object { return (T)Instantiate ((Object)original, parent); }
-		public static T Instantiate<T> (T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Instantiate ((Object)original, parent, worldPositionStays); }
 
 		// Destroy: at the end of the current frame, or t seconds of game time later.
 		public static void Destroy (Object obj) { Destroy (obj, 0f); }
 		public static void Destroy (Object obj, float t) { EngineHost.ScheduleDestroy (obj, t); }
 		public static void DestroyObject (Object obj) { Destroy (obj, 0f); }
-		public static void DestroyObject (Object obj, float t) { Destroy (obj, t); }
-		public static void DestroyImmediate (Object obj) { EngineHost.DestroyNow (obj); }
-		public static void DestroyImmediate (Object obj, bool allowDestroyingAssets) { EngineHost.DestroyNow (obj); }
 
 		public static void DontDestroyOnLoad (Object target)
 		{
@@ -70,13 +57,6 @@ namespace UnityEngine
 			return null;
 		}
 		public static T FindObjectOfType<T> () where T : Object { return (T)FindObjectOfType (typeof (T)); }
-		public static Object[] FindObjectsOfType (Type type)
-		{
-			List<Object> found = new List<Object> ();
-			foreach (Component c in EngineHost.ActiveComponents (type))
-				found.Add (c);
-			return found.ToArray ();
-		}
 		public static T[] FindObjectsOfType<T> () where T : Object
 		{
 			List<T> found = new List<T> ();

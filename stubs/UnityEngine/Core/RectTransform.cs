@@ -8,7 +8,6 @@ namespace UnityEngine
 		public Vector2 sizeDelta = new Vector2 (100f, 100f);
 		RectTransform () { }
 		public Vector2 anchoredPosition {
-			get { return new Vector2 (m_LocalPosition.x, m_LocalPosition.y); }
 			set { m_LocalPosition = new Vector3 (value.x, value.y, m_LocalPosition.z); }
 		}
 	}

@@ -18,12 +18,9 @@ namespace UnityEngine
 			s_InFixedUpdate = false;
 		}
 
-		public static float time { get { return (float)s_Time; } }
 		public static float deltaTime { get { return s_InFixedUpdate ? fixedDeltaTime : s_DeltaTime; } }
-		public static float unscaledTime { get { return (float)s_UnscaledTime; } }
 		public static float unscaledDeltaTime { get { return s_UnscaledDeltaTime; } }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float realtimeSinceStartup { get { return (float)s_UnscaledTime; } }
 		public static int frameCount { get; internal set; }
 		public static float timeScale {
 			get { return s_TimeScale; }

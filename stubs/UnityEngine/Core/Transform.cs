@@ -1,11 +1,10 @@
 // Stand-in for UnityEngine.Transform (Unity 5 API): a real parent/child hierarchy with local and world position, rotation, scale.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal Vector3 m_LocalPosition = Vector3.zero;
 		internal Quaternion m_LocalRotation = Quaternion.identity;
@@ -19,7 +18,6 @@ namespace UnityEngine
 
 		public Vector3 localPosition { get { return m_LocalPosition; } set { m_LocalPosition = value; } }
 		public Quaternion localRotation { get { return m_LocalRotation; } set { m_LocalRotation = value; } }
-		public Vector3 localScale { get { return m_LocalScale; } set { m_LocalScale = value; } }
 		public Vector3 localEulerAngles { get { return m_LocalRotation.eulerAngles; } set { m_LocalRotation = Quaternion.Euler (value); } }
 
 		public Vector3 position {
@@ -48,7 +46,6 @@ namespace UnityEngine
 			return Divide (Quaternion.Inverse (m_LocalRotation) * (v - m_LocalPosition), m_LocalScale);
 		}
 		public Vector3 TransformDirection (Vector3 d) { return rotation * d; }
-		public Vector3 InverseTransformDirection (Vector3 d) { return Quaternion.Inverse (rotation) * d; }
 		static Vector3 Divide (Vector3 v, Vector3 s)
 		{
 			return new Vector3 (s.x == 0f ? 0f : v.x / s.x, s.y == 0f ? 0f : v.y / s.y, s.z == 0f ? 0f : v.z / s.z);
@@ -60,14 +57,10 @@ namespace UnityEngine
 			position += relativeTo == Space.Self ? TransformDirection (translation) : translation;
 		}
 		public void Translate (float x, float y, float z) { Translate (new Vector3 (x, y, z), Space.Self); }
-		public void Translate (float x, float y, float z, Space relativeTo) { Translate (new Vector3 (x, y, z), relativeTo); }
 
 		public void Rotate (Vector3 eulerAngles) { Rotate (eulerAngles, Space.Self); }
 		public void Rotate (Vector3 eulerAngles, Space relativeTo) { ApplyRotation (Quaternion.Euler (eulerAngles), relativeTo); }
 		public void Rotate (float xAngle, float yAngle, float zAngle) { Rotate (new Vector3 (xAngle, yAngle, zAngle), Space.Self); }
-		public void Rotate (float xAngle, float yAngle, float zAngle, Space relativeTo) { Rotate (new Vector3 (xAngle, yAngle, zAngle), relativeTo); }
-		public void Rotate (Vector3 axis, float angle) { Rotate (axis, angle, Space.Self); }
-		public void Rotate (Vector3 axis, float angle, Space relativeTo) { ApplyRotation (Quaternion.AngleAxis (angle, axis), relativeTo); }
 		void ApplyRotation (Quaternion q, Space relativeTo)
 		{
 			if (relativeTo == Space.Self)
@@ -77,7 +70,6 @@ namespace UnityEngine
 		}
 
 		public void LookAt (Transform target) { LookAt (target.position, Vector3.up); }
-		public void LookAt (Transform target, Vector3 worldUp) { LookAt (target.position, worldUp); }
 		public void LookAt (Vector3 worldPosition) { LookAt (worldPosition, Vector3.up); }
 		public void LookAt (Vector3 worldPosition, Vector3 worldUp)
 		{
@@ -156,13 +148,10 @@ namespace UnityEngine
 			return t;
 		}
 		public Transform FindChild (string name) { return Find (name); }
-
-		public IEnumerator GetEnumerator () { return children.ToArray ().GetEnumerator (); }
 	}
 
 	public class UnityException : Exception
 	{
-		public UnityException () { }
 		public UnityException (string message) : base (message) { }
 	}
 }

@@ -12,9 +12,6 @@ namespace UnityEngine
         public float slopeLimit = 45f;
         public float stepOffset = 0.3f;
 
-        public Vector3 velocity { get; private set; }
-        public bool isGrounded { get { return true; } }
-        public CollisionFlags collisionFlags { get { return CollisionFlags.Below; } }
         internal override float EngineRadius { get { return Mathf.Max(radius, height * 0.5f); } }
 
         public CollisionFlags Move(Vector3 motion)
@@ -27,7 +24,6 @@ namespace UnityEngine
             // Grounded on flat ground: gravity's downward part is stopped by the ground below.
             if (motion.y < 0f) motion.y = 0f;
             transform.position += motion;
-            velocity = Time.deltaTime > 0f ? motion / Time.deltaTime : Vector3.zero;
             return CollisionFlags.Below;
         }
     }
@@ -37,20 +33,13 @@ namespace UnityEngine
     {
         public ControllerColliderHit(CharacterController controller, Collider collider)
         {
-            this.controller = controller;
             this.collider = collider;
-            if (controller && collider) moveDirection = (collider.transform.position - controller.transform.position).normalized;
         }
 
-        public CharacterController controller { get; private set; }
         public Collider collider { get; private set; }
         public GameObject gameObject { get { return collider.gameObject; } }
-        public Transform transform { get { return collider.transform; } }
-        public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
-        public Vector3 point { get { return collider.transform.position; } }
-        public Vector3 moveDirection { get; private set; }
     }
 
     [System.Flags]
-    public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
+    public enum CollisionFlags { None = 0, Below = 4 }
 }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Collider, BoxCollider, SphereCollider, CapsuleCollider, MeshCollider (Unity 5 API).
+// Stand-in for UnityEngine.Collider, BoxCollider, SphereCollider, CapsuleCollider (Unity 5 API).
 // No physics shapes: for queries every collider is a sphere around its transform's position (see Physics).
 
 namespace UnityEngine
@@ -9,7 +9,6 @@ namespace UnityEngine
         public bool isTrigger { get; set; }
 
         public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
-        public Bounds bounds { get { return new Bounds(transform.position, Vector3.one * (2f * EngineRadius)); } }
 
         /// <summary>Radius of the sphere that stands for this collider in Physics queries.</summary>
         internal virtual float EngineRadius { get { return 0f; } }
@@ -35,11 +34,5 @@ namespace UnityEngine
         public float radius = 0.5f;
         public float height = 2f;
         internal override float EngineRadius { get { return Mathf.Max(radius, height * 0.5f); } }
-    }
-
-    /// <summary>Without a mesh it counts as a point.</summary>
-    public class MeshCollider : Collider
-    {
-        public bool convex;
     }
 }

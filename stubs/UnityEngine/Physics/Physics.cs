@@ -9,11 +9,8 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Vector3 point { get; internal set; }
-        public Vector3 normal { get; internal set; }
-        public float distance { get; internal set; }
         public Collider collider { get; internal set; }
         public Transform transform { get { return collider ? collider.transform : null; } }
-        public Rigidbody rigidbody { get { return collider ? collider.attachedRigidbody : null; } }
     }
 
     public static class Physics
@@ -73,7 +70,7 @@ namespace UnityEngine
                 best = t;
                 found = true;
                 Vector3 p = o + d * t;
-                hitInfo = new RaycastHit { point = p, distance = t, collider = c, normal = (p - c.transform.position).normalized };
+                hitInfo = new RaycastHit { point = p, collider = c };
             }
             return found;
         }
@@ -95,12 +92,5 @@ namespace UnityEngine
         }
 
         static bool Usable(Collider c) { return c && c.enabled && c.gameObject.activeInHierarchy; }
-
-        /// <summary>Whether IgnoreCollision was set for the pair (Unity 5.5+ API); the host checks it before a contact.</summary>
-        public static bool GetIgnoreCollision(Collider collider1, Collider collider2)
-        {
-            HashSet<Collider> s;
-            return collider1 != null && collider2 != null && ignored.TryGetValue(collider1, out s) && s.Contains(collider2);
-        }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Rigidbody, ForceMode, RigidbodyConstraints (Unity 5 API): plain state, no simulation.
-// Forces and torques are stored (StoredForce/StoredTorque); impulses change velocity; MovePosition/MoveRotation move the transform.
+// Forces and torques are stored (StoredForce/StoredTorque); impulses change velocity; MovePosition moves the transform.
 using System;
 
 namespace UnityEngine
@@ -27,7 +27,6 @@ namespace UnityEngine
             if (mode == ForceMode.Impulse) velocity += force / mass;
             else if (mode == ForceMode.VelocityChange) velocity += force;
         }
-        public void AddRelativeForce(Vector3 force, ForceMode mode = ForceMode.Force) { AddForce(transform.rotation * force, mode); }
         public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force)
         {
             StoredTorque += torque;
@@ -47,15 +46,13 @@ namespace UnityEngine
         }
 
         public void MovePosition(Vector3 position) { transform.position = position; }
-        public void MoveRotation(Quaternion rotation) { transform.rotation = rotation; }
     }
 
-    public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
+    public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2 }
 
     [Flags]
     public enum RigidbodyConstraints
     {
-        None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16,
-        FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
+        None = 0
     }
 }

@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine.ParticleSystem (Unity 5 API): no particles, only their timing. A system plays from
 // creation (playOnAwake); it emits for `duration` seconds of game time (for ever if `loop`), and is alive while it
-// emits and for `startLifetime` seconds after, unless cleared. Play/Stop/Pause/Clear/IsAlive act on its child
-// systems too (withChildren).
+// emits and for `startLifetime` seconds after. Play/Stop/IsAlive act on its child systems too (withChildren).
 using System;
 
 namespace UnityEngine
@@ -15,15 +14,11 @@ namespace UnityEngine
         public float startLifetime = 5f;
         public float startRotation; // radians
 
-        bool m_Started, m_Emitting, m_Paused;
+        bool m_Started, m_Emitting;
         float m_Time, m_Left;
 
-        public bool isPlaying { get { return m_Emitting && !m_Paused; } }
-
         public void Play(bool withChildren = true) { ForAll(withChildren, p => p.PlaySelf()); }
-        public void Stop(bool withChildren = true) { ForAll(withChildren, p => { p.Wake(); p.m_Emitting = false; p.m_Paused = false; }); }
-        public void Pause(bool withChildren = true) { ForAll(withChildren, p => { p.Wake(); p.m_Paused = true; }); }
-        public void Clear(bool withChildren = true) { ForAll(withChildren, p => { p.Wake(); p.m_Left = 0f; }); }
+        public void Stop(bool withChildren = true) { ForAll(withChildren, p => { p.Wake(); p.m_Emitting = false; }); }
         public bool IsAlive(bool withChildren = true)
         {
             bool alive = false;
@@ -49,18 +44,16 @@ namespace UnityEngine
         void PlaySelf()
         {
             m_Started = true;
-            if (m_Paused) { m_Paused = false; return; }
             if (!m_Emitting) m_Time = 0f;
             m_Emitting = true;
             m_Left = startLifetime;
         }
 
-        internal override void OnCloned(Component original) { m_Started = m_Emitting = m_Paused = false; m_Time = m_Left = 0f; }
+        internal override void OnCloned(Component original) { m_Started = m_Emitting = false; m_Time = m_Left = 0f; }
 
         internal override void EngineUpdate()
         {
             Wake();
-            if (m_Paused) return;
             float dt = Time.deltaTime;
             if (m_Emitting)
             {

@@ -8,9 +8,6 @@ namespace UnityEngine.UI
         float m_Alpha = 1f, m_From, m_To, m_Duration, m_Elapsed;
         bool m_Fading, m_IgnoreTimeScale;
 
-        // Host-facing: the alpha of the CanvasRenderer (CanvasRenderer.GetAlpha in Unity).
-        public float GetAlpha() { return m_Alpha; }
-
         public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale)
         {
             m_From = m_Alpha; m_To = alpha; m_Duration = duration; m_Elapsed = 0f;
