@@ -19,6 +19,7 @@ namespace UnityEngine
 
 		public virtual string name { get { return m_Name; } set { m_Name = value ?? ""; } }
 		public override string ToString () { return IsDestroyed ? "null" : name + " (" + GetType ().FullName + ")"; }
+		public int GetInstanceID () { return m_InstanceID; }
 		public override int GetHashCode () { return m_InstanceID; }
 		public override bool Equals (object other) { return ReferenceEquals (this, other) || (other == null && IsDestroyed); }
 

@@ -92,5 +92,12 @@ namespace UnityEngine
         }
 
         static bool Usable(Collider c) { return c && c.enabled && c.gameObject.activeInHierarchy; }
+
+        /// <summary>Whether IgnoreCollision was set for the pair (Unity 5.5+ API); the host checks it before a contact.</summary>
+        public static bool GetIgnoreCollision(Collider collider1, Collider collider2)
+        {
+            HashSet<Collider> s;
+            return collider1 != null && collider2 != null && ignored.TryGetValue(collider1, out s) && s.Contains(collider2);
+        }
     }
 }
