@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -62,7 +63,7 @@ public static class Program
 		EngineHost.Output += collect;
 		try {
 			// Words, or a name with spaces in double quotes.
-			Run (System.Text.RegularExpressions.Regex.Matches (line, "\"([^\"]*)\"|\\S+").Select (m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToArray ());
+			Run (Regex.Matches (line, "\"([^\"]*)\"|\\S+").Select (m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToArray ());
 		} catch (Exception e) {
 			Print ("Error: host: " + e.Message);
 		} finally {

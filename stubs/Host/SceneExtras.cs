@@ -82,7 +82,8 @@ public static class SceneExtras
 // Part of the stand-in for the Unity player: an animator controller's clip that no command plays — once the
 // parameter takes value (the stand-in's Animator keeps every parameter as a number) the Animator enters state, using
 // up a trigger, and delay seconds later the clip's animation event message reaches the object's scripts; a looping
-// clip sends it every delay seconds while the parameter keeps the value. It plays again once the parameter has left it.
+// clip sends it every delay seconds while the parameter keeps the value. It plays again once the parameter has left
+// the value.
 public class HostClip : MonoBehaviour
 {
 	public string parameter, state, message;
