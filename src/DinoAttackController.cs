@@ -191,7 +191,11 @@ public class DinoAttackController : MonoBehaviour {
 
 	public void KillEnemy()
     {
-        if (CurrrentCollider.gameObject.CompareTag("SuperVillian"))
+        if (CurrrentCollider == null)
+        {
+           Variables.isAttack = false;
+        }
+        else if (CurrrentCollider.gameObject.CompareTag("SuperVillian"))
         {
             CurrrentCollider.gameObject.GetComponent<NPCSuperVillian>().ReduceHeath(50f);
             CurrrentCollider.gameObject.GetComponent<Animator>().SetBool("GotHit", true);
@@ -219,5 +223,7 @@ public class DinoAttackController : MonoBehaviour {
         {
            Variables.isAttack = false;
         }
+        // The next fire attack picks its target anew.
+        CurrrentCollider = null;
     }
 }

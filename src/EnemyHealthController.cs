@@ -16,6 +16,9 @@ public class EnemyHealthController : MonoBehaviour
 
 	public void ReduceHealthEnemy (float decrementFactor)
 	{
+		// Once dead, later hits change nothing.
+		if (health < 0)
+			return;
 		health -= decrementFactor;
 		EventHandlerHUD hud = References.Instance._eventHandlerHUD;
 		if (health < 0) {

@@ -10,6 +10,7 @@ public class HealthController : MonoBehaviour {
 	Animator animator;
 	void Start(){
 		maxHealth = health;
+		animator = GetComponentInChildren<Animator>();
 	}
 	void OnCollisionEnter(Collision collision)
 	{
@@ -24,9 +25,8 @@ public class HealthController : MonoBehaviour {
 			if (health > 0)
 			{
 				health -= 1.8f;
-			} else
-			{
-				Death();
+				if (health <= 0)
+					Death();
 			}
 			SingletonForScripts<References>.Instance._eventHandlerHUD.UpdateHealth(health, maxHealth);
 
@@ -74,8 +74,8 @@ public class HealthController : MonoBehaviour {
 					
 					animator.SetFloat("GotHitAnim",randomIncrementor);
 				}
-			}else{
-				Death();
+				if(health <= 0)
+					Death();
 			}
 
 			GameObject ragdol = (GameObject)Instantiate(Resources.Load("Effects/Sparks"), transform.position, Quaternion.identity);
@@ -101,8 +101,8 @@ public class HealthController : MonoBehaviour {
         }
 		if(health > 0){
 			health -= decrement;
-		}else{
-			Death();
+			if(health <= 0)
+				Death();
 		}
 		SingletonForScripts<References>.Instance._eventHandlerHUD.UpdateHealth (health, maxHealth);
 	}
@@ -115,8 +115,8 @@ public class HealthController : MonoBehaviour {
 				hit = true;
 				Invoke("ResetHit", 2f);
 			}
-		}else{
-			Death();
+			if(health <= 0)
+				Death();
 		}
 		SingletonForScripts<References>.Instance._eventHandlerHUD.UpdateHealth (health, maxHealth);
 	}

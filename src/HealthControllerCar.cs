@@ -26,8 +26,8 @@ public class HealthControllerCar : MonoBehaviour {
 					
 				}
 				health -= 1.8f;
-			}else{
-				Death();
+				if(health <= 0)
+					Death();
 			}
 			SingletonForScripts<References>.Instance._eventHandlerHUD.UpdateHealth(health, maxHealth);
 			
@@ -68,8 +68,8 @@ public class HealthControllerCar : MonoBehaviour {
 
 		if(health > 0){
 			health -= decrement;
-		}else{
-			Death();
+			if(health <= 0)
+				Death();
 		}
 		SingletonForScripts<References>.Instance._eventHandlerHUD.UpdateHealthEnemy(health,maxHealth);
 	}
@@ -93,8 +93,8 @@ public class HealthControllerCar : MonoBehaviour {
 			}
 			if(health > 0){
 				health--;
-			}else{
-				Death();
+				if(health <= 0)
+					Death();
 			}
 			
 			GameObject ragdol = (GameObject)Instantiate(Resources.Load("Effects/Sparks"), transform.position, Quaternion.identity);
@@ -109,7 +109,7 @@ public class HealthControllerCar : MonoBehaviour {
         float decrement=0;
         if (UserPrefs.currentLevel < 4)
             decrement = 3;
-        if (UserPrefs.currentLevel < 9)
+        else if (UserPrefs.currentLevel < 9)
             decrement = 6;
         else if (UserPrefs.currentLevel < 19)
             decrement = 3;
@@ -121,8 +121,8 @@ public class HealthControllerCar : MonoBehaviour {
 			decrement = 8;
 		if(health > 0){
 			health -= decrement;
-		}else{
-			Death();
+			if(health <= 0)
+				Death();
 		}
 		SingletonForScripts<References>.Instance._eventHandlerHUD.UpdateHealthEnemy(health,maxHealth);
 	}

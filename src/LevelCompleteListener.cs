@@ -28,13 +28,13 @@ public class LevelCompleteListener : MonoBehaviour {
 		SingeltonBase<SoundManager>.Instance.CarSoundHandling(false);
 
         //Level Handling
-        if(UserPrefs.unlockLevelsArrays[0] == (UserPrefs.currentLevel+1))
+        if(UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode - 1] == (UserPrefs.currentLevel+1))
         {
-            // A level is unlocked only when the level just cleared is the newest unlocked one in
-            // the first entry. With currentLevel 5 and 6 unlocked, the count becomes 7. Replaying
-            // an older level or clearing index 23 adds nothing.
+            // A level is unlocked only when the level just cleared is the newest unlocked one of
+            // the current episode. With currentLevel 5 and 6 unlocked, the count becomes 7.
+            // Replaying an older level or clearing index 23 adds nothing.
             if (UserPrefs.currentLevel < 23)            
-                UserPrefs.unlockLevelsArrays[0] = UserPrefs.unlockLevelsArrays[0] + 1;            
+                UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode - 1] = UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode - 1] + 1;            
         }
 
 		SingeltonBase<SoundManager>.Instance.CarSoundHandling(false);
@@ -146,11 +146,12 @@ public class LevelCompleteListener : MonoBehaviour {
 	public void onCloseBtnClick()
 	{
         if (UserPrefs.isSound)
-            SingeltonBase<SoundManager>.Instance.UnMuteMusic();
+            SingeltonBase<SoundManager>.Instance.UnMuteSound();
 
 		manager.GetComponent<PauseResume>().UnFreeze();
 		manager.GetComponent<PauseResume>().resumeGame();
-        SingeltonBase<SoundManager>.Instance.UnMuteMusic();
+        if (UserPrefs.isMusic)
+            SingeltonBase<SoundManager>.Instance.UnMuteMusic();
 		Time.timeScale = 1;
 	}
 

@@ -46,9 +46,7 @@ public class LevelExitListener : MonoBehaviour
         manager.GetComponent<PauseResume>().UnFreeze();
         manager.GetComponent<PauseResume>().resumeGame();
 
-        // This removes only this object. OnCancelClick instead removes the object tagged
-        // LevelExit.
-        Destroy(this.gameObject);
+        Destroy(GameObject.FindWithTag("LevelExit"));
 
     }
     void SetGameplayState()
@@ -58,6 +56,7 @@ public class LevelExitListener : MonoBehaviour
 
     public void OnCancelClick()
     {
+		SingeltonBase<SoundManager>.Instance.CarSoundHandling(true);
         // Time.timeScale carries over scene loads, so every exit path sets it back to 1.
         Time.timeScale=1;
 		if(UserPrefs.isSound)
@@ -137,12 +136,12 @@ public class LevelExitListener : MonoBehaviour
         Time.timeScale=1;
 		if(UserPrefs.isSound)
 		{
+			SingeltonBase<SoundManager>.Instance.UnMuteSound();
+		}
+		if(UserPrefs.isMusic)
+		{
 			SingeltonBase<SoundManager>.Instance.UnMuteMusic();
 		}
-		// These calls unmute regardless of the player's settings. The home branch re-applies the
-		// settings afterwards.
-		SingeltonBase<SoundManager>.Instance.UnMuteMusic();
-		SingeltonBase<SoundManager>.Instance.UnMuteSound();
 
         // Resume and Cancel share one path. The overlay goes, the car sound returns and gameplay
         // continues.
@@ -171,7 +170,7 @@ public class LevelExitListener : MonoBehaviour
 			manager.GetComponent<PauseResume>().UnFreeze();
             SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.NONE);
 
-			// Mutes as well as unmutes, because everything was unmuted above.
+			// Mutes as well as unmutes, so the saved settings are applied again.
 			if (UserPrefs.isSound)
 				SingeltonBase<SoundManager>.Instance.UnMuteSound();
 			else

@@ -114,7 +114,7 @@ public class LevelFailListener : MonoBehaviour {
 		}
 
         Time.timeScale = 1;
-        Destroy(GameObject.FindWithTag("LevelComplete"));
+        Destroy(GameObject.FindWithTag("LevelFail"));
 	}
 
     void ShowSkipMenu()

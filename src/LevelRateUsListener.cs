@@ -20,8 +20,8 @@ public class LevelRateUsListener : MonoBehaviour
         }
 
         GameObject temp = GameObject.FindWithTag("Manager");
-        // Opening the dialog pauses the game. The Later and rate paths unmute sound and music from
-        // the saved flags; every button then moves to level complete.
+        // Opening the dialog pauses the game. Every button unmutes sound and music from the saved
+        // flags and moves to level complete.
         temp.GetComponent<PauseResume>().pauseGame();
     }
     public void BtnOnClick()
@@ -32,6 +32,11 @@ public class LevelRateUsListener : MonoBehaviour
             GAManager.Instance.LogDesignEvent("RateUS:Never");
             Destroy(GameObject.FindWithTag("RateUs"));
             UserPrefs.isRatesUS = true;
+            UserPrefs.Save();
+            if (UserPrefs.isSound)
+                SoundManager.Instance.UnMuteSound();
+            if (UserPrefs.isMusic)
+                SoundManager.Instance.UnMuteMusic();
             GameManager.Instance.ChangeState(GameManager.SoundState.LEVELCOMPLETIONSOUND, GameManager.GameState.LEVELCOMPLETE);
         }
         else if (name.Equals("btn_Later"))
@@ -55,6 +60,10 @@ public class LevelRateUsListener : MonoBehaviour
         {
             GAManager.Instance.LogDesignEvent("RateUS:Cancel");
             Destroy(GameObject.FindWithTag("RateUs"));
+            if (UserPrefs.isSound)
+                SoundManager.Instance.UnMuteSound();
+            if (UserPrefs.isMusic)
+                SoundManager.Instance.UnMuteMusic();
             GameManager.Instance.ChangeState(GameManager.SoundState.LEVELCOMPLETIONSOUND, GameManager.GameState.LEVELCOMPLETE);
        
 

@@ -43,7 +43,10 @@ public class MissionTypeWriterController : MonoBehaviour
 
 		public void onBtnClick ()
 		{
-			
+				References.Instance._eventHandlerHUD.GetComponent<CanvasGroup> ().alpha = 1f;
+				References.Instance._eventHandlerHUD.GetComponent<CanvasGroup> ().interactable = true;
+				FindObjectOfType<TutorialManager> ().GetComponent<CanvasGroup> ().alpha = 1f;
+				References.Instance._eventHandlerHUD.ShowHideJoystick (true);
 				Destroy (this.gameObject);
 		}
 

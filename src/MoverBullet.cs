@@ -17,9 +17,10 @@ public class MoverBullet : MonoBehaviour
         Destroy(gameObject, Lifetime);
     }
 
-    void Update()
+    void FixedUpdate()
     {
-        // Force is added every frame, so the bullet keeps accelerating for as long as it lives.
+        // Force is added every physics step, so the bullet keeps accelerating for as long as it
+        // lives.
         rig.AddForce(transform.forward * Speed);
     }
 

@@ -82,7 +82,7 @@ public class NPCDetector : MonoBehaviour {
 		if(Constants.currentLevelType.Equals(Constants.LevelType.ALIEN_KILLING) && collide.tag.Equals("Enemy")) {
 			Variables.currentMissionCount--;
 			SingletonForScripts<References>.Instance._eventHandlerHUD.setPreyCount();
-			collide.transform.localRotation = Quaternion.Euler(90f, 0f, collide.transform.localRotation.z);
+			collide.transform.localRotation = Quaternion.Euler(90f, 0f, collide.transform.localEulerAngles.z);
 		}
 		collide.gameObject.tag = "Untagged";
 	}

@@ -149,7 +149,7 @@ public class NPCSuperVillian : MonoBehaviour
         {
             if (!player_health_controller)
             {
-                player_health_controller = References.Instance.player.parent.GetComponent<HealthController>();
+                player_health_controller = References.Instance.player.GetComponent<HealthController>();
             }
             player_health_controller.ReducePlayerHealth();
         }
@@ -164,6 +164,9 @@ public class NPCSuperVillian : MonoBehaviour
 
     public void ReduceHeath(float decrementFactor)
     {
+        // Once dead, later hits change nothing.
+        if (health < 0)
+            return;
         health -= decrementFactor;
         // Needs health below 0. For example, 100 minus 100 leaves 0, which does not trigger it.
         if (health < 0)

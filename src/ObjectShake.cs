@@ -40,6 +40,8 @@ public class ObjectShake : MonoBehaviour {
 		{
 			camTransform.localPosition = originalPos + Random.insideUnitSphere * shakeAmount;
 			shakeDuration -= Time.deltaTime * decreaseFactor;
+			if (shakeDuration <= 0)
+				camTransform.localPosition = originalPos;
 		}
 		else
 		{

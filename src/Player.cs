@@ -52,6 +52,7 @@ public class Player : MonoBehaviour
     public void IntializeParamters(float speed)
     {
         turnSpeed = 65f;
+        moveSpeed = speed;
     }
 
 
@@ -111,6 +112,7 @@ public class Player : MonoBehaviour
                 else if (SingletonForScripts<References>.Instance.DragonAnimator.gameObject.activeInHierarchy) {
                     SingletonForScripts<References>.Instance.DragonAnimator.SetFloat("motion", 1f);
                 }
+                moveSpeed = 4;
             }
             else if (y >= 0.4f && y < 0.8f)
             {

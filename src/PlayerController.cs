@@ -72,10 +72,11 @@ public class PlayerController : Player
         // Invoke calls by method name, so renaming the target method needs this string changed
         // too.
         Invoke("DisableJumpCamera", 2f);       
-        // Looked up again because a joystick that was inactive during Start was not found then.
+        // Taken from References, which holds it even while it is inactive, because a joystick that
+        // was inactive during Start was not found then.
         if (!Joystick)
         {
-            Joystick = GameObject.FindWithTag("Joystick");
+            Joystick = SingletonForScripts<References>.Instance.Joystick.gameObject;
         }
         Joystick.SetActive(true);
         InitializeJoystick();

@@ -45,8 +45,8 @@ public class PlayerHealth
 	// method to regenerate the characters health step by step
 	public void regenerateHealth()
 	{
-		// Adds 1 per call up to a fixed 20, whatever totalhealth is. isDead is not cleared here.
-		if(currentHealth < 20)
+		// Adds 1 per call up to totalhealth. isDead is not cleared here.
+		if(currentHealth < totalhealth)
 			currentHealth++;
 	}
 	// method to get the death status of player

@@ -147,7 +147,7 @@ public class PointsManager : MonoBehaviour
 				{ 
 					if(Constants.LevelTargetPoints[UserPrefs.currentLevel] - LastPoints <= 0)
 					{
-						points_text . text = "+" + LastPoints ;
+						points_text . text = "+" + PointsArray[i] ;
 					}
 					else
 					{
@@ -182,7 +182,7 @@ public class PointsManager : MonoBehaviour
 				LastPoints = Variables . points ; 
 				Variables . points += PointsArray [ i ] ; 
 				points_text .GetComponent< Animator> ( ) . SetTrigger ( "Play" ) ; 
-				if ( Variables . points >= Constants . LevelTargetPoints [ UserPrefs . currentLevel ] ) 
+				if ( Variables . points >= Constants . LevelTargetPoints [ UserPrefs . currentLevel ] && LastPoints < Constants . LevelTargetPoints [ UserPrefs . currentLevel ] ) 
 				{ 
 					points_text . text = "+" + ( Constants . LevelTargetPoints [ UserPrefs.currentLevel] - LastPoints) ;
 				} 

@@ -40,7 +40,7 @@ public class PoliceCarAi : MonoBehaviour
 			}	
 			
 		
-		if(Vector3.Distance(transform.position , _player.position) < DetectionDistance && !Active ){
+		if(_player != null && Vector3.Distance(transform.position , _player.position) < DetectionDistance && !Active ){
 			Active = true;
 			lookForPlayer = true;
 			_agent.Stop();

@@ -262,11 +262,11 @@ public class References : SingletonForScripts<References>
     IEnumerator DestroyCar(Collider col)
     {
         yield return new WaitForSeconds(4);
-        Instantiate(Resources.Load("Effects/Explosion"), col.transform.position, Quaternion.identity);
         if (!col)
         {
-            StopCoroutine("DestroyCar");
+            yield break;
         }
+        Instantiate(Resources.Load("Effects/Explosion"), col.transform.position, Quaternion.identity);
         for (int i = 0; i < col.gameObject.transform.childCount; i++)
         {
             if (!col.transform.GetChild(i).gameObject.GetComponent<Rigidbody>())
@@ -279,10 +279,11 @@ public class References : SingletonForScripts<References>
             }
         }
         yield return new WaitForSeconds(4);
-        if (col)
+        if (!col)
         {
-            col.enabled = false;
+            yield break;
         }
+        col.enabled = false;
         for (int i = 0; i < col.gameObject.transform.childCount; i++)
         {
             if (col.transform.GetChild(i).gameObject.GetComponent<BoxCollider>())

@@ -15,7 +15,7 @@ public class RendererBasedOptimization : MonoBehaviour {
 
 	void OnBecameVisible()
 	{
-		if(agent && agent.isOnNavMesh)
+		if(agent)
 			agent.enabled = true;
 		if(animator)
 			animator.enabled = true;

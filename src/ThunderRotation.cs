@@ -51,9 +51,8 @@ public class ThunderRotation : MonoBehaviour {
 		}
 
 		else{
-			// CancelInvoke stops every invoke here, including changeRotation, so teleporting stops
-			// too.
-			CancelInvoke ();
+			// Only the sound stops; changeRotation keeps teleporting the thunder.
+			CancelInvoke ("playThunderSound");
 			isInvoking = false;
 		}
 	}

@@ -73,6 +73,10 @@ public class TrafficAI : MonoBehaviour
 	void OnTriggerExit(Collider collide){
 		if (collide.CompareTag ("Player") || collide.CompareTag ("Enemy") || collide.CompareTag ("SuperVillian") || collide.CompareTag ("TrafficCar")) {
 			active = true;
+			enabled = true;
+			foreach (RotateBehaviour wheel in transform.GetComponentsInChildren<RotateBehaviour> ()) {
+				wheel.enabled = true;
+			}
 		}
 	}
 }

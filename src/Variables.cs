@@ -34,7 +34,4 @@ public static class Variables
 
 	// Levels cleared since the last rate-us prompt.
 	public static int rateCount = 0;
-
-	// Explosions that have already hurt the player.
-	public static int repetitionFire = 0;
 }

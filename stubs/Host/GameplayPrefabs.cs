@@ -137,6 +137,7 @@ public static class GameplayPrefabs
 		MissionTypeWriterController controller = root.AddComponent<MissionTypeWriterController> ();
 		Text text = Build.Label ("txt_Mission", root.transform);
 		Build.SetField (controller, "levelPrintText", text);
+		Build.Button ("btn_Skip", root.transform, controller, "onBtnClick");
 		return root;
 	}
 

@@ -75,6 +75,23 @@ public class GameplayControlTests
 		}
 	}
 
+	// The objective's skip button ends the typing at once: the HUD, the joystick and the tutorial panel show.
+	[Fact]
+	public void SkippingTheObjectiveShowsTheHudAtOnce ()
+	{
+		using (Game g = new Game ()) {
+			Load (g);
+			EventHandlerHUD handler = UnityEngine.Object.FindObjectOfType<EventHandlerHUD> ();
+			CanvasGroup hud = handler.GetComponent<CanvasGroup> ();
+			g.Do ("wait 1.5", "click btn_Skip");
+			Assert.Null (O ("txt_Mission"));
+			Assert.Equal (1, hud.alpha);
+			Assert.True (hud.interactable && handler.Cursor.enabled && handler.BG.enabled);
+			Assert.Equal (1, R._tutorialManager.GetComponent<CanvasGroup> ().alpha);
+			g.NoErrors ();
+		}
+	}
+
 	[Fact]
 	public void MoveGoesForwardBacksOffAndTurnsAndTheFirstPushEndsTheJoystickTutorial ()
 	{
@@ -156,6 +173,25 @@ public class GameplayControlTests
 	}
 
 	// ---------- rules the jobs rest on ----------
+
+	// The dinosaur's fire forgets its target after the hit: the next fire, with nothing in reach, harms nobody.
+	[Fact]
+	public void DinosaurFirePicksItsTargetAnewEachAttack ()
+	{
+		using (Game g = At (1)) {
+			g.ToGameplay ();
+			g.Do ("click btn_Transform", "event shiftToRobo");
+			GoAway (g);
+			EnemyHealthController robot = O ("FiringRobot").GetComponent<EnemyHealthController> ();
+			robot.transform.position = Pos + R.player.forward * 5;
+			g.Do ("click btn_FireAttack", "event KillEnemy", "play Idle");
+			Assert.Equal (50, robot.health);
+			robot.transform.position = Pos + R.player.forward * 40;
+			g.Do ("click btn_FireAttack", "event KillEnemy", "play Idle");
+			Assert.Equal (50, robot.health);
+			g.NoErrors ();
+		}
+	}
 
 	// LevelConfigurationManager: the enemies of each level, spawned first in the tier's first region, never in its last.
 	[Theory]

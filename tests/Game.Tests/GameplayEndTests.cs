@@ -7,14 +7,15 @@ using Xunit;
 // Issue 6, jobs 5-8: score and win, take damage and lose, pause, rate the game.
 public class GameplayEndTests
 {
-	// A save at level with the tutorial finished, and the unlock count, rated flag and coins given.
-	static string Save (int level, int coins = 0, int unlocked = 0, bool rated = false)
+	// A save at level with the tutorial finished, and the unlock count, rated flag, coins and sound setting given.
+	static string Save (int level, int coins = 0, int unlocked = 0, bool rated = false, bool sound = true)
 	{
 		string dir = Game.SaveAt (level, true, coins);
 		using (new Game (dir)) {
 			if (unlocked > 0)
 				UserPrefs.unlockLevelsArrays[0] = unlocked;
 			UserPrefs.isRatesUS = rated;
+			UserPrefs.isSound = sound;
 			UserPrefs.Save ();
 		}
 		return dir;
@@ -54,6 +55,11 @@ public class GameplayEndTests
 	static bool EffectsMuted ()
 	{
 		return SoundManager.Instance.GetComponents<AudioSource> ().Where (a => a != SoundManager.Instance.BackgroundSoundSource).All (a => a.mute);
+	}
+
+	static bool TrafficPlays ()
+	{
+		return SoundManager.Instance.GetComponents<AudioSource> ().Any (a => a.clip != null && a.clip.name == "Traffic" && a.isPlaying);
 	}
 
 	// Level 0: one stomp scores 46 of the 40 needed; the level completes 7.7 s later.
@@ -219,13 +225,13 @@ public class GameplayEndTests
 	}
 
 	[Theory]
-	[InlineData ("btn_Star4", "true", "LEVELCOMPLETE")]
-	[InlineData ("btn_Rate3", "true", "LEVELCOMPLETE")]
-	[InlineData ("btn_Never", "true", "LEVELCOMPLETE")]
-	[InlineData ("btn_Later", "false", "LEVELCOMPLETE")]
-	public void RateUsButtons (string button, string rated, string state)
+	[InlineData ("btn_Star4", "true", "LEVELCOMPLETE", false)]
+	[InlineData ("btn_Rate3", "true", "LEVELCOMPLETE", true)]
+	[InlineData ("btn_Never", "true", "LEVELCOMPLETE", false)]
+	[InlineData ("btn_Later", "false", "LEVELCOMPLETE", false)]
+	public void RateUsButtons (string button, string rated, string state, bool sound)
 	{
-		using (Game g = new Game (Save (0))) {
+		using (Game g = new Game (Save (0, sound: sound))) {
 			WinLevel0ThreeTimes (g);
 			g.Do ("click btn_Yes");
 			Assert.Equal ("LevelRateUs", g["ui"]);
@@ -240,6 +246,8 @@ public class GameplayEndTests
 				}
 			}
 			g.Do ("wait 1");
+			// With sound on, level complete mutes the music for its own sound.
+			Assert.Equal (sound, MusicMuted ());
 			var s = g.State ();
 			Assert.Equal (rated, s["rated"]);
 			Assert.Equal (state, s["state"]);
@@ -257,6 +265,9 @@ public class GameplayEndTests
 			Play (g);
 			Until (g, () => g["health"] != "1");
 			Assert.NotNull (GameObject.Find ("bar_EnemyHealth"));
+			// The hit that empties the player's health ends the level.
+			Until (g, () => GameObject.Find ("Player").GetComponent<HealthController> ().health <= 0);
+			Assert.Equal ("CAMERAROTATION", g["state"]);
 			Lose (g);
 			Assert.Equal ("LEVELFAIL", g["state"]);
 			Assert.Contains ("GA design event: Gameplay:LevelFail:11", g.Log);
@@ -316,6 +327,18 @@ public class GameplayEndTests
 		}
 	}
 
+	// Sound off, music on: the level starts with the effects muted and the music heard.
+	[Fact]
+	public void LevelStartAppliesTheSavedSoundSettings ()
+	{
+		using (Game g = new Game (Save (0, sound: false))) {
+			Play (g);
+			Assert.True (EffectsMuted ());
+			Assert.False (MusicMuted ());
+			g.NoErrors ();
+		}
+	}
+
 	[Fact]
 	public void PauseMenu ()
 	{
@@ -336,6 +359,7 @@ public class GameplayEndTests
 				Assert.Equal ("1", s["timescale"]);
 				Assert.Equal ("", s["ui"]);
 				Assert.False (MusicMuted () || EffectsMuted ());
+				Assert.True (TrafficPlays ());
 			}
 			g.Do ("click btn_pause", "click btn_Restart", "wait 2");
 			Assert.Equal (2, g.Log.Count (l => l == "Load scene: Gameplay"));

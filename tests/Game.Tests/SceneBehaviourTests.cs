@@ -65,6 +65,21 @@ public class SceneBehaviourTests
 		}
 	}
 
+	// Hit again in the frame it dies (the second missile of a pair), a super villain scores once.
+	[Fact]
+	public void SuperVillianScoresOnceWhenHitAgainAsItDies ()
+	{
+		using (Game g = Play ()) {
+			NPCSuperVillian villian = O ("RockMan-SuperVillian").GetComponent<NPCSuperVillian> ();
+			villian.ReduceHeath (150);
+			int points = Variables.points;
+			Assert.True (points > 0);
+			villian.ReduceHeath (50);
+			Assert.Equal (points, Variables.points);
+			g.NoErrors ();
+		}
+	}
+
 	[Fact]
 	public void FiringRobotRunsAndShootsOnlyWhileThePlayerIsInItsEye ()
 	{
@@ -179,7 +194,7 @@ public class SceneBehaviourTests
 	// ---------- 2. Traffic ----------
 
 	[Fact]
-	public void TrafficCarDrivesItsLoopAndStopsWhenThePlayerEntersItsTrigger ()
+	public void TrafficCarDrivesItsLoopAndStopsWhileThePlayerIsInItsTrigger ()
 	{
 		using (Game g = Play ()) {
 			Transform car = O ("TrafficCar").transform;
@@ -190,6 +205,8 @@ public class SceneBehaviourTests
 			before = car.position;
 			g.Do ("wait 1");
 			Assert.Equal (before, car.position);
+			g.Do ("leave TrafficCarTrigger Player", "wait 1");
+			Assert.True (Vector3.Distance (car.position, before) > 5);
 			g.NoErrors ();
 		}
 	}
