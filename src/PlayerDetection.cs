@@ -42,11 +42,11 @@ public class PlayerDetection : MonoBehaviour
 	}
 	private void Start()
 	{
-		// Overrides the walk state set in Awake, so the enemy runs until the player first leaves
+		// Keeps the walk state set in Awake, so the enemy walks until the player first enters
 		// the trigger.
-		anim.SetBool("Run", true);
-		anim.SetBool("Walk", false);
-		agent.speed = RunSpeed;
+		anim.SetBool("Run", false);
+		anim.SetBool("Walk", true);
+		agent.speed = WalkSpeed;
 	}
 	private void OnTriggerEnter(Collider Collide)
 	{

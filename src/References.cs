@@ -46,7 +46,6 @@ public class References : SingletonForScripts<References>
 
 
     GameObject[] all_ground_tag_gameobjects;
-    GameObject tempEnemy;
     int counter = 0;
     void Awake()
     {
@@ -233,14 +232,14 @@ public class References : SingletonForScripts<References>
         collide.gameObject.transform.SetParent(parent.transform);
         collide.gameObject.transform.localPosition = Vector3.zero;
         collide.gameObject.GetComponent<Animator>().SetBool("Grab", true);
-        tempEnemy = collide.gameObject;
-        Invoke("initMaleParts", 2f);
+        StartCoroutine(initMaleParts(collide.gameObject));
         Destroy(collide.gameObject, 2.5f);
     }
 
-    void initMaleParts()
+    IEnumerator initMaleParts(GameObject enemy)
     {
-        GameObject Male_Particles = (GameObject)Instantiate(Resources.Load("Effects/MaleParts"), tempEnemy.transform.position, Quaternion.identity);
+        yield return new WaitForSeconds(2f);
+        GameObject Male_Particles = (GameObject)Instantiate(Resources.Load("Effects/MaleParts"), enemy.transform.position, Quaternion.identity);
         Destroy(Male_Particles, 2f);
     }
         #endregion
