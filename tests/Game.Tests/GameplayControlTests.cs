@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 6, jobs 1-4: level start, move, shift form, attack, and the rules they rest on.
+// Level start, move, shift form, attack, and the rules they rest on.
 public class GameplayControlTests
 {
 	static Game At (int level, bool tutorialFinished = true)
@@ -41,7 +41,7 @@ public class GameplayControlTests
 		g.Do ("joystick -1 0", "wait 1.365", "joystick 0 1", "wait 8", "joystick 0 0");
 	}
 
-	// ---------- one test a job ----------
+	// ---------- the controls ----------
 
 	[Fact]
 	public void LevelStartTypesTheObjectiveThenShowsTheHudAndOpensTheFirstTutorial ()
@@ -172,7 +172,7 @@ public class GameplayControlTests
 		}
 	}
 
-	// ---------- rules the jobs rest on ----------
+	// ---------- rules the controls rest on ----------
 
 	// The dinosaur's fire forgets its target after the hit: the next fire, with nothing in reach, harms nobody.
 	[Fact]

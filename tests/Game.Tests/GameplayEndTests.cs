@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 6, jobs 5-8: score and win, take damage and lose, pause, rate the game.
+// Score and win, take damage and lose, pause, rate the game.
 public class GameplayEndTests
 {
 	// A save at level with the tutorial finished, and the unlock count, rated flag, coins and sound setting given.

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 5: the eight menu jobs from the host, and the rules they rest on (saved settings and choices across a
+// The menu scene driven through the host's commands, and the rules it rests on (saved settings and choices across a
 // restart, the 200-coin check, locked and unlocked players, the rewarded video's reward types).
 public class MenuTests
 {
@@ -14,7 +14,7 @@ public class MenuTests
 	static bool Usable (string button) { return Get<Button> (button).IsInteractable (); }
 	static PlayerChoiceHandler Choice { get { return GameObject.FindWithTag ("PlayerSelectionMenu").GetComponent<PlayerChoiceHandler> (); } }
 
-	// Job 1: the first scene opens the main menu with the menu music.
+	// The first scene opens the main menu with the menu music.
 	[Fact]
 	public void FirstSceneOpensTheMainMenu ()
 	{
@@ -30,7 +30,7 @@ public class MenuTests
 		}
 	}
 
-	// Job 2: each toggle flips its setting, its icon and its mute, saved; cancel returns to the main menu.
+	// Each toggle flips its setting, its icon and its mute, saved; cancel returns to the main menu.
 	[Fact]
 	public void SettingsToggleSoundAndMusicAndClose ()
 	{
@@ -62,7 +62,7 @@ public class MenuTests
 		}
 	}
 
-	// Job 2: switched-off settings are in force after a restart: no menu music, the settings show the "-p" icons.
+	// Switched-off settings are in force after a restart: no menu music, the settings show the "-p" icons.
 	[Fact]
 	public void SavedSettingsSurviveARestart ()
 	{
@@ -82,7 +82,7 @@ public class MenuTests
 		}
 	}
 
-	// Job 3: share slides the links out and back; the links open their addresses; more games opens its popup.
+	// Share slides the links out and back; the links open their addresses; more games opens its popup.
 	[Fact]
 	public void ShareLinksAndMoreGames ()
 	{
@@ -101,7 +101,7 @@ public class MenuTests
 		}
 	}
 
-	// Job 4: the main menu stays under the fade and is replaced by the player selection once it has darkened.
+	// The main menu stays under the fade and is replaced by the player selection once it has darkened.
 	[Fact]
 	public void PlaySwitchesToPlayerSelectionAfterTheFade ()
 	{
@@ -117,7 +117,7 @@ public class MenuTests
 		}
 	}
 
-	// Job 5: the saved coins show; an unlocked choice is current, saved, highlighted, textured and playable; back
+	// The saved coins show; an unlocked choice is current, saved, highlighted, textured and playable; back
 	// and store leave the menu.
 	[Fact]
 	public void ChooseAnUnlockedPlayerThenStoreAndBack ()
@@ -142,7 +142,7 @@ public class MenuTests
 		}
 	}
 
-	// Job 5: a locked player is previewed only: Play does nothing, the video offer opens, nothing is saved; choosing
+	// A locked player is previewed only: Play does nothing, the video offer opens, nothing is saved; choosing
 	// an unlocked one again closes the offer and makes Play usable; Back takes the offer away with the menu.
 	[Fact]
 	public void ALockedPlayerIsPreviewedNotPlayable ()
@@ -173,7 +173,7 @@ public class MenuTests
 			Assert.Equal ("0", g["currentPlayer"]);
 	}
 
-	// Job 6: free coins pay 200, saved, and the reopened menu shows the new total.
+	// Free coins pay 200, saved, and the reopened menu shows the new total.
 	[Fact]
 	public void FreeCoinsVideoAdds200 ()
 	{
@@ -192,7 +192,7 @@ public class MenuTests
 			Assert.Equal ("250", g["coins"]);
 	}
 
-	// Job 6 and the playerID join: the video unlocks, saves and selects the previewed player; after a restart the
+	// The video unlocks, saves and selects the previewed player; after a restart the
 	// same player is the one checked (lock hidden, Play usable) and drawn.
 	[Fact]
 	public void PlayerUnlockVideoUnlocksTheChosenPlayer ()
@@ -221,7 +221,7 @@ public class MenuTests
 		}
 	}
 
-	// Job 6: from a locked level, the video unlocks one more level, saved, and reopens the level selection.
+	// From a locked level, the video unlocks one more level, saved, and reopens the level selection.
 	[Fact]
 	public void LevelUnlockVideoUnlocksTheNextLevel ()
 	{
@@ -241,7 +241,7 @@ public class MenuTests
 		}
 	}
 
-	// Job 7: 200 coins buy the next level; 199 open the out-of-coins popup, whose cancel closes both popups.
+	// 200 coins buy the next level; 199 open the out-of-coins popup, whose cancel closes both popups.
 	[Theory]
 	[InlineData (200, "LEVELSELECTIONMENU", "0", "2")]
 	[InlineData (199, "OUTOFCOINS", "199", "1")]
@@ -267,7 +267,7 @@ public class MenuTests
 		}
 	}
 
-	// Job 8: Play logs its event, shows the loading progress moving, then starts the saved level.
+	// Play logs its event, shows the loading progress moving, then starts the saved level.
 	[Fact]
 	public void PlayLoadsTheSavedLevel ()
 	{

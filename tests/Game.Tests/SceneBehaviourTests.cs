@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityStandardAssets.Utility;
 using Xunit;
 
-// Issue 7 jobs 1-5: enemies, traffic, buildings and props, ragdolls, camera in the Gameplay scene.
+// Enemies, traffic, buildings and props, ragdolls, camera in the Gameplay scene.
 public class SceneBehaviourTests
 {
 	// Gameplay at level (1: no spawned enemies, no tutorial) through the menus.
@@ -45,7 +45,7 @@ public class SceneBehaviourTests
 		return Object.FindObjectsOfType<Transform> ().Count (t => t.name == "TankShell(Clone)" && seen.Add (t));
 	}
 
-	// ---------- 1. Enemies ----------
+	// ---------- Enemies ----------
 
 	[Fact]
 	public void SuperVillianChasesInsideHundredThenHitsInsideFour ()
@@ -191,7 +191,7 @@ public class SceneBehaviourTests
 		}
 	}
 
-	// ---------- 2. Traffic ----------
+	// ---------- Traffic ----------
 
 	[Fact]
 	public void TrafficCarDrivesItsLoopAndStopsWhileThePlayerIsInItsTrigger ()
@@ -255,7 +255,7 @@ public class SceneBehaviourTests
 		}
 	}
 
-	// ---------- 3. Buildings and props ----------
+	// ---------- Buildings and props ----------
 
 	[Fact]
 	public void BuildingShakesLosesHealthEachStepAndCollapsesBelowZero ()
@@ -315,7 +315,7 @@ public class SceneBehaviourTests
 		}
 	}
 
-	// ---------- 4. Ragdolls ----------
+	// ---------- Ragdolls ----------
 
 	[Fact]
 	public void PlayerBulletTurnsTheAlienIntoAThrownRagdollOnce ()
@@ -352,7 +352,7 @@ public class SceneBehaviourTests
 		}
 	}
 
-	// ---------- 5. Camera ----------
+	// ---------- Camera ----------
 
 	[Fact]
 	public void CameraFollowsEmptyBodyWithDamping ()

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using UnityStandardAssets.Utility;
 using Xunit;
 
-// Issue 7, jobs 6-11: the menu showcase, the screenshot, effects, device and SDK helpers, small popups and the
+// The menu showcase, the screenshot, effects, device and SDK helpers, small popups and the
 // animator state behaviours, driven through the host's commands.
 public class ShowcaseAndEffectsTests
 {
@@ -19,7 +19,7 @@ public class ShowcaseAndEffectsTests
 		return (T)target.GetType ().GetField (field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue (target);
 	}
 
-	// Job 6: the camera cuts through its points on the written timeline, the walkers start after their delays, the
+	// The camera cuts through its points on the written timeline, the walkers start after their delays, the
 	// hero's attack knocks the props; the robot walks to its point, shifts, attacks twice, and the stomp ragdolls,
 	// each clip's event sent by the clip itself.
 	[Fact]
@@ -86,7 +86,7 @@ public class ShowcaseAndEffectsTests
 		}
 	}
 
-	// Job 7: key k saves a PNG in the data folder's Desktop, numbered per shot.
+	// Key k saves a PNG in the data folder's Desktop, numbered per shot.
 	[Fact]
 	public void KeyKSavesAScreenSizedPng ()
 	{
@@ -100,7 +100,7 @@ public class ShowcaseAndEffectsTests
 		}
 	}
 
-	// Job 8: the scene's effects over game time: shadows off on a device that reports none, the level's jump base for
+	// The scene's effects over game time: shadows off on a device that reports none, the level's jump base for
 	// 20 s, objects loaded after the start, the demo blast reactivated every 3 s (looping 1 s), rain over the
 	// player, thunder pinned to its place and moved to LightningPos every 3 s.
 	[Fact]
@@ -139,7 +139,7 @@ public class ShowcaseAndEffectsTests
 		}
 	}
 
-	// Job 9: the FPS label, a joystick under a touch, the intro movie, tracking kept across scenes, recording clicks
+	// The FPS label, a joystick under a touch, the intro movie, tracking kept across scenes, recording clicks
 	// and the loading screen's ad label.
 	[Fact]
 	public void DeviceAndSdkHelpersWork ()
@@ -189,7 +189,7 @@ public class ShowcaseAndEffectsTests
 		}
 	}
 
-	// Job 10: the silhouette's popup names the animal and closes through OnClickHandlerScript; the forms' hidehud
+	// The silhouette's popup names the animal and closes through OnClickHandlerScript; the forms' hidehud
 	// event hides the HUD.
 	[Fact]
 	public void SmallPopupsCloseAndHudHides ()
@@ -206,7 +206,7 @@ public class ShowcaseAndEffectsTests
 		}
 	}
 
-	// Job 11: the behaviours set and clear their parameters and the player's flags as the states are entered.
+	// The behaviours set and clear their parameters and the player's flags as the states are entered.
 	[Fact]
 	public void StateBehavioursSetAndClearTheirParameters ()
 	{
