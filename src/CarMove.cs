@@ -79,7 +79,7 @@ public class CarMove : MonoBehaviour {
     {
         if (collide.gameObject.CompareTag("Player"))
         {
-            carObject = gameObject.gameObject;
+            carObject = gameObject;
             carTransform = carObject.transform;
             playerObject = collide.gameObject;
             playerTransform = playerObject.transform;

@@ -75,7 +75,7 @@ public class DinoAttackController : MonoBehaviour {
 
     public void Fire() {
 		SingeltonBase<SoundManager>.Instance.playPlayerSound (1);
-		GameObject firePoint = (GameObject)Instantiate (Resources.Load ("Effects/Flame"),FirePosition1.transform.position, FirePosition1.transform.rotation) as GameObject;
+		GameObject firePoint = (GameObject)Instantiate (Resources.Load ("Effects/Flame"),FirePosition1.transform.position, FirePosition1.transform.rotation);
 		firePoint.transform.SetParent (FirePosition1.transform);
 		Instantiate (Resources.Load ("Effects/BulletEffect"), FirePosition1.transform.position, FirePosition1.transform.rotation);
 		Instantiate (Resources.Load ("Effects/MouthBlast"), FirePosition1.transform.position, FirePosition1.transform.rotation);

@@ -250,7 +250,7 @@ public class EventHandlerHUD : MonoBehaviour
 
     public void setEnemyHealth(float currentHealth, float totalHealth)
     {
-        enemyHealthBar.fillAmount = (float)currentHealth / (float)totalHealth;
+        enemyHealthBar.fillAmount = currentHealth / totalHealth;
     }
 
     public void OnPauseClick()
@@ -266,7 +266,7 @@ public class EventHandlerHUD : MonoBehaviour
 
     public void UpdateHealth(float currentHealth,float maxHealth)
     {
-        float newHealth = (float)currentHealth / (float)maxHealth;
+        float newHealth = currentHealth / maxHealth;
         // A ratio of 0 or less is not written, so the bar keeps its last positive value when
         // health runs out.
         if (newHealth > 0)
@@ -284,7 +284,7 @@ public class EventHandlerHUD : MonoBehaviour
 
     public void UpdateHealthEnemy(float currentHealth, float maxHealth)
     {
-        float newHealth = (float)currentHealth / (float)maxHealth ;
+        float newHealth = currentHealth / maxHealth ;
         // Unlike UpdateHealth, zero or negative ratios are written, which empties the enemy bar.
         enemyHealthBar.fillAmount = newHealth;
     }

@@ -9,6 +9,6 @@ public class HideHud : MonoBehaviour {
     void hidehud()
     {
         // Hides only the first object tagged Hud, and throws if there is none.
-        GameObject.FindWithTag("Hud").gameObject.SetActive(false);
+        GameObject.FindWithTag("Hud").SetActive(false);
     }
 }

@@ -15,7 +15,7 @@ public class JoyStickInsantiate : MonoBehaviour {
 			if (Input.GetTouch (0).phase == TouchPhase.Ended) {
 				GameObject joystick = GameObject.FindWithTag ("Single Joystick");
 				if (joystick != null) {
-					Destroy (joystick.gameObject);
+					Destroy (joystick);
 				}
 			}
 		}

@@ -74,7 +74,7 @@ public class NPCDetectionManager : MonoBehaviour
             }
         }
 
-        Collider[] colliders = Physics.OverlapSphere(transform.position + transform.forward * (float)(backpos), (float)attackradius);
+        Collider[] colliders = Physics.OverlapSphere(transform.position + transform.forward * backpos, attackradius);
         for (int i = 0; i < colliders.Length; i++)
         {
             if (colliders[i].CompareTag("SuperVillian"))

@@ -157,7 +157,7 @@ public class PointsManager : MonoBehaviour
 				} 
 				else 
 				{ 
-				    points_text . text = "+" + PointsArray[i] + string . Empty ;
+				    points_text . text = "+" + PointsArray[i] ;
 				} 
 
 				// Each score schedules its own clear, and earlier pending clears are not
@@ -188,7 +188,7 @@ public class PointsManager : MonoBehaviour
 				} 
 				else 
 				{ 
-				    points_text . text = "+" + PointsArray[i] + string . Empty ;
+				    points_text . text = "+" + PointsArray[i] ;
 				} 
 				Invoke ( "DisableText" , 1.7f ) ; 
 				break ;
@@ -238,7 +238,7 @@ public class PointsManager : MonoBehaviour
 		} 
 		else 
 		{ 
-			points_text . text = "+" + score + string . Empty ;
+			points_text . text = "+" + score ;
 		} 
 
 		Invoke ( "DisableText" , 1.7f ) ; 

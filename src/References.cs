@@ -245,7 +245,7 @@ public class References : SingletonForScripts<References>
         #endregion
         void ResetColliderValues(Collider collide)
     {
-        BoxCollider temp = collide.gameObject.AddComponent<BoxCollider>() as BoxCollider;
+        BoxCollider temp = collide.gameObject.AddComponent<BoxCollider>();
         Vector3 Size = temp.size;
         Vector3 Center = temp.center;
 

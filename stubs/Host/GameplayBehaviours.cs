@@ -38,7 +38,7 @@ public static class GameplayBehaviours
 		GameObject rocket = Build.Obj ("Rocket", null, null, new Vector3 (0, 1, 40));
 		rocket.transform.rotation = Quaternion.Euler (0, 180, 0);
 		rocket.AddComponent<SphereCollider> ().isTrigger = true;
-		Build.SetField (rocket.AddComponent<RocketController> (), "rocketExplosionEffect", (GameObject)Resources.Load ("Effects/Explosion"));
+		Build.SetField (rocket.AddComponent<RocketController> (), "rocketExplosionEffect", Resources.Load ("Effects/Explosion"));
 
 		// A crash-test dummy: its bones wait kinematic for Kill.
 		GameObject dummy = Build.Obj ("CrashDummy", null, null, new Vector3 (10, 0, -4));
