@@ -121,13 +121,13 @@ public class DinoAttackController : MonoBehaviour {
 
     public void StompEffect()
     {
-        GameObject SEffect = (GameObject)Instantiate(stompEffect, stompAttackTransform.position, Quaternion.identity);
+        Instantiate(stompEffect, stompAttackTransform.position, Quaternion.identity);
     }
 
 
 
     public void TailEffect() {
-        GameObject SEffect = (GameObject)Instantiate(stompEffect2, stompAttackTransform2.position, Quaternion.identity);
+        Instantiate(stompEffect2, stompAttackTransform2.position, Quaternion.identity);
         tailtrail.SetActive(true);
         Invoke("HideTailTrail", 2f);
         SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.WINROARKONG);

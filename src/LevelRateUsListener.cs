@@ -76,10 +76,9 @@ public class LevelRateUsListener : MonoBehaviour
         }
         else//If Respective Number Button is Clicked
         {
-            string tempString = name;
             // The star count is the last character of the button name, so a name ending in 4 turns
             // on Image1 to Image4. A name ending in a non-digit gives -1 and turns on none.
-            int stars = (int)(char.GetNumericValue(tempString[tempString.Length - 1]));
+            int stars = (int)(char.GetNumericValue(name[name.Length - 1]));
             for (int i = 1; i <= stars; i++)
             {
 

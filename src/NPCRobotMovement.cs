@@ -127,7 +127,7 @@ public class NPCRobotMovement : MonoBehaviour {
 			if(hit1.transform.CompareTag("Player")){
 				randomNumber = Random.Range(0, 4);
 				if(randomNumber == 3){
-					GameObject _bulletEffect1 = Instantiate(Resources.Load("Effects/BulletEffect"),(SingletonForScripts<References>.Instance.player.transform.FindChild("TargetPlayerPoint")).transform.position,hit1.transform.rotation)as GameObject;
+					Instantiate(Resources.Load("Effects/BulletEffect"),(SingletonForScripts<References>.Instance.player.transform.FindChild("TargetPlayerPoint")).transform.position,hit1.transform.rotation);
 					SingletonForScripts<References>.Instance._playerHealthController.ReducePlayerHealth(0.1f);
 					if(UserPrefs.isSound)
 						SingeltonBase<SoundManager>.Instance.BulletImpactSound();

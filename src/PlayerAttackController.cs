@@ -371,10 +371,8 @@ public class PlayerAttackController : MonoBehaviour
 	{
 		SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.STOMPSOUND);
 
-		GameObject gobj = null;
-
 		// Spawned 4 units ahead of the player and destroyed after 10 s.
-		gobj = (GameObject)UnityEngine.Object.Instantiate (Resources.Load ("Effects/Electric-Crack"), transform.position + transform.forward * 4f, Quaternion.identity); 
+		GameObject gobj = (GameObject)UnityEngine.Object.Instantiate (Resources.Load ("Effects/Electric-Crack"), transform.position + transform.forward * 4f, Quaternion.identity); 
 		Destroy (gobj, 10f);
 	}
 
@@ -637,7 +635,7 @@ public class PlayerAttackController : MonoBehaviour
 
 	public void StompEffect()
 	{
-		GameObject stomp = (GameObject)GameObject.Instantiate(stompEffect , stompAttackTransform.position , Quaternion.identity);
+		GameObject.Instantiate(stompEffect , stompAttackTransform.position , Quaternion.identity);
 	}
 
 	public void RoarSound()

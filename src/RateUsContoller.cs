@@ -18,10 +18,9 @@ public class RateUsContoller : MonoBehaviour
     public void BtnOnClick()
     {
 
-        string tempString = name;
         // The last character of the button name is the count. A name ending in 3 shows filled
         // Image1 to Image3 and hides empty Image1 to Image3.
-        int stars = (int)(char.GetNumericValue(tempString[tempString.Length - 1]));
+        int stars = (int)(char.GetNumericValue(name[name.Length - 1]));
         for (int i = 1; i <= stars; i++)
         {
 

@@ -82,7 +82,7 @@ public class RoboAttackController : MonoBehaviour
     //When stomp attack is activated, show this effect
     public void StompEffect()
     {
-        GameObject stompEffectInstance = (GameObject)Instantiate(stompEffect, stompAttackTransform.position, Quaternion.identity);       
+        Instantiate(stompEffect, stompAttackTransform.position, Quaternion.identity);       
     }
     //stomp attack related methods
     public void SimpleStomp()

@@ -115,8 +115,7 @@ namespace UnityStandardAssets.Utility
 			}
 
 			// Convert the angle into a rotation
-			var currentRotation = new Quaternion ();
-			currentRotation = Quaternion .Euler ( 0 , currentRotationAngle , 0 ) ; 
+			var currentRotation = Quaternion .Euler ( 0 , currentRotationAngle , 0 ) ; 
 			// Set the position of the camera on the x-z plane to:
 			// distance meters behind the target
 			transform .position = target .position ; 
