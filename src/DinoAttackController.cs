@@ -75,8 +75,8 @@ public class DinoAttackController : MonoBehaviour {
 
     public void Fire() {
 		SingeltonBase<SoundManager>.Instance.playPlayerSound (1);
-		GameObject firePoint = (GameObject)Instantiate (Resources.Load ("Effects/Flame"),FirePosition1.transform.position, FirePosition1.transform.rotation);
-		firePoint.transform.SetParent (FirePosition1.transform);
+		GameObject flame = (GameObject)Instantiate (Resources.Load ("Effects/Flame"),FirePosition1.transform.position, FirePosition1.transform.rotation);
+		flame.transform.SetParent (FirePosition1.transform);
 		Instantiate (Resources.Load ("Effects/BulletEffect"), FirePosition1.transform.position, FirePosition1.transform.rotation);
 		Instantiate (Resources.Load ("Effects/MouthBlast"), FirePosition1.transform.position, FirePosition1.transform.rotation);
 		Invoke("SecondFireBall", 0.5f);

@@ -50,7 +50,7 @@ public class EventHandlerHUD : MonoBehaviour
         Variables.isAttack = false;
         Variables.isLevelFail = false;
         Variables.isLevelComplete = false;
-        // Stays up until DisbaleAfter2Sec runs, which Start schedules 3 seconds later.
+        // Stays up until DisableLoadingImage runs, which Start schedules 3 seconds later.
         LoadingImage.SetActive(true);
         AudioHandler();
         enemy_health_bar.SetActive(false);
@@ -63,7 +63,7 @@ public class EventHandlerHUD : MonoBehaviour
         healthBarIncreaseFactor = .3f;
         setPreyCount();
         ReferrerHandler();
-        Invoke("DisbaleAfter2Sec", 3f);
+        Invoke("DisableLoadingImage", 3f);
     }
 
     public void Transform()
@@ -234,7 +234,7 @@ public class EventHandlerHUD : MonoBehaviour
         playerHealthBar.fillAmount = 1f;
     }
 
-    void DisbaleAfter2Sec()
+    void DisableLoadingImage()
     {
         // Clears the menu's loading flag as the overlay is hidden.
         MenuManager.loadingCalled = false;
@@ -277,7 +277,7 @@ public class EventHandlerHUD : MonoBehaviour
 
     public void StopEverything()
     {
-        // Cancels only Invoke calls on this component, such as a pending DisbaleAfter2Sec.
+        // Cancels only Invoke calls on this component, such as a pending DisableLoadingImage.
         // Coroutines keep running.
         CancelInvoke();
     }

@@ -34,19 +34,19 @@ public class HealthController : MonoBehaviour {
 			
 			if (collision.gameObject.name.Contains("Laser"))
 			{
-				GameObject ragdol = (GameObject)Instantiate(Resources.Load("Effects/Sparks"), collision.transform.position, Quaternion.identity);
-				GameObject.Destroy(ragdol, 2f);
+				GameObject sparks = (GameObject)Instantiate(Resources.Load("Effects/Sparks"), collision.transform.position, Quaternion.identity);
+				GameObject.Destroy(sparks, 2f);
 			}
 			if (collision.gameObject.name.Contains("Alien-Bullet"))
 			{
-				GameObject ragdol = (GameObject)Instantiate(Resources.Load("Effects/Sparks"), collision.transform.position, Quaternion.identity);
-				GameObject.Destroy(ragdol, 2f);
+				GameObject sparks = (GameObject)Instantiate(Resources.Load("Effects/Sparks"), collision.transform.position, Quaternion.identity);
+				GameObject.Destroy(sparks, 2f);
 			}
 			
 				if (collision.gameObject.name.Contains("FireBall"))
 			{
-				GameObject ragdol = (GameObject)Instantiate(Resources.Load("Effects/Sparks"), collision.transform.position, Quaternion.identity);
-				GameObject.Destroy(ragdol, 2f);
+				GameObject sparks = (GameObject)Instantiate(Resources.Load("Effects/Sparks"), collision.transform.position, Quaternion.identity);
+				GameObject.Destroy(sparks, 2f);
 			}
 			
 		}
@@ -78,8 +78,8 @@ public class HealthController : MonoBehaviour {
 					Death();
 			}
 
-			GameObject ragdol = (GameObject)Instantiate(Resources.Load("Effects/Sparks"), transform.position, Quaternion.identity);
-			GameObject.Destroy(ragdol, 2f);
+			GameObject sparks = (GameObject)Instantiate(Resources.Load("Effects/Sparks"), transform.position, Quaternion.identity);
+			GameObject.Destroy(sparks, 2f);
 			
 			SingletonForScripts<References>.Instance._eventHandlerHUD.UpdateHealth(health, maxHealth);
 			

@@ -33,8 +33,8 @@ public class HealthControllerCar : MonoBehaviour {
 			
 			if(collision.gameObject.name.Contains("Laser"))
 			{
-				GameObject ragdol = (GameObject)Instantiate(Resources.Load("Effects/Sparks"), collision.transform.position, Quaternion.identity);
-				GameObject.Destroy(ragdol, 2f);
+				GameObject sparks = (GameObject)Instantiate(Resources.Load("Effects/Sparks"), collision.transform.position, Quaternion.identity);
+				GameObject.Destroy(sparks, 2f);
 			}
 			
 			if(collision.gameObject.name.Contains("Alien-Bullet")){
@@ -97,8 +97,8 @@ public class HealthControllerCar : MonoBehaviour {
 					Death();
 			}
 			
-			GameObject ragdol = (GameObject)Instantiate(Resources.Load("Effects/Sparks"), transform.position, Quaternion.identity);
-			GameObject.Destroy(ragdol, 2f);
+			GameObject sparks = (GameObject)Instantiate(Resources.Load("Effects/Sparks"), transform.position, Quaternion.identity);
+			GameObject.Destroy(sparks, 2f);
 			
 			SingletonForScripts<References>.Instance._eventHandlerHUD.UpdateHealth(health, maxHealth);
 			

@@ -130,9 +130,9 @@ public class PlayerAttackController : MonoBehaviour
 
 	public void ThrowBall()
 	{
-		GameObject firePprefab = (GameObject)Instantiate(Resources.Load("Effects/Fireball1"), Mouth.transform.position, FirePoint.transform.rotation);
+		GameObject fireball = (GameObject)Instantiate(Resources.Load("Effects/Fireball1"), Mouth.transform.position, FirePoint.transform.rotation);
 		Instantiate (Resources.Load ("Effects/FireBallLayser"), Mouth.transform.position, FirePoint.transform.rotation);
-		Destroy (firePprefab, 4f);
+		Destroy (fireball, 4f);
 		// Clearing turn stops LateUpdate from aiming the head and fire point.
 		turn = false;
 	}
@@ -182,10 +182,10 @@ public class PlayerAttackController : MonoBehaviour
 	public void Spell2AttackEffect()
 	{
 		Vector3 pos = transform.position;
-		GameObject __tempAttackEffect  = (GameObject)UnityEngine.Object.Instantiate(effectForSpell2Attack , pos , effectForSpell2Attack.transform.rotation);
+		GameObject spellEffect = (GameObject)UnityEngine.Object.Instantiate(effectForSpell2Attack , pos , effectForSpell2Attack.transform.rotation);
 		// The spell effect is aimed at the fixed Spell2AttackTarget object, not at the picked
 		// collider.
-		__tempAttackEffect.GetComponent<EffectSettings>().Target = Spell2AttackTarget;
+		spellEffect.GetComponent<EffectSettings>().Target = Spell2AttackTarget;
 		Variables.isAttack = false;
 	}
 
@@ -603,21 +603,21 @@ public class PlayerAttackController : MonoBehaviour
 
 	public void GroundBeatEffectLeftHand()
 	{
-		GameObject prefab = GameObject.Instantiate(groundBeatEffectSmall);
-		prefab.transform.position = groundBeatEffectleftHandTransform.position;
+		GameObject effect = GameObject.Instantiate(groundBeatEffectSmall);
+		effect.transform.position = groundBeatEffectleftHandTransform.position;
 	}
 
 	public void GroundBeatEffectRightHand()
 	{
-		GameObject prefab = GameObject.Instantiate(groundBeatEffectSmall);
-		prefab.transform.position = groundBeatEffectRightHandTransform.position;
+		GameObject effect = GameObject.Instantiate(groundBeatEffectSmall);
+		effect.transform.position = groundBeatEffectRightHandTransform.position;
 	}
 
 	public void GroundBeatEffectBigPunch()
 	{
-		GameObject prefab = GameObject.Instantiate(groundBeatEffectBig);
+		GameObject effect = GameObject.Instantiate(groundBeatEffectBig);
 		// The big punch effect uses the left-hand transform.
-		prefab.transform.position = groundBeatEffectleftHandTransform.position;
+		effect.transform.position = groundBeatEffectleftHandTransform.position;
 	}
 
 	public void LaserAttack()

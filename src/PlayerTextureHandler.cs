@@ -11,8 +11,8 @@ public class PlayerTextureHandler : MonoBehaviour
 
     public void setTexture ( ) 
     { 
-        SkinnedMeshRenderer birdRenderer = GetComponent < SkinnedMeshRenderer > ( ) ; 
+        SkinnedMeshRenderer playerRenderer = GetComponent < SkinnedMeshRenderer > ( ) ; 
         // playerID must be a valid index into material.
-        birdRenderer . material = material [ UserPrefs . playerID ] ; 
+        playerRenderer . material = material [ UserPrefs . playerID ] ; 
     } 
 }

@@ -56,7 +56,7 @@ public class RagdollSetter : MonoBehaviour
     }
     private void ActivateRagdoll()
     {
-        Transform playerCollider = GameObject.FindWithTag("Player").transform;
+        Transform playerTransform = GameObject.FindWithTag("Player").transform;
 
         // Disable the scripts that control the movement and animation of our main character.
         anim.enabled = false;
@@ -73,7 +73,7 @@ public class RagdollSetter : MonoBehaviour
         ToggleRagdoll(false);
         // The integer Range excludes its upper bound. The impulse is 40–49 upward plus 200–299
         // along the player's forward direction.
-        pelvisRagdoll.AddForce(Vector3.up * UnityEngine.Random.Range(40,50) + playerCollider.forward * UnityEngine.Random.Range(200,300) , ForceMode.Impulse);
+        pelvisRagdoll.AddForce(Vector3.up * UnityEngine.Random.Range(40,50) + playerTransform.forward * UnityEngine.Random.Range(200,300) , ForceMode.Impulse);
         
     }
     private Vector3 RandomizeThrow()

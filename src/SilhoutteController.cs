@@ -15,11 +15,11 @@ public class SilhoutteController : MonoBehaviour {
 
 	void OnTriggerEnter(Collider obj){
 		if (obj.gameObject.tag.Equals ("Player")) {
-			GameObject analyticsPopUp = (GameObject)Instantiate(Resources.Load("uGUIMenus/DecorateHomePopup"));
+			GameObject decorateHomePopUp = (GameObject)Instantiate(Resources.Load("uGUIMenus/DecorateHomePopup"));
 			// The name must contain "Silhoutte" and have text before it, or Remove or Substring
 			// throws. "catSilhoutte" shows "Cat".
 			string playerName = name.Remove (name.IndexOf ("Silhoutte"));
-			analyticsPopUp.transform.FindChild ("Panel/lbl_congratulations").GetComponent<Text> ().text = "Find \n" + playerName.Substring(0,1).ToUpper() + playerName.Substring(1) + "\n in the \nworld to unlock";
+			decorateHomePopUp.transform.FindChild ("Panel/lbl_congratulations").GetComponent<Text> ().text = "Find \n" + playerName.Substring(0,1).ToUpper() + playerName.Substring(1) + "\n in the \nworld to unlock";
 
 		}
 	}
