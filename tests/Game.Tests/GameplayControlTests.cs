@@ -23,7 +23,7 @@ public class GameplayControlTests
 		g.Do ("wait 0.02");
 	}
 
-	static GameObject O (string name) { return GameObject.Find (name); }
+	static GameObject Find (string name) { return GameObject.Find (name); }
 	static References R { get { return References.Instance; } }
 	static Animator Robo { get { return R.RoboAnimator; } }
 	static Vector3 Pos { get { return R.player.position; } }
@@ -54,7 +54,7 @@ public class GameplayControlTests
 			Assert.Equal ("0/40", g["prey"]);
 			Assert.True (loading.activeSelf);
 			g.Do ("wait 1.5");
-			string typed = O ("txt_Mission").GetComponent<Text> ().text;
+			string typed = Find ("txt_Mission").GetComponent<Text> ().text;
 			Assert.StartsWith (typed, " Be a fearless Dino \n and destroy everything!");
 			Assert.InRange (typed.Length, 1, 20);
 			Assert.Equal (0, hud.alpha);
@@ -69,7 +69,7 @@ public class GameplayControlTests
 			Assert.Contains ("GA design event: Gameplay:LevelStart:1", g.Log);
 			Assert.Equal (TutorialManager.TutorialState.JOYSTICK_TUTORIAL, Tutorial);
 			Assert.True (R._tutorialManager.popups[1].activeSelf);
-			Assert.Equal (O ("PlayerStartPositions").transform.GetChild (0).position, Pos);
+			Assert.Equal (Find ("PlayerStartPositions").transform.GetChild (0).position, Pos);
 			Assert.True (R._playerController.Robo.activeSelf && !R._playerController.Dino.activeSelf);
 			g.NoErrors ();
 		}
@@ -84,7 +84,7 @@ public class GameplayControlTests
 			EventHandlerHUD handler = UnityEngine.Object.FindObjectOfType<EventHandlerHUD> ();
 			CanvasGroup hud = handler.GetComponent<CanvasGroup> ();
 			g.Do ("wait 1.5", "click btn_Skip");
-			Assert.Null (O ("txt_Mission"));
+			Assert.Null (Find ("txt_Mission"));
 			Assert.Equal (1, hud.alpha);
 			Assert.True (hud.interactable && handler.Cursor.enabled && handler.BG.enabled);
 			Assert.Equal (1, R._tutorialManager.GetComponent<CanvasGroup> ().alpha);
@@ -97,7 +97,7 @@ public class GameplayControlTests
 	{
 		using (Game g = new Game ()) {
 			g.ToGameplay ();
-			TrafficAI car = O ("TrafficCar").GetComponent<TrafficAI> ();
+			TrafficAI car = Find ("TrafficCar").GetComponent<TrafficAI> ();
 			Assert.False (car.enabled);
 			g.Do ("joystick 1 0", "wait 0.5");
 			Assert.Equal (0, R.player.eulerAngles.y);
@@ -156,7 +156,7 @@ public class GameplayControlTests
 	{
 		using (Game g = At (1)) {
 			g.ToGameplay ();
-			GameObject human = O ("Male Human");
+			GameObject human = Find ("Male Human");
 			g.Do ("click btn_attack");
 			int attack = Robo.GetInteger ("attack");
 			Assert.InRange (attack, 2, 3);
@@ -182,7 +182,7 @@ public class GameplayControlTests
 			g.ToGameplay ();
 			g.Do ("click btn_Transform", "event shiftToRobo");
 			GoAway (g);
-			EnemyHealthController robot = O ("FiringRobot").GetComponent<EnemyHealthController> ();
+			EnemyHealthController robot = Find ("FiringRobot").GetComponent<EnemyHealthController> ();
 			robot.transform.position = Pos + R.player.forward * 5;
 			g.Do ("click btn_FireAttack", "event KillEnemy", "play Idle");
 			Assert.Equal (50, robot.health);
@@ -318,7 +318,7 @@ public class GameplayControlTests
 	{
 		using (Game g = At (1)) {
 			g.ToGameplay ();
-			GameObject near = O ("Male Human");
+			GameObject near = Find ("Male Human");
 			g.Do ("click btn_attack");
 			int attack = Robo.GetInteger ("attack");
 			Assert.InRange (attack, 2, 3);
@@ -392,7 +392,7 @@ public class GameplayControlTests
 	{
 		using (Game g = At (1)) {
 			g.ToGameplay ();
-			GameObject human = O ("Male Human");
+			GameObject human = Find ("Male Human");
 			g.Do ("click btn_attack", "click btn_Grab");
 			Assert.Equal (2, Robo.GetInteger ("superattack"));
 			g.Do ("play Grab", "event GrabAttackAnimationEvent");
@@ -418,7 +418,7 @@ public class GameplayControlTests
 	{
 		using (Game g = At (13)) {
 			g.ToGameplay ();
-			GameObject robot = O ("FiringRobot"), bench = O ("Bench");
+			GameObject robot = Find ("FiringRobot"), bench = Find ("Bench");
 			g.Do ("event " + spell, "wait 0.3");
 			Assert.True (bench.transform.position.y > 0.1f);
 			g.Do ("event " + spell + "AnimationEvent", "wait 0.5");

@@ -14,7 +14,7 @@ public class SceneBehaviourTests
 		return g;
 	}
 
-	static GameObject O (string name)
+	static GameObject Find (string name)
 	{
 		return GameObject.Find (name);
 	}
@@ -26,17 +26,17 @@ public class SceneBehaviourTests
 
 	static float Dist (string a, string b)
 	{
-		return Vector3.Distance (O (a).transform.position, O (b).transform.position);
+		return Vector3.Distance (Find (a).transform.position, Find (b).transform.position);
 	}
 
 	static float Health ()
 	{
-		return O ("Player").GetComponent<HealthController> ().health;
+		return Find ("Player").GetComponent<HealthController> ().health;
 	}
 
 	static float Bar ()
 	{
-		return O ("bar_PlayerHealthFill").GetComponent<UnityEngine.UI.Image> ().fillAmount;
+		return Find ("bar_PlayerHealthFill").GetComponent<UnityEngine.UI.Image> ().fillAmount;
 	}
 
 	// New tank shells since the last call.
@@ -51,7 +51,7 @@ public class SceneBehaviourTests
 	public void SuperVillianChasesInsideHundredThenHitsInsideFour ()
 	{
 		using (Game g = Play ()) {
-			Animator villian = O ("RockMan-SuperVillian").GetComponent<Animator> ();
+			Animator villian = Find ("RockMan-SuperVillian").GetComponent<Animator> ();
 			Assert.True (Dist ("RockMan-SuperVillian", "Player") > 100);
 			Assert.False (villian.GetBool ("isRun"));
 			g.Do ("joystick 0 1", "wait 3");
@@ -60,7 +60,7 @@ public class SceneBehaviourTests
 			Assert.True (Dist ("RockMan-SuperVillian", "Player") < 4);
 			Assert.True (villian.GetBool ("isAttack"));
 			Assert.True (Health () < 20);
-			Assert.True (O ("bar_EnemyHealth").activeSelf);
+			Assert.True (Find ("bar_EnemyHealth").activeSelf);
 			g.NoErrors ();
 		}
 	}
@@ -70,7 +70,7 @@ public class SceneBehaviourTests
 	public void SuperVillianScoresOnceWhenHitAgainAsItDies ()
 	{
 		using (Game g = Play ()) {
-			NPCSuperVillian villian = O ("RockMan-SuperVillian").GetComponent<NPCSuperVillian> ();
+			NPCSuperVillian villian = Find ("RockMan-SuperVillian").GetComponent<NPCSuperVillian> ();
 			villian.ReduceHeath (150);
 			int points = Variables.points;
 			Assert.True (points > 0);
@@ -84,7 +84,7 @@ public class SceneBehaviourTests
 	public void FiringRobotRunsAndShootsOnlyWhileThePlayerIsInItsEye ()
 	{
 		using (Game g = Play ()) {
-			NPCRobotMovement robot = O ("FiringRobot").GetComponent<NPCRobotMovement> ();
+			NPCRobotMovement robot = Find ("FiringRobot").GetComponent<NPCRobotMovement> ();
 			g.Do ("touch RobotEye Player", "wait 3");
 			Assert.True (robot.PlayerShoot);
 			Assert.True (Dist ("FiringRobot", "Player") < 20);
@@ -102,7 +102,7 @@ public class SceneBehaviourTests
 	{
 		using (Game g = Play (7)) {
 			Transform soldier = Object.FindObjectsOfType<ShooterController> ().First ().transform;
-			soldier.position = O ("Player").transform.position + new Vector3 (0, 0, 2);
+			soldier.position = Find ("Player").transform.position + new Vector3 (0, 0, 2);
 			g.Do ("wait 1.1");
 			Assert.Equal (2, Count ("SoldierBullet(Clone)"));
 			References.Instance._pointsmanager.UpdateScore (Constants.LevelTargetPoints[7]);
@@ -124,9 +124,9 @@ public class SceneBehaviourTests
 			g.Do ("wait 0.5");
 			Assert.True (Dist ("Rocket", "Player") < far);
 			g.Do ("touch Rocket Player");
-			Assert.Null (O ("Rocket"));
-			Assert.NotNull (O ("Explosion(Clone)"));
-			Assert.True (O ("Player").GetComponent<Animator> ().GetBool ("getHit"));
+			Assert.Null (Find ("Rocket"));
+			Assert.NotNull (Find ("Explosion(Clone)"));
+			Assert.True (Find ("Player").GetComponent<Animator> ().GetBool ("getHit"));
 			g.NoErrors ();
 		}
 	}
@@ -144,8 +144,8 @@ public class SceneBehaviourTests
 			Assert.Equal (0, NewShells (seen));
 			g.Do ("wait 0.2");
 			Assert.Equal (1, NewShells (seen));
-			Vector3 aim = O ("Player").transform.position - O ("Turret").transform.position;
-			Assert.True (Vector3.Angle (O ("Turret").transform.forward, new Vector3 (aim.x, 0, aim.z)) < 10);
+			Vector3 aim = Find ("Player").transform.position - Find ("Turret").transform.position;
+			Assert.True (Vector3.Angle (Find ("Turret").transform.forward, new Vector3 (aim.x, 0, aim.z)) < 10);
 			g.Do ("click btn_pause", "wait 4");
 			Assert.Equal (0, NewShells (seen));
 			Assert.Contains ("Tanks stopped firing", g.Log);
@@ -158,7 +158,7 @@ public class SceneBehaviourTests
 	public void AlienHeadsForTheNearestHuman ()
 	{
 		using (Game g = Play ()) {
-			Assert.Equal (O ("Civilian").transform.position, O ("Alien").GetComponent<NavMeshAgent> ().destination);
+			Assert.Equal (Find ("Civilian").transform.position, Find ("Alien").GetComponent<NavMeshAgent> ().destination);
 			g.NoErrors ();
 		}
 	}
@@ -167,7 +167,7 @@ public class SceneBehaviourTests
 	public void ActivatorWakesEnemiesInsideAndPutsThemToSleepOutside ()
 	{
 		using (Game g = Play ()) {
-			GameObject alien = O ("AlienTrooper");
+			GameObject alien = Find ("AlienTrooper");
 			Assert.False (alien.GetComponent<Animator> ().enabled);
 			g.Do ("touch EnemyActivator AlienTrooper");
 			Assert.True (alien.GetComponent<Animator> ().enabled && alien.GetComponent<WanderingAI> ().enabled);
@@ -197,7 +197,7 @@ public class SceneBehaviourTests
 	public void TrafficCarDrivesItsLoopAndStopsWhileThePlayerIsInItsTrigger ()
 	{
 		using (Game g = Play ()) {
-			Transform car = O ("TrafficCar").transform;
+			Transform car = Find ("TrafficCar").transform;
 			Vector3 before = car.position;
 			g.Do ("wait 1");
 			Assert.True (Vector3.Distance (car.position, before) > 5);
@@ -215,7 +215,7 @@ public class SceneBehaviourTests
 	public void PathCarStopsAfterItsLastWaypointAndBurnsOnPlayerContact ()
 	{
 		using (Game g = Play ()) {
-			CarMove car = O ("PathCar").GetComponent<CarMove> ();
+			CarMove car = Find ("PathCar").GetComponent<CarMove> ();
 			g.Do ("touch PathCar CarWaypoint1", "touch PathCar CarWaypoint2");
 			Assert.False (car.StopCar);
 			g.Do ("touch PathCar CarWaypoint3");
@@ -233,8 +233,8 @@ public class SceneBehaviourTests
 	{
 		using (Game g = Play (5)) {
 			g.Do ("wait 15");
-			PoliceCarAi car = Object.FindObjectsOfType<PoliceCarAi> ().OrderBy (c => Vector3.Distance (c.transform.position, O ("Player").transform.position)).First ();
-			Assert.True (Vector3.Distance (car.transform.position, O ("Player").transform.position) < car.DetectionDistance + 1);
+			PoliceCarAi car = Object.FindObjectsOfType<PoliceCarAi> ().OrderBy (c => Vector3.Distance (c.transform.position, Find ("Player").transform.position)).First ();
+			Assert.True (Vector3.Distance (car.transform.position, Find ("Player").transform.position) < car.DetectionDistance + 1);
 			Assert.True (car.PoliceMan.activeSelf);
 			Assert.Null (car.PoliceMan.transform.parent);
 			g.NoErrors ();
@@ -261,7 +261,7 @@ public class SceneBehaviourTests
 	public void BuildingShakesLosesHealthEachStepAndCollapsesBelowZero ()
 	{
 		using (Game g = Play ()) {
-			ObjectShake building = O ("Building").GetComponent<ObjectShake> ();
+			ObjectShake building = Find ("Building").GetComponent<ObjectShake> ();
 			g.Do ("touch BodyTrigger Building");
 			Assert.Equal (9.9f, building.buildingsHealth, 3);
 			Assert.True (building.shakeDuration > 0);
@@ -282,8 +282,8 @@ public class SceneBehaviourTests
 	{
 		using (Game g = Play ()) {
 			g.Do ("touch Player Bench", "wait 0.2");
-			Assert.Equal ("Untagged", O ("Bench").tag);
-			Assert.NotNull (O ("Bench").GetComponent<Rigidbody> ());
+			Assert.Equal ("Untagged", Find ("Bench").tag);
+			Assert.NotNull (Find ("Bench").GetComponent<Rigidbody> ());
 			Assert.NotEqual ("0", g["points"]);
 			g.NoErrors ();
 		}
@@ -295,7 +295,7 @@ public class SceneBehaviourTests
 	public void WalkingIntoAnEnemyAttacksItOnlyWhilePushingForward (float push, string tag)
 	{
 		using (Game g = Play ()) {
-			GameObject human = O ("Female Human");
+			GameObject human = Find ("Female Human");
 			g.Do ("joystick 0 " + push, "touch Player \"Female Human\"", "wait 0.5");
 			Assert.Equal (tag, human.tag);
 			g.NoErrors ();
@@ -309,7 +309,7 @@ public class SceneBehaviourTests
 			g.Do ("touch RobotEye Player", "wait 2", "leave RobotEye Player");
 			float hurt = Bar ();
 			g.Do ("click btn_Transform", "event shiftToRobo", "wait 1", "touch Jaws AlienTrooper", "wait 0.5");
-			Assert.Equal ("Untagged", O ("AlienTrooper").tag);
+			Assert.Equal ("Untagged", Find ("AlienTrooper").tag);
 			Assert.True (hurt < 1 && Bar () > hurt);
 			g.NoErrors ();
 		}
@@ -322,12 +322,12 @@ public class SceneBehaviourTests
 	{
 		using (Game g = new Game (Game.SaveAt (1))) {
 			g.Do ("click btn_PlayMM", "wait 1", "click btn_Play", "wait 1");
-			GameObject alien = O ("AlienTrooper");
+			GameObject alien = Find ("AlienTrooper");
 			Assert.NotNull (alien.GetComponent<RigidBodyFPSDrop> ());
-			Assert.Null (O ("Crate").GetComponent<Rigidbody> ());
+			Assert.Null (Find ("Crate").GetComponent<Rigidbody> ());
 			g.Do ("touch PlayerBullet AlienTrooper");
 			Assert.False (alien.transform.Find ("Body").gameObject.activeSelf);
-			Rigidbody pelvis = O ("Pelvis").GetComponent<Rigidbody> ();
+			Rigidbody pelvis = Find ("Pelvis").GetComponent<Rigidbody> ();
 			Assert.False (pelvis.isKinematic);
 			Assert.True (pelvis.StoredForce.y >= 40 && pelvis.StoredForce.y < 50);
 			Assert.Null (alien.GetComponent<Rigidbody> ());
@@ -344,9 +344,9 @@ public class SceneBehaviourTests
 	{
 		using (Game g = Play ()) {
 			g.Do ("event Kill CrashDummy");
-			Assert.False (O ("CrashDummy").GetComponent<Animator> ().enabled);
-			Assert.False (O ("Gun").GetComponent<Rigidbody> ().isKinematic);
-			Assert.True (O ("CrashDummy").GetComponent<Rigidbody> ().StoredForce.y >= 400);
+			Assert.False (Find ("CrashDummy").GetComponent<Animator> ().enabled);
+			Assert.False (Find ("Gun").GetComponent<Rigidbody> ().isKinematic);
+			Assert.True (Find ("CrashDummy").GetComponent<Rigidbody> ().StoredForce.y >= 400);
 			Assert.Contains ("touch: Player and Gun do not collide", g.Do ("touch Player Gun"));
 			g.NoErrors ();
 		}
@@ -358,15 +358,15 @@ public class SceneBehaviourTests
 	public void CameraFollowsEmptyBodyWithDamping ()
 	{
 		using (Game g = Play ()) {
-			Transform cam = Camera.main.transform, body = O ("EmptyBody").transform;
+			Transform cam = Camera.main.transform, body = Find ("EmptyBody").transform;
 			Assert.Equal (50f, Camera.main.layerCullDistances[8]);
 			g.Do ("joystick 1 0", "wait 0.5", "joystick 0 0");
 			float lag = Mathf.DeltaAngle (cam.eulerAngles.y, body.eulerAngles.y);
 			Assert.True (Mathf.Abs (lag) > 1);
 			g.Do ("wait 4");
 			Assert.True (Mathf.Abs (Mathf.DeltaAngle (cam.eulerAngles.y, body.eulerAngles.y)) < 1);
-			Assert.Equal (-cam.position.y, O ("ReflectionProbe").transform.position.y, 3);
-			Assert.True (Vector3.Distance (O ("MapCamera").transform.position, O ("Player").transform.position) < 45);
+			Assert.Equal (-cam.position.y, Find ("ReflectionProbe").transform.position.y, 3);
+			Assert.True (Vector3.Distance (Find ("MapCamera").transform.position, Find ("Player").transform.position) < 45);
 			g.NoErrors ();
 		}
 	}
